@@ -1,0 +1,83 @@
+/*
+ * Saw hazard tied to a Level, with a position, a tile collision mode and a facing direction. It
+ * has a constant move speed of 100, a rotation angle, a stop flag and a blood level that starts at
+ * zero. Direction and collision have setters only, so they can be changed but not read back from
+ * outside. Update and UpdateSaw are two distinct per-frame methods next to LoadContent and Draw.
+ */
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using FarseerPhysics.Dynamics;
+using FarseerPhysics.Factories;
+using ProjectMercury;
+using ProjectMercury.Renderers;
+using ProjectMercury.Emitters;
+using ProjectMercury.Modifiers;
+
+namespace OCD
+{
+
+	partial class AdvancingBuzzsawRight
+	{
+		private Level level;
+		FaceDirection direction;
+		TileCollision collision;
+		private const float MoveSpeed = 100.0f;
+
+		public float RotationAngle;
+		public bool stop;
+
+		public int bloodLevel = 0;
+
+		public AdvancingBuzzsawRight(Level level, Vector2 position, TileCollision collision)
+		{
+			this.level = level;
+			this.Position = position;
+			this.collision = collision;
+			// Every new instance starts facing Left, whatever position it is given.
+			this.direction = FaceDirection.Left;
+		}
+
+		/// <summary>
+		/// Gets the level which owns this buzzsaw.
+		/// </summary>
+		public Level Level
+		{
+			get { return level; }
+		}
+
+		/// <summary>
+		/// Sets the current direction of this buzzsaw.
+		/// </summary>
+		public FaceDirection Direction
+		{
+			set{direction = value;}
+		}
+
+		/// <summary>
+		/// Sets the current collision.
+		/// </summary>
+		public TileCollision Collision
+		{
+			set{collision = value;}
+		}
+
+
+		public void LoadContent()
+		{
+		}
+
+		public void Update(GameTime gameTime)
+		{
+		}
+
+		public void UpdateSaw(GameTime gameTime)
+		{
+		}
+
+		public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+		{
+		}
+	}
+}

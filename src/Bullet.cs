@@ -1,0 +1,23 @@
+/*
+ * Projectile record with public sprite, rotation and alive fields; the constructor takes an
+ * already loaded texture.
+ */
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using FarseerPhysics.Dynamics;
+using FarseerPhysics.Factories;
+
+namespace OCD
+{
+	class Bullet
+	{
+		public Texture2D sprite;
+		public float rotation;
+		public bool alive;
+		public Bullet(Texture2D loadedTexture)
+		{
+		}
+	}
+}

@@ -1,0 +1,213 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Input.Touch;
+using Microsoft.Xna.Framework.Media;
+using FarseerPhysics;
+using ProjectMercury;
+using ProjectMercury.Emitters;
+using ProjectMercury.Modifiers;
+using ProjectMercury.Renderers;
+
+namespace OCD
+{
+    /// <summary>
+    /// Drives the stick figure in the demo, holding its animations, movement flags and tuning
+    /// constants for the physics step.
+    /// </summary>
+    class DemoPlayer
+    {
+        //animations
+        public StickmanAnimation idleAnimation;
+        /// <summary>
+        /// Alternate idle animations; randomIdle picks which one plays.
+        /// </summary>
+        StickmanAnimation idleAnimation1;
+        StickmanAnimation idleAnimation2;
+        StickmanAnimation idleAnimation3;
+        /// <summary>
+        /// Played between idle and full running.
+        /// </summary>
+        StickmanAnimation runTransitionAnimation;
+        public StickmanAnimation jumpAscending;
+        public StickmanAnimation jumpDescending;
+        /// <summary>
+        /// Shown between the ascending and descending jump frames.
+        /// </summary>
+        StickmanAnimation jumpPeak;
+        StickmanAnimation exitAnimation;
+        StickmanAnimation sprinting;
+        public StickmanAnimation spawn;
+        StickmanAnimation landingIdle;
+        StickmanAnimation falling;
+        StickmanAnimation runtoIdle;
+
+        /// <summary>
+        /// Mirrors the sprite horizontally so one sheet serves both facing directions.
+        /// </summary>
+        public SpriteEffects flip = SpriteEffects.None;
+        bool idling = false;
+
+        //other
+        public bool isSpawning = false;
+        ParticleEffect playerEffect;
+
+        /// <summary>
+        /// Bottom edge from the previous step, kept so collision handling can compare it with the
+        /// current one.
+        /// </summary>
+        float previousBottom;
+
+        /// <summary>
+        /// One shared generator, so a new seed is not taken each time an idle variant is chosen.
+        /// </summary>
+        Random rand = new Random();
+        int randomIdle;
+
+        /// <summary>
+        /// Set from outside rather than held as a constant, so the fall rate can change per
+        /// instance.
+        /// </summary>
+        public float GravityAcceleration;
+
+        public Vector2 Position
+        {
+            set
+            {
+            }
+        }
+
+        public Vector2 Velocity
+        {
+            set
+            {
+            }
+        }
+
+        // Basic movement and physics constants.
+        public const float MoveAcceleration = 6600.0f;
+        /// <summary>
+        /// Caps horizontal speed however long MoveAcceleration has been applied.
+        /// </summary>
+        public const float MaxRunSpeed = 520.0f;
+        /// <summary>
+        /// Multiplied into horizontal velocity, so each step keeps 85 percent of it.
+        /// </summary>
+        public const float GroundDragFactor = 0.85f;
+        /// <summary>
+        /// Same value as ground drag, so air control matches ground control.
+        /// </summary>
+        public const float AirDragFactor = 0.85f;
+        /// <summary>
+        /// Jump holds longer than this in seconds give no further lift.
+        /// </summary>
+        public const float MaxJumpTime = 0.38f;
+        /// <summary>
+        /// Negative because screen y grows downward, so this pushes the figure up.
+        /// </summary>
+        public const float JumpLaunchVelocity = -5600.0f;
+        public const float MaxFallSpeed = 1000.0f;
+        /// <summary>
+        /// Exponent shaping the jump curve over jumpTime.
+        /// </summary>
+        public const float JumpControlPower = 0.14f;
+        public const float MaxJumpSpeed = 4800.0f;
+        /// <summary>
+        /// Read-only view of ground contact for callers.
+        /// </summary>
+        public bool IsOnGround
+        {
+            get;
+        }
+
+        //whats the player doing?
+        public bool isOnGround;
+        /// <summary>
+        /// Horizontal input for this step; its sign gives the direction.
+        /// </summary>
+        public float movement;
+        public bool isJumping;
+        public bool wasJumping;
+        /// <summary>
+        /// Seconds since the jump began, compared with MaxJumpTime.
+        /// </summary>
+        public float jumpTime;
+        public bool isRunning;
+        public bool isWalking;
+        public bool isIdle;
+        public bool isAscending;
+        public bool isDescending;
+        public bool isPeakJump;
+        public bool isLanding;
+        public bool reachedExit;
+
+        /// <summary>
+        /// Constructors
+        /// </summary>
+        public DemoPlayer(Rectangle floor, Vector2 position)
+        {
+        }
+
+        /// <summary>
+        /// Load player animations
+        /// </summary>
+        public void LoadContent(ContentManager content)
+        {
+        }
+
+        /// <summary>
+        /// Returns the figure to a start position for another demo run.
+        /// </summary>
+        public void Reset(Vector2 position)
+        {
+        }
+
+        public void UpdateParticles(GameTime gameTime)
+        {
+        }
+
+        /// <summary>
+        /// Updates the player animations according to whats happening
+        /// </summary>
+        public void Update(GameTime gameTime)
+        {
+        }
+
+        /// <summary>
+        /// Handles input, performs physics, and animates the player sprite.
+        /// </summary>
+        public void ApplyPhysics(GameTime gameTime)
+        {
+        }
+
+        /// <summary>
+        /// Resolves overlap with the floor and updates ground contact.
+        /// </summary>
+        void HandleCollisions()
+        {
+        }
+
+        public void OnReachedExit()
+        {
+        }
+
+        /// <summary>
+        /// Draws the animated player.
+        /// </summary>
+        public void Draw(GameTime gameTime, SpriteBatch spriteBatch, Color transitionColor)
+        {
+        }
+
+        /// <summary>
+        /// Draws player particles
+        /// </summary>
+        public void DrawParticles(SpriteBatch spriteBatch, Matrix cameraTransform, Vector3 cameraPosition, SpriteBatchRenderer myRenderer)
+        {
+        }
+    }
+
+}

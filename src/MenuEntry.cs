@@ -1,0 +1,73 @@
+/*
+ * One selectable item of a menu screen. Its text, an optional texture and a screen position arrive
+ * through write-only setters. A Selected event of type EventHandler<PlayerIndexEventArgs> lets the
+ * owning menu attach handlers. OnSelectEntry is protected internal and virtual, so subclasses may
+ * replace how selection is raised.
+ */
+#region Using Statements
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+#endregion
+
+namespace OCD
+{
+	/// <summary>
+	/// Helper class represents a single entry in a MenuScreen. This provides
+	/// an event that will be raised when the menu entry is selected.
+	/// </summary>
+	internal class MenuEntry
+	{
+		/// <summary>
+		/// The text rendered for this entry.
+		/// </summary>
+		private string text;
+
+		/// <summary>
+		/// Sets the text of this menu entry.
+		/// </summary>
+		public string Text
+		{
+			set {}
+		}
+
+		Texture2D texture;
+
+		/// <summary>
+		/// Write-only: there is no getter, so the position cannot be read back through this
+		/// property.
+		/// </summary>
+		public Vector2 Position
+		{
+			set {}
+		}
+
+		public Texture2D Texture
+		{
+			set {}
+		}
+
+		/// <summary>
+		/// Event raised when the menu entry is selected.
+		/// </summary>
+		public event EventHandler<PlayerIndexEventArgs> Selected;
+
+		/// <summary>
+		/// Method for raising the Selected event.
+		/// </summary>
+		protected internal virtual void OnSelectEntry(PlayerIndex playerIndex)
+		{
+		}
+
+		/// <summary>
+		/// Constructs a new menu entry with the specified text.
+		/// </summary>
+		public MenuEntry(string text)
+		{
+		}
+	}
+}
