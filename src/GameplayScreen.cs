@@ -8,12 +8,11 @@
 #region Using Statements
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using FarseerPhysics.Dynamics;
-using FarseerPhysics.DebugView; 
+using nkast.Aether.Physics2D.Dynamics;
+using nkast.Aether.Physics2D.Diagnostics; 
 using ProjectMercury;
 using ProjectMercury.Renderers;
 using ProjectMercury.Emitters;
@@ -139,7 +138,7 @@ namespace OCD
 		}
 
 
-		private void EnableOrDisableFlag(FarseerPhysics.DebugViewFlags flag)
+		private void EnableOrDisableFlag(nkast.Aether.Physics2D.Diagnostics.DebugViewFlags flag)
 		{
 		}
 

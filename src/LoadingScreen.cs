@@ -10,7 +10,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 #endregion
@@ -65,6 +64,9 @@ namespace OCD
 
 			// Half a second, as a TimeSpan of 500 milliseconds.
 			this.TransitionOnTime = TimeSpan.FromSeconds(0.5);
+
+			screenTarget = new RenderTarget2D(screenManager.GraphicsDevice, Game1.ScreenWidth, Game1.ScreenHeight);
+			text = "Loading...";
 		}
 
 
@@ -80,6 +82,10 @@ namespace OCD
 								PlayerIndex? controllingPlayer,
 								params GameScreen[] screensToLoad)
 		{
+			foreach (GameScreen screen in screenManager.GetScreens())
+				screen.ExitScreen();
+
+			screenManager.AddScreen(new LoadingScreen(screenManager, loadingIsSlow, screensToLoad), controllingPlayer);
 		}
 
 
@@ -88,14 +94,55 @@ namespace OCD
 		#region Update and Draw
         public override void UnloadContent()
         { 
+			screenTarget.Dispose();
         }      
 		public override void Update(GameTime gameTime, bool otherScreenHasFocus,
 									bool coveredByOtherScreen)
         {
+			base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
+
+			// Once the others are gone, hand on to the screens that were waiting.
+			if (otherScreensAreGone)
+			{
+				ScreenManager.RemoveScreen(this);
+
+				foreach (GameScreen screen in screensToLoad)
+				{
+					if (screen != null)
+						ScreenManager.AddScreen(screen, ControllingPlayer);
+				}
+
+				// A long load would otherwise make the game try to catch up.
+				ScreenManager.Game.ResetElapsedTime();
+			}
 		}
 
 		public override void Draw(GameTime gameTime)
 		{
+			// Drawing while alone on the stack means the others have gone, and the loading text has
+			// been shown once before the slow load starts.
+			if (ScreenState == ScreenState.Active && ScreenManager.GetScreens().Length == 1)
+				otherScreensAreGone = true;
+
+			if (!loadingIsSlow)
+				return;
+
+			TransitionColor = Color.White * TransitionAlpha;
+			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
+			GraphicsDevice device = ScreenManager.GraphicsDevice;
+
+			device.SetRenderTarget(screenTarget);
+			device.Clear(Color.Black);
+			spriteBatch.Begin();
+			Vector2 size = GlobalAssets.whiteRabbit.MeasureString(text);
+			spriteBatch.DrawString(GlobalAssets.whiteRabbit, text,
+				new Vector2(Game1.ScreenWidth, Game1.ScreenHeight) / 2 - size / 2, Color.White);
+			spriteBatch.End();
+			device.SetRenderTarget(null);
+
+			spriteBatch.Begin();
+			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
+			spriteBatch.End();
 		}
 
 		#endregion

@@ -6,19 +6,18 @@
  */
 #region Using Statements
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using FarseerPhysics.Dynamics;
-using FarseerPhysics.DebugView; 
+using nkast.Aether.Physics2D.Dynamics;
+using nkast.Aether.Physics2D.Diagnostics; 
 
-using FarseerPhysics.Collision; 
+using nkast.Aether.Physics2D.Collision; 
 
-using FarseerPhysics.Collision.Shapes; 
+using nkast.Aether.Physics2D.Collision.Shapes; 
 
-using FarseerPhysics.Common;
-using FarseerPhysics.Common.Decomposition;
+using nkast.Aether.Physics2D.Common;
+using nkast.Aether.Physics2D.Common.Decomposition;
 using Microsoft.Xna.Framework.Content;
 #endregion
 

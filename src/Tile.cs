@@ -1,6 +1,6 @@
 using System.Linq;
-using FarseerPhysics.Factories;
-using FarseerPhysics.Dynamics;
+using nkast.Aether.Physics2D.Dynamics;
+using nkast.Aether.Physics2D.Dynamics;
 using Microsoft.Xna.Framework;
 
 namespace OCD

@@ -1,0 +1,132 @@
+/*
+ * Base of every screen on the ScreenManager's stack: its transition on and off, its state and
+ * the load, update, input and draw passes that the manager calls.
+ */
+using System;
+using Microsoft.Xna.Framework;
+
+namespace OCD
+{
+	/// <summary>
+	/// A layer of the game's display, such as a menu or the play screen. Screens transition on
+	/// when added and off when exiting.
+	/// </summary>
+	public abstract class GameScreen
+	{
+		/// <summary>
+		/// A popup leaves the screens below it drawn and does not make them transition off.
+		/// </summary>
+		public bool IsPopup { get; protected set; }
+
+		public TimeSpan TransitionOnTime { get; protected set; } = TimeSpan.Zero;
+		public TimeSpan TransitionOffTime { get; protected set; } = TimeSpan.Zero;
+
+		/// <summary>
+		/// Runs from 0 when fully on to 1 when fully off.
+		/// </summary>
+		public float TransitionPosition { get; protected set; } = 1;
+
+		/// <summary>
+		/// 1 when fully on, 0 when fully off.
+		/// </summary>
+		public float TransitionAlpha
+		{
+			get { return 1f - TransitionPosition; }
+		}
+
+		public ScreenState ScreenState { get; protected set; } = ScreenState.TransitionOn;
+
+		/// <summary>
+		/// Set while the screen transitions off to be removed, rather than to make room for
+		/// another screen on top.
+		/// </summary>
+		public bool IsExiting { get; protected internal set; }
+
+		/// <summary>
+		/// True while the screen is the top one and the game has focus.
+		/// </summary>
+		public bool IsActive
+		{
+			get
+			{
+				return !otherScreenHasFocus &&
+					(ScreenState == ScreenState.TransitionOn || ScreenState == ScreenState.Active);
+			}
+		}
+
+		bool otherScreenHasFocus;
+
+		public ScreenManager ScreenManager { get; internal set; }
+
+		/// <summary>
+		/// The player whose input the screen takes; null means any player.
+		/// </summary>
+		public PlayerIndex? ControllingPlayer { get; internal set; }
+
+		public virtual void LoadContent() { }
+
+		public virtual void UnloadContent() { }
+
+		/// <summary>
+		/// Runs the transition. Unlike HandleInput this is called whether or not the screen is
+		/// on top.
+		/// </summary>
+		public virtual void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
+		{
+			this.otherScreenHasFocus = otherScreenHasFocus;
+
+			if (IsExiting)
+			{
+				ScreenState = ScreenState.TransitionOff;
+				if (!UpdateTransition(gameTime, TransitionOffTime, 1))
+					ScreenManager.RemoveScreen(this);
+			}
+			else if (coveredByOtherScreen)
+			{
+				ScreenState = UpdateTransition(gameTime, TransitionOffTime, 1)
+					? ScreenState.TransitionOff : ScreenState.Hidden;
+			}
+			else
+			{
+				ScreenState = UpdateTransition(gameTime, TransitionOnTime, -1)
+					? ScreenState.TransitionOn : ScreenState.Active;
+			}
+		}
+
+		/// <summary>
+		/// Moves the transition position; returns false once it has reached its end.
+		/// </summary>
+		bool UpdateTransition(GameTime gameTime, TimeSpan time, int direction)
+		{
+			float transitionDelta = time == TimeSpan.Zero ? 1
+				: (float)(gameTime.ElapsedGameTime.TotalMilliseconds / time.TotalMilliseconds);
+
+			TransitionPosition += transitionDelta * direction;
+
+			if ((direction < 0 && TransitionPosition <= 0) || (direction > 0 && TransitionPosition >= 1))
+			{
+				TransitionPosition = MathHelper.Clamp(TransitionPosition, 0, 1);
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Called only while the screen is on top.
+		/// </summary>
+		public virtual void HandleInput(InputState input) { }
+
+		public virtual void Draw(GameTime gameTime) { }
+
+		/// <summary>
+		/// Transitions the screen off and removes it, honouring its TransitionOffTime.
+		/// </summary>
+		public void ExitScreen()
+		{
+			if (TransitionOffTime == TimeSpan.Zero)
+				ScreenManager.RemoveScreen(this);
+			else
+				IsExiting = true;
+		}
+	}
+}
