@@ -39,7 +39,8 @@ namespace OCD
         public AccelerometerState
             (Vector3 acceleration, bool isActive) : this()
         {
-
+            Acceleration = acceleration;
+            IsActive = isActive;
         }
     }
 }

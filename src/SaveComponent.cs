@@ -15,6 +15,27 @@ namespace OCD
     /// </summary>
     public class SaveComponent : GameComponent
     {
+        /// <summary>
+        /// Sound options, on by default.
+        /// </summary>
+        public static bool music = true, sfx = true;
+
+        /// <summary>
+        /// Best time in seconds per stage (0 while a stage is not complete) and its stars (0-3).
+        /// </summary>
+        public static float[] stageTimes = new float[8];
+        public static int[] stageStars = new int[8];
+
+        /// <summary>
+        /// Counts the player's deaths over every game.
+        /// </summary>
+        public static int subjectNumber;
+
+        /// <summary>
+        /// One achievement per stage, earned when the stage is complete.
+        /// </summary>
+        public static bool[] achievements = new bool[8];
+
         private SaveComponent(Game game)
             : base(game)
         {
