@@ -10,6 +10,22 @@ namespace OCD.Tests
 {
 	public class ScreenManagerTests
 	{
+		/// <summary>A screen that records what the manager tells it.</summary>
+		class ProbeScreen : GameScreen
+		{
+			public int inputs;
+			public bool loaded;
+
+			public ProbeScreen(bool popup = false, double offSeconds = 0)
+			{
+				IsPopup = popup;
+				TransitionOffTime = TimeSpan.FromSeconds(offSeconds);
+			}
+
+			public override void LoadContent() { loaded = true; }
+			public override void HandleInput(InputState input) { inputs++; }
+		}
+
 		[Fact]
 		public void StartingShowsTheSplashThenTheMainMenu()
 		{
@@ -18,6 +34,86 @@ namespace OCD.Tests
 			GameHost.RunUntil(() => GameHost.Screens.GetScreens().Any(s => s is MainMenuScreen));
 			GameHost.RunUntil(() => GameHost.Screens.GetScreens().Length == 1);
 			Assert.IsType<MainMenuScreen>(GameHost.Screens.GetScreens().Single());
+		}
+
+		[Fact]
+		public void SerializeStateStoresTheStackAndReplacesTheOldOne()
+		{
+			GameHost.Show(new ProbeScreen());
+			GameHost.Screens.SerializeState();
+			GameHost.Screens.AddScreen(new CreditsScreen(), null);
+			GameHost.Screens.SerializeState();
+
+			using (var storage = IsolatedStorageFile.GetUserStoreForApplication())
+			{
+				Assert.Single(storage.GetFileNames("ScreenManager/*"));
+				using (var reader = new BinaryReader(storage.OpenFile("ScreenManager/ScreenList.dat", FileMode.Open)))
+				{
+					Assert.Equal(typeof(ProbeScreen).AssemblyQualifiedName, reader.ReadString());
+					Assert.Equal(typeof(CreditsScreen).AssemblyQualifiedName, reader.ReadString());
+				}
+			}
+		}
+
+		[Fact]
+		public void TraceListsTheScreens()
+		{
+			GameHost.Show(new ProbeScreen());
+			var output = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(output);
+			GameHost.Screens.TraceEnabled = true;
+			GameHost.Game.RunOneFrame();
+			GameHost.Screens.TraceEnabled = false;
+			Console.SetOut(console);
+			Assert.Contains("ProbeScreen", output.ToString());
+		}
+
+		[Fact]
+		public void OnlyTheTopScreenTakesInputAndAFullScreenHidesThoseBelow()
+		{
+			var bottom = new ProbeScreen();
+			var popup = new ProbeScreen(popup: true);
+			GameHost.Show(bottom);
+			GameHost.Screens.AddScreen(popup, null);
+			GameHost.Game.RunOneFrame();
+			Assert.True(bottom.loaded);
+			Assert.Equal(0, bottom.inputs);
+			Assert.Equal(1, popup.inputs);
+			Assert.Equal(ScreenState.Active, bottom.ScreenState);
+			Assert.False(bottom.IsActive);
+
+			var cover = new ProbeScreen();
+			GameHost.Screens.AddScreen(cover, null);
+			GameHost.Game.RunOneFrame();
+			Assert.Equal(ScreenState.Hidden, bottom.ScreenState);
+			Assert.Equal(1, popup.inputs);
+		}
+
+		[Fact]
+		public void AnExitingScreenIsRemovedOnlyAfterItsTransition()
+		{
+			var screen = new ProbeScreen(offSeconds: 0.2);
+			GameHost.Show(screen);
+			GameHost.Game.RunOneFrame();
+			screen.ExitScreen();
+			GameHost.Game.RunOneFrame();
+			Assert.Contains(screen, GameHost.Screens.GetScreens());
+			GameHost.RunUntil(() => !GameHost.Screens.GetScreens().Contains(screen));
+		}
+
+		[Fact]
+		public void LoadingScreenHandsOnOnlyAfterTheOthersAreGone()
+		{
+			var old = new ProbeScreen(offSeconds: 0.2);
+			var next = new ProbeScreen();
+			GameHost.Show(old);
+			LoadingScreen.Load(GameHost.Screens, false, null, next);
+			Assert.True(old.IsExiting);
+			Assert.DoesNotContain(next, GameHost.Screens.GetScreens());
+			GameHost.RunUntil(() => GameHost.Screens.GetScreens().Contains(next));
+			Assert.DoesNotContain(old, GameHost.Screens.GetScreens());
+			Assert.Single(GameHost.Screens.GetScreens());
 		}
 	}
 }
