@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
@@ -14,6 +16,17 @@ namespace OCD
     /// </summary>
     public class AudioManager : DrawableGameComponent
     {
+        static AudioManager audioManager;
+        static Random random = new Random();
+
+        /// <summary>
+        /// The loaded sounds by name, and the last instance played of each.
+        /// </summary>
+        static Dictionary<string, SoundEffect> sounds = new Dictionary<string, SoundEffect>();
+        static Dictionary<SoundEffect, SoundEffectInstance> instances = new Dictionary<SoundEffect, SoundEffectInstance>();
+
+        static Song menuSong, gameSong;
+
         /// <summary>
         /// Private so instances are created only through Initialize.
         /// </summary>
@@ -29,6 +42,8 @@ namespace OCD
         /// <param name="game">Sets the global reference to the game</param>
         public static void Initialize(Game game)
         {
+            audioManager = new AudioManager(game);
+            game.Components.Add(audioManager);
         }
 
         /// <summary>
@@ -36,7 +51,7 @@ namespace OCD
         /// </summary>
         protected override void LoadContent()
         {
-
+            LoadSounds();
         }
 
         /// <summary>
@@ -44,12 +59,34 @@ namespace OCD
         /// </summary>
         public static void LoadSounds()
         {
+            ContentManager content = audioManager.Game.Content;
+            foreach (string name in new[] { "coin", "stamp", "newBest", "clickIn", "spring", "thwompLarge",
+                "thwomp", "thwompMed", "beep", "laser", "death", "jump" })
+                sounds[name] = content.Load<SoundEffect>("Sounds/" + name);
+            menuSong = content.Load<Song>("Music/menuSong");
+            gameSong = content.Load<Song>("Music/gameSong");
+
+            // The player's own music is playing: ask before the game's replaces it.
+            if (!MediaPlayer.GameHasControl)
+            {
+                UIAlertView alert = new UIAlertView("Music", "Stop your music to hear the game's?", null, "No", "Yes");
+                alert.Clicked += OnAlertButtonClicked;
+                alert.Show();
+            }
+            else
+                PauseResumeMenuSong(true);
         }
 
         /// <summary>
         /// Handles the button pressed on an alert shown from the sound setup.
         /// </summary>
-        static void OnAlertButtonClicked(object senders, UIButtonEventArgs es) { }
+        static void OnAlertButtonClicked(object senders, UIButtonEventArgs es)
+        {
+            if (es.ButtonIndex == 0)
+                TurnOffMusicRequest();
+            else
+                PauseResumeMenuSong(true);
+        }
         #endregion
 
         #region Update and Frame
@@ -59,6 +96,7 @@ namespace OCD
         /// <param name="gameTime">The game time</param>
         public override void Update(GameTime gameTime)
         {
+            base.Update(gameTime);
         }
         #endregion
 
@@ -69,6 +107,7 @@ namespace OCD
         /// <param name="sound">The sound effect to add</param>
         private static void AddSound(SoundEffect sound)
         {
+            AddSound(sound, 0f);
         }
 
         /// <summary>
@@ -78,6 +117,21 @@ namespace OCD
         /// <param name="pitch">The pitch of the sound effect to add</param>
         private static void AddSound(SoundEffect sound, float pitch)
         {
+            AddSound(sound, pitch, false);
+        }
+
+        /// <summary>
+        /// Plays the sound when SFX are on, keeping its instance so it can be stopped or paused.
+        /// </summary>
+        private static void AddSound(SoundEffect sound, float pitch, bool looped)
+        {
+            if (!SaveComponent.sfx)
+                return;
+            SoundEffectInstance instance = sound.CreateInstance();
+            instance.Pitch = pitch;
+            instance.IsLooped = looped;
+            instances[sound] = instance;
+            instance.Play();
         }
 
         /// <summary>
@@ -85,6 +139,7 @@ namespace OCD
         /// </summary>
         public static void CoinSound()
         {
+            PlaySound("coin");
         }
 
         /// <summary>
@@ -92,6 +147,7 @@ namespace OCD
         /// </summary>
         public static void StampSound()
         {
+            PlaySound("stamp");
         }
 
         /// <summary>
@@ -99,6 +155,7 @@ namespace OCD
         /// </summary>
         public static void NewBestSound()
         {
+            PlaySound("newBest");
         }
 
         /// <summary>
@@ -106,6 +163,7 @@ namespace OCD
         /// </summary>
         public static void ClickInSound()
         {
+            PlaySound("clickIn");
         }
 
         /// <summary>
@@ -113,6 +171,7 @@ namespace OCD
         /// </summary>
         public static void SpringSound()
         {
+            PlaySound("spring");
         }
 
         /// <summary>
@@ -120,6 +179,7 @@ namespace OCD
         /// </summary>
         public static void StopSpringSound()
         {
+            StopSound("spring");
         }
 
         /// <summary>
@@ -127,6 +187,7 @@ namespace OCD
         /// </summary>
         public static void ThwompLargeSound()
         {
+            PlaySound("thwompLarge");
         }
 
         /// <summary>
@@ -134,6 +195,7 @@ namespace OCD
         /// </summary>
         public static void ThwompSound()
         {
+            PlaySound("thwomp");
         }
 
         /// <summary>
@@ -141,6 +203,7 @@ namespace OCD
         /// </summary>
         public static void ThwompMedSound()
         {
+            PlaySound("thwompMed");
         }
 
         /// <summary>
@@ -149,6 +212,7 @@ namespace OCD
         /// <param name="soundName">The sound to play</param>
         public static void PlaySound(string soundName)
         {
+            AddSound(sounds[soundName]);
         }
 
         /// <summary>
@@ -158,6 +222,7 @@ namespace OCD
         /// <param name="pitch">The pitch to play the sound at</param>
         public static void PlaySoundWithPitch(string soundName, float pitch)
         {
+            AddSound(sounds[soundName], pitch);
         }
 
         /// <summary>
@@ -166,6 +231,7 @@ namespace OCD
         /// <param name="soundName">The sound to play</param>
         public static void PlayRandomPitchSound(string soundName)
         {
+            AddSound(sounds[soundName], (float)random.NextDouble() * 0.4f - 0.2f);
         }
 
         /// <summary>
@@ -174,6 +240,7 @@ namespace OCD
         /// <param name="soundName">The sound to play</param>
         public static void PlayLoopingSound(string soundName)
         {
+            AddSound(sounds[soundName], 0f, true);
         }
 
         /// <summary>
@@ -182,6 +249,9 @@ namespace OCD
         /// <param name="soundName">The sound to stop</param>
         public static void StopSound(string soundName)
         {
+            SoundEffectInstance instance;
+            if (instances.TryGetValue(sounds[soundName], out instance))
+                instance.Stop();
         }
 
         /// <summary>
@@ -189,6 +259,8 @@ namespace OCD
         /// </summary>
         public static void StopSounds()
         {
+            foreach (SoundEffectInstance instance in instances.Values)
+                instance.Stop();
         }
 
         /// <summary>
@@ -197,6 +269,13 @@ namespace OCD
         /// <param name="resumeSounds">True to resume sounds, false otherwise</param>
         public static void PauseResumeSounds(bool resumeSounds)
         {
+            foreach (SoundEffectInstance instance in instances.Values)
+            {
+                if (resumeSounds && instance.State == SoundState.Paused)
+                    instance.Resume();
+                else if (!resumeSounds && instance.State == SoundState.Playing)
+                    instance.Pause();
+            }
         }
 
         /// <summary>
@@ -205,6 +284,15 @@ namespace OCD
         /// <param name="resumeSounds">True to resume sounds, false otherwise</param>
         public static void PauseResumeMenuSong(bool resumeSounds)
         {
+            if (!resumeSounds)
+                MediaPlayer.Pause();
+            else if (SaveComponent.music && MediaPlayer.State == MediaState.Paused)
+                MediaPlayer.Resume();
+            else if (SaveComponent.music && MediaPlayer.State == MediaState.Stopped)
+            {
+                MediaPlayer.IsRepeating = true;
+                MediaPlayer.Play(menuSong);
+            }
         }
 
         /// <summary>
@@ -212,6 +300,7 @@ namespace OCD
         /// </summary>
         public static void TurnOffMusicRequest()
         {
+            SaveComponent.music = false;
         }
 
         #endregion
@@ -223,6 +312,13 @@ namespace OCD
         /// </param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                foreach (SoundEffectInstance instance in instances.Values)
+                    instance.Dispose();
+                instances.Clear();
+            }
+            base.Dispose(disposing);
         }
         #endregion
     }

@@ -1,3 +1,6 @@
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
@@ -7,6 +10,7 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 using System.IO.IsolatedStorage;
 using GameKit;
+using UIKit;
 
 namespace OCD
 {
@@ -36,6 +40,9 @@ namespace OCD
         /// </summary>
         public static bool[] achievements = new bool[8];
 
+        // Every value above is kept in this one file.
+        const string FileName = "save.xml";
+
         private SaveComponent(Game game)
             : base(game)
         {
@@ -48,6 +55,8 @@ namespace OCD
         /// <param name="game">Sets the global reference to the game</param>
         public static void Initialize(Game game)
         {
+            game.Components.Add(new SaveComponent(game));
+            FirstLoad();
         }
 
         /// <summary>
@@ -55,6 +64,37 @@ namespace OCD
         /// </summary>
         private static void FirstLoad()
         {
+            using (IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForApplication())
+            {
+                if (!storage.FileExists(FileName))
+                {
+                    Save();
+                    return;
+                }
+                using (IsolatedStorageFileStream stream = storage.OpenFile(FileName, FileMode.Open))
+                {
+                    XElement save = XElement.Load(stream);
+                    music = (bool)save.Element("music");
+                    sfx = (bool)save.Element("sfx");
+                    subjectNumber = (int)save.Element("subjectNumber");
+                    stageTimes = save.Elements("stageTime").Select(e => (float)e).ToArray();
+                    stageStars = save.Elements("stageStars").Select(e => (int)e).ToArray();
+                    achievements = save.Elements("achievement").Select(e => (bool)e).ToArray();
+                }
+            }
+        }
+
+        private static void Save()
+        {
+            using (IsolatedStorageFile storage = IsolatedStorageFile.GetUserStoreForApplication())
+            using (IsolatedStorageFileStream stream = storage.CreateFile(FileName))
+                new XElement("save",
+                    new XElement("music", music),
+                    new XElement("sfx", sfx),
+                    new XElement("subjectNumber", subjectNumber),
+                    stageTimes.Select(t => new XElement("stageTime", t)),
+                    stageStars.Select(t => new XElement("stageStars", t)),
+                    achievements.Select(a => new XElement("achievement", a))).Save(stream);
         }
 
         /// <summary>
@@ -62,6 +102,9 @@ namespace OCD
         /// </summary>
         public static void SaveStageTimes()
         {
+            for (int i = 0; i < stageTimes.Length; i++)
+                achievements[i] |= stageTimes[i] > 0;
+            Save();
         }
 
         /// <summary>
@@ -69,6 +112,7 @@ namespace OCD
         /// </summary>
         public static void SaveSoundOptions()
         {
+            Save();
         }
 
         /// <summary>
@@ -76,6 +120,7 @@ namespace OCD
         /// </summary>
         public static void SaveSubjectNumber()
         {
+            Save();
         }
 
         /// <summary>
@@ -83,6 +128,7 @@ namespace OCD
         /// </summary>
         public static void SaveAchievements()
         {
+            Save();
         }
 
         /// <summary>
@@ -90,6 +136,7 @@ namespace OCD
         /// </summary>
         public static void NoNetPopUp()
         {
+            new UIAlertView("No connection", "This needs the internet.", null, "OK").Show();
         }
 
         /// <summary>
@@ -97,6 +144,7 @@ namespace OCD
         /// </summary>
         public static void NoLeaderboardPopUp()
         {
+            new UIAlertView("No connection", "The leaderboard needs the internet.", null, "OK").Show();
         }
         #endregion
     }

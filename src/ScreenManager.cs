@@ -213,17 +213,39 @@ namespace OCD
         /// </summary>
         public void AchievementNotification(GKAchievement achievement)
         {
+            achievement.PercentComplete = 100;
+            achievement.ShowsCompletionBanner = true;
+            achievement.ReportAchievement(OnAchievementReported);
         }
 
-        static void OnAchievementReported(NSError error) { }
+        static void OnAchievementReported(NSError error)
+        {
+            if (error != null)
+                Console.WriteLine(error.LocalizedDescription);
+        }
 
         /// <summary>
         /// Loads reported achievements from GameKit before the game checks for new ones.
         /// </summary>
         public void CheckAchievements()
         {
+            GKAchievement.LoadAchievements(OnAchievementsLoaded);
         }
 
-        void OnAchievementsLoaded(GKAchievement[] achivements, NSError error) { }
+        /// <summary>
+        /// Reports each achievement earned in SaveComponent (one a stage, "stage1" to "stage8")
+        /// that GameKit does not have yet.
+        /// </summary>
+        void OnAchievementsLoaded(GKAchievement[] achivements, NSError error)
+        {
+            if (error != null)
+                return;
+            for (int i = 0; i < SaveComponent.achievements.Length; i++)
+            {
+                string identifier = "stage" + (i + 1);
+                if (SaveComponent.achievements[i] && !Array.Exists(achivements, a => a.Identifier == identifier))
+                    AchievementNotification(new GKAchievement(identifier));
+            }
+        }
     }
 }

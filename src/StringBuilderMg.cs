@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.Text;
 
 namespace OCD
@@ -26,24 +28,34 @@ namespace OCD
 		/// </summary>
 		public static void CheckSeperator()
 		{
+			NumberFormatInfo format = CultureInfo.CurrentCulture.NumberFormat;
+			decimalseperator = format.NumberDecimalSeparator[0];
+			minus = format.NegativeSign[0];
+			plus = format.PositiveSign[0];
+		}
+
+		static StringBuilderMg()
+		{
+			CheckSeperator();
 		}
 
 		private StringBuilder sb;
 		
 		public StringBuilderMg() 
 		{
+			StringBuilder = new StringBuilder();
 		}
 
 		public StringBuilderMg(int capacity) {
-
+			StringBuilder = new StringBuilder(capacity);
 		}
 
 		public StringBuilderMg(StringBuilder sb) {
-
+			StringBuilder = sb;
 		}
 
 		public StringBuilderMg(string s) {
-
+			StringBuilder = new StringBuilder(s);
 		}
 
 		/// <summary>
@@ -54,19 +66,19 @@ namespace OCD
 			get { return sb; }
 
 			private set {
-
+				last = sb = value;
 			}
 		}
 
 		public int Length {
 			set {
-
+				sb.Length = value;
 			}
 		}
 		
 		public int Capacity {
 			set {
-
+				sb.Capacity = value;
 			}
 		}	
 		
@@ -74,35 +86,70 @@ namespace OCD
 		/// Writes the text starting at index.
 		/// </summary>
 		public void AppendAt(int index, StringBuilder s) {
-
+			for (int i = 0; i < s.Length; i++) {
+				if (index + i < sb.Length)
+					sb[index + i] = s[i];
+				else
+					sb.Append(s[i]);
+			}
 		}
 
 		public void Append(StringBuilder s) {
-
+			sb.Append(s);
 		}
 		
 		public void Append(string s) {
-
+			sb.Append(s);
 		}
 		
 		public void Append (byte value)
 		{
-		
+			Append((long)value);
 		}
 
 		public void Append (short value)
 		{
-
+			Append((long)value);
 		}
 		
 		public void Append (int value)
 		{
-	
+			Append((long)value);
 		}
 
 		public void Append (long value)
 		{
+			AppendDigits(value < 0 ? (ulong)-value : (ulong)value, value < 0);
+		}
 
+		/// <summary>
+		/// Writes the sign when negative, then every digit of value.
+		/// </summary>
+		void AppendDigits (ulong value, bool negative)
+		{
+			if (negative)
+				sb.Append(minus);
+			ulong unit = 1;
+			while (value / unit >= 10)
+				unit *= 10;
+			for (; unit > 0; unit /= 10)
+				sb.Append((char)('0' + value / unit % 10));
+		}
+
+		/// <summary>
+		/// Writes number with two decimals, as ToString("F2") does; trim drops trailing zeros and
+		/// the separator left alone, as ToString() does.
+		/// </summary>
+		void AppendFixed (double number, bool trim)
+		{
+			ulong hundredths = (ulong)Math.Round(Math.Abs(number) * 100);
+			AppendDigits(hundredths / 100, number < 0);
+			if (trim && hundredths % 100 == 0)
+				return;
+			sb.Append(decimalseperator);
+			sb.Append((char)('0' + hundredths / 10 % 10));
+			if (!trim || hundredths % 10 != 0)
+				sb.Append((char)('0' + hundredths % 10));
 		}
 
 		/// <summary>
@@ -110,12 +157,12 @@ namespace OCD
 		/// </summary>
 		public void Append (float value)
 		{
-
+			AppendFixed(value, false);
 		}
 
 		public void Append (double number)
 		{
-
+			AppendFixed(number, false);
 		}
 
 		/// <summary>
@@ -123,33 +170,34 @@ namespace OCD
 		/// </summary>
 		public void AppendTrim (float value)
 		{
-
+			AppendFixed(value, true);
 		}
 		
 		public void AppendTrim (double number)
 		{
-
+			AppendFixed(number, true);
 		}
 		
 
 		public void AppendLine (StringBuilder s)
 		{
-
+			sb.Append(s).AppendLine();
 		}
 		
 		public void AppendLine ()
 		{
-
+			sb.AppendLine();
 		}
 
 		public void Insert (int index, StringBuilder s)
 		{
-
+			for (int i = 0; i < s.Length; i++)
+				sb.Insert(index + i, s[i]);
 		}
 
 		public void Remove (int index, int length)
 		{
-
+			sb.Remove(index, length);
 		}
 	}
 }

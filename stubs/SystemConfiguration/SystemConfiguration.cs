@@ -1,6 +1,8 @@
 // Stand-in for iOS SystemConfiguration's network reachability: this machine has no network, so
 // nothing is reported reachable. Only the members the game calls.
 using System;
+using System.Net;
+using CoreFoundation;
 
 namespace SystemConfiguration
 {
@@ -16,5 +18,31 @@ namespace SystemConfiguration
 	public class NetworkReachability
 	{
 		public delegate void Notification(NetworkReachabilityFlags flags);
+
+		/// <summary>The flags every reachability reports: none until RaiseChange.</summary>
+		static NetworkReachabilityFlags current;
+		/// <summary>Every notification set, kept so a change can be raised.</summary>
+		static Notification notifications;
+
+		public NetworkReachability(IPAddress address) { }
+		public NetworkReachability(string host) { }
+
+		public bool TryGetFlags(out NetworkReachabilityFlags flags)
+		{
+			flags = current;
+			return true;
+		}
+
+		public void SetNotification(Notification callback) { notifications += callback; }
+
+		public bool Schedule(CFRunLoop runLoop, string mode) { return true; }
+
+		/// <summary>Stands for the network changing: later reads give flags, and every notification is raised.</summary>
+		public static void RaiseChange(NetworkReachabilityFlags flags)
+		{
+			current = flags;
+			if (notifications != null)
+				notifications(flags);
+		}
 	}
 }

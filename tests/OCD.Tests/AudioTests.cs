@@ -1,0 +1,48 @@
+using System.Collections;
+using System.Reflection;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Media;
+using OCD;
+using Xunit;
+
+namespace OCD.Tests
+{
+	public class AudioTests
+	{
+		static SoundState State(string name)
+		{
+			var instances = (IDictionary)typeof(AudioManager).GetField("instances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			var instance = (SoundEffectInstance)instances[GameHost.Game.Content.Load<SoundEffect>("Sounds/" + name)];
+			return instance == null ? SoundState.Stopped : instance.State;
+		}
+
+		[Fact]
+		public void SoundsPlayPauseAndStopAsTheOptionsSay()
+		{
+			GameHost.Game.RunOneFrame();
+			AudioManager.PlayLoopingSound("laser");
+			System.Threading.Thread.Sleep(400); // longer than the laser sound: it loops
+			Assert.Equal(SoundState.Playing, State("laser"));
+			AudioManager.PauseResumeSounds(false);
+			Assert.Equal(SoundState.Paused, State("laser"));
+			AudioManager.PauseResumeSounds(true);
+			Assert.Equal(SoundState.Playing, State("laser"));
+			AudioManager.StopSound("laser");
+			Assert.Equal(SoundState.Stopped, State("laser"));
+
+			SaveComponent.sfx = false;
+			AudioManager.StopSounds();
+			AudioManager.CoinSound();
+			SaveComponent.sfx = true;
+			Assert.Equal(SoundState.Stopped, State("coin"));
+
+			AudioManager.PauseResumeMenuSong(false);
+			SaveComponent.music = false;
+			AudioManager.PauseResumeMenuSong(true);
+			Assert.Equal(MediaState.Paused, MediaPlayer.State);
+			SaveComponent.music = true;
+			AudioManager.PauseResumeMenuSong(true);
+			Assert.Equal(MediaState.Playing, MediaPlayer.State);
+		}
+	}
+}
