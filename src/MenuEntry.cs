@@ -31,10 +31,11 @@ namespace OCD
 		/// </summary>
 		public string Text
 		{
-			set {}
+			set { text = value; }
 		}
 
 		Texture2D texture;
+		Vector2 position;
 
 		/// <summary>
 		/// Write-only: there is no getter, so the position cannot be read back through this
@@ -42,12 +43,12 @@ namespace OCD
 		/// </summary>
 		public Vector2 Position
 		{
-			set {}
+			set { position = value; }
 		}
 
 		public Texture2D Texture
 		{
-			set {}
+			set { texture = value; }
 		}
 
 		/// <summary>
@@ -60,6 +61,8 @@ namespace OCD
 		/// </summary>
 		protected internal virtual void OnSelectEntry(PlayerIndex playerIndex)
 		{
+			if (Selected != null)
+				Selected(this, new PlayerIndexEventArgs(playerIndex));
 		}
 
 		/// <summary>
@@ -67,6 +70,7 @@ namespace OCD
 		/// </summary>
 		public MenuEntry(string text)
 		{
+			this.text = text;
 		}
 	}
 }

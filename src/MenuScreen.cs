@@ -33,6 +33,8 @@ namespace OCD
 
 		public MenuScreen(string menuTitle)
 		{
+			TransitionOnTime = System.TimeSpan.FromSeconds(0.5);
+			TransitionOffTime = System.TimeSpan.FromSeconds(0.5);
 		}
 
 
@@ -54,6 +56,8 @@ namespace OCD
 		/// </summary>
 		protected virtual void OnSelectEntry(int entryIndex, PlayerIndex playerIndex)
 		{
+			selectedEntry = entryIndex;
+			menuEntries[entryIndex].OnSelectEntry(playerIndex);
 		}
 
 
@@ -62,6 +66,7 @@ namespace OCD
 		/// </summary>
 		protected virtual void OnCancel(PlayerIndex playerIndex)
 		{
+			ExitScreen();
 		}
 
 
@@ -70,6 +75,7 @@ namespace OCD
 		/// </summary>
 		protected void OnCancel(object sender, PlayerIndexEventArgs e)
 		{
+			OnCancel(e.PlayerIndex);
 		}
 	}
 }

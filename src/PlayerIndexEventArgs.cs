@@ -13,6 +13,8 @@ namespace OCD
 		/// Carries the player index into event handlers.
 		/// </summary>
 		public PlayerIndexEventArgs(PlayerIndex playerIndex)
-		{ }
+		{ PlayerIndex = playerIndex; }
+
+		public PlayerIndex PlayerIndex { get; private set; }
 	}
 }
