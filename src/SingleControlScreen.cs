@@ -33,26 +33,44 @@ namespace OCD
 		{
 		}
 
+		/// <summary>
+		/// Call after RootControl is set: the target is the root control's size.
+		/// </summary>
 		public override void LoadContent()
 		{
+			stageSelectTarget = new RenderTarget2D(ScreenManager.GraphicsDevice, (int)RootControl.Size.X, (int)RootControl.Size.Y);
 		}
 
 		public override void UnloadContent()
 		{
+			stageSelectTarget.Dispose();
 		}
 	
 
+		/// <summary>
+		/// Draws the control tree into stageSelectTarget, which clips it; the derived screen shows
+		/// the target at RootControl.Position.
+		/// </summary>
 		public override void Draw(GameTime gameTime)
 		{
-
+			GraphicsDevice device = ScreenManager.GraphicsDevice;
+			device.SetRenderTarget(stageSelectTarget);
+			device.Clear(Color.Transparent);
+			ScreenManager.SpriteBatch.Begin();
+			RootControl.Draw(new DrawContext { SpriteBatch = ScreenManager.SpriteBatch, GameTime = gameTime });
+			ScreenManager.SpriteBatch.End();
+			device.SetRenderTarget(null);
 		}
 
 		public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 		{
+			base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
+			RootControl.Update(gameTime);
 		}
 
 		public override void HandleInput(InputState input)
 		{
+			RootControl.HandleInput(input);
 		}
 
 	}
