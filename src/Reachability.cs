@@ -72,6 +72,8 @@ namespace OCD
 		}
 
 		public static event EventHandler ReachabilityChanged;
+
+		public static bool IsHostReachable(string host) { return false; }
 	}
 
 	/// <summary>
