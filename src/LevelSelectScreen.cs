@@ -115,7 +115,7 @@ namespace OCD
 				LoadingScreen.Load(ScreenManager, false, null, new MainMenuScreen());
 			if (input.UpdateButton(leaderboardArea, ref touchLeaderboard, ref wasTouchingLeaderboard, ref clickInLeaderboard))
 			{
-				if (!Reachability.IsHostReachable(Reachability.HostName))
+				if (Reachability.InternetConnectionStatus() == NetworkStatus.NotReachable)
 					SaveComponent.NoLeaderboardPopUp();
 				else // stands in for the leaderboard view
 					Console.WriteLine("[leaderboard] " + string.Join(", ", SaveComponent.stageTimes));

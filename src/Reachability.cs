@@ -73,7 +73,6 @@ namespace OCD
 
 		public static event EventHandler ReachabilityChanged;
 
-		public static bool IsHostReachable(string host) { return false; }
 	}
 
 	/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using OCD;
 
 namespace OCD.Tests
@@ -19,6 +20,9 @@ namespace OCD.Tests
 				if (game == null)
 				{
 					game = new Game1();
+					game.RunOneFrame();
+					// With no window manager, the window under the pointer has the focus.
+					Mouse.SetPosition(10, 10);
 					game.RunOneFrame();
 				}
 				return game;

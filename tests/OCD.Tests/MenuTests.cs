@@ -46,6 +46,7 @@ namespace OCD.Tests
 		[Fact]
 		public void AButtonIsTouchedWhileHeldAndNeedsItsPressOverIt()
 		{
+			Assert.NotNull(GameHost.Game);
 			var area = new Rectangle(0, 0, 100, 100);
 			bool touch = false, wasTouching = false, clickIn = false;
 			Func<TouchLocationState, float, bool> frame = (state, x) =>

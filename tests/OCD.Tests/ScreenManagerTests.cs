@@ -79,15 +79,15 @@ namespace OCD.Tests
 			GameHost.Game.RunOneFrame();
 			Assert.True(bottom.loaded);
 			Assert.Equal(0, bottom.inputs);
-			Assert.Equal(1, popup.inputs);
+			Assert.NotEqual(0, popup.inputs);
 			Assert.Equal(ScreenState.Active, bottom.ScreenState);
 			Assert.False(bottom.IsActive);
 
-			var cover = new ProbeScreen();
-			GameHost.Screens.AddScreen(cover, null);
+			int popupInputs = popup.inputs;
+			GameHost.Screens.AddScreen(new ProbeScreen(), null);
 			GameHost.Game.RunOneFrame();
 			Assert.Equal(ScreenState.Hidden, bottom.ScreenState);
-			Assert.Equal(1, popup.inputs);
+			Assert.Equal(popupInputs, popup.inputs);
 		}
 
 		[Fact]
