@@ -73,17 +73,25 @@ namespace OCD
         /// </summary>
         public float GravityAcceleration;
 
+        Rectangle floor;
+        Vector2 position, velocity;
+        StickmanPlayer sprite;
+
         public Vector2 Position
         {
+            get { return position; }
             set
             {
+                position = value;
             }
         }
 
         public Vector2 Velocity
         {
+            get { return velocity; }
             set
             {
+                velocity = value;
             }
         }
 
@@ -120,7 +128,7 @@ namespace OCD
         /// </summary>
         public bool IsOnGround
         {
-            get;
+            get { return isOnGround; }
         }
 
         //whats the player doing?
@@ -149,6 +157,18 @@ namespace OCD
         /// </summary>
         public DemoPlayer(Rectangle floor, Vector2 position)
         {
+            this.floor = floor;
+            Reset(position);
+        }
+
+        /// <summary>
+        /// A burst of fading particles: the player's rising dust and the demo's falling coin bling.
+        /// </summary>
+        public static ParticleEffect Burst(Color colour, float speed, float gravity)
+        {
+            return new ParticleEffect { new CircleEmitter { Radius = 8, Radiate = true, Budget = 100, Term = 0.6f, ReleaseQuantity = 12,
+                ReleaseSpeedMin = speed / 2, ReleaseSpeedMax = speed, ReleaseColour = colour.ToVector3(), ParticleTexture = GlobalAssets.particle001,
+                Modifiers = { new OpacityModifier(), new LinearGravityModifier { Gravity = new Vector2(0, gravity) } } } };
         }
 
         /// <summary>
@@ -156,6 +176,23 @@ namespace OCD
         /// </summary>
         public void LoadContent(ContentManager content)
         {
+            Func<int, int, int, bool, StickmanAnimation> sheet = (row, first, count, loop) => new StickmanAnimation(GlobalAssets.stickManSpriteSheet, row, first, count, 0.06f, loop);
+            idleAnimation = sheet(0, 0, 16, true);
+            idleAnimation1 = sheet(1, 0, 8, true);
+            idleAnimation2 = sheet(1, 8, 8, true);
+            idleAnimation3 = sheet(2, 0, 8, true);
+            runTransitionAnimation = sheet(2, 8, 4, false);
+            runtoIdle = sheet(2, 12, 4, false);
+            sprinting = sheet(3, 0, 16, true);
+            jumpAscending = sheet(4, 0, 4, false);
+            jumpPeak = sheet(4, 4, 4, false);
+            jumpDescending = sheet(4, 8, 4, false);
+            landingIdle = sheet(4, 12, 4, false);
+            falling = sheet(5, 0, 4, true);
+            spawn = new StickmanAnimation(GlobalAssets.stickManSpawnSheet, 0, 0, 16, 0.05f, false);
+            exitAnimation = new StickmanAnimation(GlobalAssets.stickManExitSheet, 0, 0, 16, 0.05f, false);
+            playerEffect = Burst(Color.LightGray, 60, -300);
+            sprite.PlayAnimation(spawn);
         }
 
         /// <summary>
@@ -163,10 +200,16 @@ namespace OCD
         /// </summary>
         public void Reset(Vector2 position)
         {
+            this.position = position;
+            velocity = Vector2.Zero;
+            previousBottom = position.Y + 48;
+            isSpawning = true;
+            reachedExit = idling = false;
         }
 
         public void UpdateParticles(GameTime gameTime)
         {
+            playerEffect.Update((float)gameTime.ElapsedGameTime.TotalSeconds);
         }
 
         /// <summary>
@@ -174,6 +217,30 @@ namespace OCD
         /// </summary>
         public void Update(GameTime gameTime)
         {
+            if (isSpawning || reachedExit)
+            {
+                sprite.PlayAnimation(isSpawning ? spawn : exitAnimation);
+                return;
+            }
+            ApplyPhysics(gameTime);
+            if (movement != 0)
+                flip = movement < 0 ? SpriteEffects.FlipHorizontally : SpriteEffects.None;
+            isRunning = isOnGround && movement != 0;
+            isIdle = isOnGround && movement == 0 && Math.Abs(velocity.X) < 20;
+            isLanding &= isOnGround && movement == 0;
+            idling &= isIdle && !isLanding;
+            if (!isOnGround)
+                sprite.PlayAnimation(velocity.Y < -150 ? jumpAscending : velocity.Y < 150 ? jumpPeak : velocity.Y < MaxFallSpeed ? jumpDescending : falling);
+            else if (isRunning)
+                sprite.PlayAnimation(Math.Abs(velocity.X) < MaxRunSpeed / 2 ? runTransitionAnimation : sprinting);
+            else if (isLanding || !isIdle)
+                sprite.PlayAnimation(isLanding ? landingIdle : runtoIdle);
+            else if (!idling)
+            {
+                idling = true;
+                randomIdle = rand.Next(4);
+                sprite.PlayAnimation(new[] { idleAnimation, idleAnimation1, idleAnimation2, idleAnimation3 }[randomIdle]);
+            }
         }
 
         /// <summary>
@@ -181,6 +248,19 @@ namespace OCD
         /// </summary>
         public void ApplyPhysics(GameTime gameTime)
         {
+            float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
+            velocity.X = MathHelper.Clamp((velocity.X + movement * MoveAcceleration * elapsed) * (isOnGround ? GroundDragFactor : AirDragFactor), -MaxRunSpeed, MaxRunSpeed);
+            velocity.Y = MathHelper.Clamp(velocity.Y + GravityAcceleration * elapsed, -MaxJumpSpeed, MaxFallSpeed);
+            // A jump starts from the ground and lifts less the longer it is held, up to MaxJumpTime.
+            if (isJumping && (!wasJumping && isOnGround || jumpTime > 0))
+                jumpTime += elapsed;
+            if (isJumping && jumpTime > 0 && jumpTime <= MaxJumpTime)
+                velocity.Y = JumpLaunchVelocity * (1 - (float)Math.Pow(jumpTime / MaxJumpTime, JumpControlPower));
+            else
+                jumpTime = 0;
+            wasJumping = isJumping;
+            position += velocity * elapsed;
+            HandleCollisions();
         }
 
         /// <summary>
@@ -188,10 +268,24 @@ namespace OCD
         /// </summary>
         void HandleCollisions()
         {
+            bool wasOnGround = isOnGround;
+            isOnGround = position.Y + 48 >= floor.Top && previousBottom <= floor.Top && position.X >= floor.Left && position.X <= floor.Right;
+            if (isOnGround)
+            {
+                position.Y = floor.Top - 48;
+                velocity.Y = 0;
+                if (!wasOnGround)
+                {
+                    isLanding = true;
+                    playerEffect.Trigger(new Vector2(position.X, floor.Top));
+                }
+            }
+            previousBottom = position.Y + 48;
         }
 
         public void OnReachedExit()
         {
+            reachedExit = true;
         }
 
         /// <summary>
@@ -199,6 +293,7 @@ namespace OCD
         /// </summary>
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch, Color transitionColor)
         {
+            sprite.Draw(gameTime, spriteBatch, position, flip, transitionColor);
         }
 
         /// <summary>
@@ -206,6 +301,7 @@ namespace OCD
         /// </summary>
         public void DrawParticles(SpriteBatch spriteBatch, Matrix cameraTransform, Vector3 cameraPosition, SpriteBatchRenderer myRenderer)
         {
+            myRenderer.RenderEffect(playerEffect, ref cameraTransform);
         }
     }
 
