@@ -34,18 +34,39 @@ namespace OCD
 		
 		public Animation(Texture2D texture, float frameTime, bool isLooping, int numFrames)
 		{
+			Set(texture, frameTime, isLooping, texture.Width / numFrames, texture.Height, 0, 0, numFrames);
 		}
 
 		public Animation(Texture2D texture, float frameTime, bool isLooping, int numFrames, string name)
 		{
+			Set(texture, frameTime, isLooping, texture.Width / numFrames, texture.Height, 0, 0, numFrames);
+			this.name = name;
 		}
 
 		public Animation(Texture2D texture, float frameTime, bool isLooping, int frameWidth, int frameHeight, int numFrames)
 		{
+			Set(texture, frameTime, isLooping, frameWidth, frameHeight, 0, 0, numFrames);
 		}
 
 		public Animation(Texture2D texture, float frameTime, bool isLooping, int frameWidth, int frameHeight, int sourceX, int sourceY, int numFrames)
 		{
+			Set(texture, frameTime, isLooping, frameWidth, frameHeight, sourceX, sourceY, numFrames);
+		}
+
+		/// <summary>
+		/// Frames lie in one row from (sourceX, sourceY); without a size each is texture.Width /
+		/// numFrames wide and the texture's height high.
+		/// </summary>
+		void Set(Texture2D texture, float frameTime, bool isLooping, int frameWidth, int frameHeight, int sourceX, int sourceY, int numFrames)
+		{
+			this.texture = texture;
+			this.frameTime = frameTime;
+			this.isLooping = isLooping;
+			this.frameWidth = frameWidth;
+			this.frameHeight = frameHeight;
+			this.sourceX = sourceX;
+			this.sourceY = sourceY;
+			frameCount = numFrames;
 		}
 
 		/// <summary>
@@ -61,7 +82,8 @@ namespace OCD
 		/// </summary>
 		public float FrameTime
 		{
-			set {}
+			get { return frameTime; }
+			set { frameTime = value; }
 		}
 
 		/// <summary>
@@ -77,17 +99,20 @@ namespace OCD
 		/// </summary>
 		public int FrameCount
 		{
-			set {}
+			get { return frameCount; }
+			set { frameCount = value; }
 		}
 
 		public int FrameWidth
 		{
-			set {}
+			get { return frameWidth; }
+			set { frameWidth = value; }
 		}
 
 		public int FrameHeight
 		{
-			set {}
+			get { return frameHeight; }
+			set { frameHeight = value; }
 		}
 	}
 }

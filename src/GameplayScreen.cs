@@ -6,6 +6,7 @@
  * LoadNextLevel, ReloadCurrentLevel and ChangeLevel.
  */
 #region Using Statements
+using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -85,6 +86,24 @@ namespace OCD
 
 		PauseMenuScreen pauseScreen; 
 
+		public PauseMenuScreen PauseScreen { get { return pauseScreen; } }
+
+		bool isPaused;
+		bool touchPause, wasTouchingPause, clickInPause;
+		/// <summary>
+		/// wasTouching and clickIn of the pause menu's buttons, by PauseMenuScreen.Buttons index.
+		/// </summary>
+		bool[] wasTouching = new bool[11], clickIn = new bool[11];
+		static readonly Rectangle pauseButton = new Rectangle(940, 20, 64, 64);
+
+		/// <summary>
+		/// Play time of the stage so far, and seconds since the player died.
+		/// </summary>
+		TimeSpan stageTime;
+		float deadTime;
+
+		DebugView debugView;
+
 		/// <summary>
 		/// Each hazard kind gets its own public list, so code that scans all hazards must walk each
 		/// list separately.
@@ -112,10 +131,25 @@ namespace OCD
 		public GameplayScreen(int levelIndex)
 		{
 			this.levelIndex = levelIndex;
+			TransitionOnTime = TimeSpan.FromSeconds(0.5);
 		}
 
 		public override void LoadContent()
 		{
+			GlobalAssets.LoadExtraContent(ScreenManager.Game.Content);
+			content = new ContentManager(ScreenManager.Game.Services, "Content");
+			world = new World(Vector2.Zero);
+			// One physics unit is one pixel, y down, as on the screen.
+			SimProjection = Matrix.CreateOrthographicOffCenter(0, Game1.ScreenWidth, Game1.ScreenHeight, 0, 0, 1);
+			SimView = Matrix.Identity;
+			debugView = new DebugView(world);
+			debugView.Flags = 0;
+			debugView.LoadContent(ScreenManager.GraphicsDevice, content);
+			screenTarget = new RenderTarget2D(ScreenManager.GraphicsDevice, Game1.ScreenWidth, Game1.ScreenHeight);
+			pauseScreen = new PauseMenuScreen();
+			pauseScreen.LoadContent();
+			noGarbageTime = new StringBuilderMg(8);
+			LoadNextLevel(true);
 		}
 
 
@@ -127,35 +161,204 @@ namespace OCD
 
 		public override void UnloadContent()
 		{
+			level.Dispose();
+			debugView.Dispose();
+			screenTarget.Dispose();
+			content.Unload();
 		}
 
+		/// <summary>
+		/// Steps the world and the level with the tilt, counts the time, restarts the level a
+		/// second after a death and changes level once the exit is reached; while paused only the
+		/// pause menu runs.
+		/// </summary>
 		public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 		{
+			base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
+			if (IsExiting)
+				return;
+			if (isPaused)
+			{
+				pauseScreen.Update(gameTime, Accelerometer.GetState());
+				return;
+			}
+			float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
+			world.Step(elapsed);
+			level.Update(gameTime, Accelerometer.GetState());
+
+			stageTime += gameTime.ElapsedGameTime;
+			noGarbageTime.Length = 0;
+			noGarbageTime.Append((int)stageTime.TotalMinutes);
+			noGarbageTime.Append(stageTime.Seconds < 10 ? ":0" : ":");
+			noGarbageTime.Append(stageTime.Seconds);
+
+			if (!level.Player.IsAlive && (deadTime += elapsed) >= 1)
+				ReloadCurrentLevel();
+			else if (level.ReachedExit)
+				ChangeLevel();
 		}
 
+		/// <summary>
+		/// A tap anywhere but the pause button jumps; the pause button or Escape pauses; F1-F5
+		/// toggle the physics debug view's shapes, AABBs, centres of mass, contact points and
+		/// debug panel.
+		/// </summary>
 		public override void HandleInput(InputState input)
 		{
+			if (isPaused)
+			{
+				HandlePauseInput(input);
+				return;
+			}
+			if (input.UpdateButton(pauseButton, ref touchPause, ref wasTouchingPause, ref clickInPause) || input.IsBackPressed)
+			{
+				isPaused = true;
+				AudioManager.PauseResumeSounds(false);
+				return;
+			}
+			foreach (TouchLocation touch in input.TouchState)
+				if (touch.State == TouchLocationState.Pressed && !pauseButton.Contains(touch.Position))
+					level.Player.Jump();
+			DebugViewFlags[] flags = { DebugViewFlags.Shape, DebugViewFlags.AABB, DebugViewFlags.CenterOfMass, DebugViewFlags.ContactPoints, DebugViewFlags.DebugPanel };
+			for (int i = 0; i < flags.Length; i++)
+				if (input.IsNewKeyPress(Keys.F1 + i))
+					EnableOrDisableFlag(flags[i]);
 		}
 
+		/// <summary>
+		/// Runs the pause menu's buttons for the box that is open and acts on them.
+		/// </summary>
+		void HandlePauseInput(InputState input)
+		{
+			PauseMenuScreen p = pauseScreen;
+			if (p.exitBoxActive)
+			{
+				if (PauseButton(input, 6, ref p.touchAccept))
+					LoadingScreen.Load(ScreenManager, false, null, new LevelSelectScreen(levelIndex / 10, true));
+				if (PauseButton(input, 7, ref p.touchCancel) || input.IsBackPressed)
+					p.exitBoxActive = false;
+			}
+			else if (p.sensitivityActive)
+			{
+				if (PauseButton(input, 8, ref p.touchSensPlus))
+					p.newSensitivity = Math.Min(5, p.newSensitivity + 1);
+				if (PauseButton(input, 9, ref p.touchSensMinus))
+					p.newSensitivity = Math.Max(1, p.newSensitivity - 1);
+				if (PauseButton(input, 6, ref p.touchAccept) || input.IsBackPressed)
+					p.sensitivityActive = false;
+			}
+			else if (p.calibrationActive)
+			{
+				if (p.isCalibrating)
+					return;
+				if (PauseButton(input, 10, ref p.touchCalibration))
+					p.isCalibrating = true;
+				// Accept keeps the tilt read; cancel leaves the calibration as it was.
+				if (PauseButton(input, 6, ref p.touchAccept))
+				{
+					p.calibration = p.newCalibration;
+					p.calibrationActive = false;
+				}
+				if (PauseButton(input, 7, ref p.touchCancel) || input.IsBackPressed)
+					p.calibrationActive = false;
+			}
+			else
+			{
+				if (PauseButton(input, 0, ref p.touchResume) || input.IsBackPressed)
+				{
+					isPaused = false;
+					AudioManager.PauseResumeSounds(true);
+				}
+				if (PauseButton(input, 1, ref p.touchMusic))
+				{
+					SaveComponent.music = !SaveComponent.music;
+					SaveComponent.SaveSoundOptions();
+					AudioManager.PauseResumeMenuSong(SaveComponent.music);
+				}
+				if (PauseButton(input, 2, ref p.touchSFX))
+				{
+					SaveComponent.sfx = !SaveComponent.sfx;
+					SaveComponent.SaveSoundOptions();
+				}
+				p.exitBoxActive = PauseButton(input, 3, ref p.touchExit);
+				p.sensitivityActive = PauseButton(input, 4, ref p.touchSensitivity);
+				p.calibrationActive = PauseButton(input, 5, ref p.touchCalibration);
+				p.newCalibration = p.calibration;
+			}
+		}
+
+		bool PauseButton(InputState input, int index, ref bool touch)
+		{
+			return input.UpdateButton(PauseMenuScreen.Buttons[index], ref touch, ref wasTouching[index], ref clickIn[index]);
+		}
 
 		private void EnableOrDisableFlag(nkast.Aether.Physics2D.Diagnostics.DebugViewFlags flag)
 		{
+			if ((debugView.Flags & flag) == flag)
+				debugView.RemoveFlags(flag);
+			else
+				debugView.AppendFlags(flag);
 		}
 
+		/// <summary>
+		/// Loads the level at levelIndex, or at the next index unless isReloaded.
+		/// </summary>
 		private void LoadNextLevel(bool isReloaded)
 		{
+			if (!isReloaded)
+				levelIndex++;
+			if (level != null)
+				level.Dispose();
+			level = new Level(this, world, content, levelIndex);
+			deadTime = 0;
 		}
 
+		/// <summary>
+		/// After a death: counts it and starts the level again.
+		/// </summary>
 		private void ReloadCurrentLevel()
 		{
+			totalDeaths++;
+			LoadNextLevel(true);
 		}
 
+		/// <summary>
+		/// The stage's next level, or after its tenth the stage's result.
+		/// </summary>
 		private void ChangeLevel()
 		{
+			if (levelIndex % 10 == 9)
+				LoadingScreen.Load(ScreenManager, false, null, new StageCompleteScreen(levelIndex, stageTime, totalDeaths));
+			else
+				LoadNextLevel(false);
 		}
 
 		public override void Draw(GameTime gameTime)
 		{
+			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
+			GraphicsDevice device = ScreenManager.GraphicsDevice;
+			device.SetRenderTarget(screenTarget);
+			device.Clear(Color.Black);
+			spriteBatch.Begin();
+			spriteBatch.Draw(GlobalAssets.playBackground, Vector2.Zero, Color.White);
+			level.Draw(gameTime, spriteBatch);
+			spriteBatch.End();
+			debugView.RenderDebugData(ref SimProjection, ref SimView);
+
+			spriteBatch.Begin();
+			spriteBatch.DrawString(GlobalAssets.whiteRabbit, noGarbageTime.StringBuilder, new Vector2(20, 12), Color.White);
+			spriteBatch.DrawString(GlobalAssets.whiteRabbit, "DEATHS " + totalDeaths, new Vector2(20, 48), Color.White);
+			spriteBatch.Draw(GlobalAssets.pausePic, pauseButton, touchPause ? Color.Gray : Color.White);
+			if (!level.Player.IsAlive)
+				spriteBatch.Draw(GlobalAssets.subjectDeceased, new Vector2(312, 344), Color.White);
+			if (isPaused)
+				pauseScreen.Draw(gameTime, spriteBatch);
+			spriteBatch.End();
+			device.SetRenderTarget(null);
+
+			spriteBatch.Begin();
+			spriteBatch.Draw(screenTarget, Vector2.Zero, Color.White * TransitionAlpha);
+			spriteBatch.End();
 		}
 	}
 }

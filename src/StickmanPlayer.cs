@@ -13,20 +13,22 @@ namespace OCD
     /// </summary>
     public struct StickmanPlayer
     {
+        AnimationPlayer player;
+
         /// <summary>
         /// Animate current animation
         /// </summary>
-        public void PlayAnimation(StickmanAnimation animation) { }
+        public void PlayAnimation(StickmanAnimation animation) { player.PlayAnimation(animation); }
 
 
         /// <summary>
         /// Animate current reverse animation
         /// </summary>
-        public void PlayReverseAnimation(StickmanAnimation animation) { }
+        public void PlayReverseAnimation(StickmanAnimation animation) { player.PlayReverseAnimationOrigin(animation); }
 
         /// <summary>
-        /// Begins animation
+        /// Begins animation; the figure's frame is centred on position
         /// </summary>
-        public void Draw(GameTime gameTime, SpriteBatch spriteBatch, Vector2 position, SpriteEffects spriteEffects, Color color) { }
+        public void Draw(GameTime gameTime, SpriteBatch spriteBatch, Vector2 position, SpriteEffects spriteEffects, Color color) { player.Draw(gameTime, spriteBatch, position, spriteEffects, color, 1, 0, false); }
     }
 }

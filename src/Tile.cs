@@ -1,4 +1,5 @@
 using System.Linq;
+using nkast.Aether.Physics2D.Common;
 using nkast.Aether.Physics2D.Dynamics;
 using nkast.Aether.Physics2D.Dynamics;
 using Microsoft.Xna.Framework;
@@ -10,28 +11,79 @@ namespace OCD
     /// </summary>
     public struct Tile
     {
+        public const int Width = 64;
+        public const int Height = 64;
+        public static readonly Vector2 Size;
+
+        public TileCollision Collision;
+        /// <summary>
+        /// The part of GlobalAssets.tileSheet drawn; empty for nothing.
+        /// </summary>
+        public Rectangle Source;
+        /// <summary>
+        /// Static body that ray casts find; null for a drawn-only tile.
+        /// </summary>
+        public Body Body;
+
         /// <summary>
         /// Sets up shared tile data before any tile exists.
         /// </summary>
         static Tile()
         {
+            Size = new Vector2(Width, Height);
         }
 
         /// <summary>
         /// Tile with no physics body, drawn only.
         /// </summary>
         public Tile(TileCollision collision, Rectangle sourceRectangle) {
+            Collision = collision;
+            Source = sourceRectangle;
         }
         /// <summary>
-        /// Constructor for tile class to be used with farseer Physics
+        /// Constructor for tile class to be used with farseer Physics: physicsType 0 gives a
+        /// rectangle body over position, 1 a polygon under the ramp's surface.
         /// </summary>
         public Tile(TileCollision collision, Rectangle sourceRectangle, World world, Rectangle position, int physicsType) {
+            Collision = collision;
+            Source = sourceRectangle;
+            Vector2 centre = position.Center.ToVector2(), half = Size / 2;
+            if (physicsType == 0)
+                Body = world.CreateRectangle(Width, Height, 1, centre, 0, BodyType.Static);
+            else
+            {
+                Vertices vertices = new Vertices { half, new Vector2(-half.X, half.Y) };
+                for (int x = 0; x < 2; x++)
+                    if (RampHeight(collision, x) > 0)
+                        vertices.Add(new Vector2((x * 2 - 1) * half.X, half.Y - RampHeight(collision, x) * Height));
+                Body = world.CreatePolygon(vertices, 1, centre, 0, BodyType.Static);
+            }
         }
 
         /// <summary>
         /// Constructs a new tile.
         /// </summary>
         public Tile(TileCollision collision, Rectangle sourceRectangle, Rectangle position, World world) {
+            this = new Tile(collision, sourceRectangle, world, position, 0);
+        }
+
+        /// <summary>
+        /// Height of a ramp's surface above its bottom, in tiles, at x tiles (0 to 1) from its
+        /// left edge. LeftRamp rises to the left, RightRamp to the right; a shallow ramp is a
+        /// Bottom and a Top tile side by side rising half a tile each.
+        /// </summary>
+        public static float RampHeight(TileCollision collision, float x)
+        {
+            switch (collision)
+            {
+                case TileCollision.LeftRamp: return 1 - x;
+                case TileCollision.RightRamp: return x;
+                case TileCollision.RampShallowBottomLeft: return (1 - x) / 2;
+                case TileCollision.RampShallowTopLeft: return (2 - x) / 2;
+                case TileCollision.RampShallowBottomRight: return x / 2;
+                case TileCollision.RampShallowTopRight: return (1 + x) / 2;
+            }
+            return 0;
         }
 
         /// <summary>
@@ -42,6 +94,8 @@ namespace OCD
         /// in the Dispose methods of the screens if possible
         /// </summary>
         public void Dispose() {
+            if (Body != null)
+                Body.World.Remove(Body);
         }
     }
 }
