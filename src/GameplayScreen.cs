@@ -102,7 +102,7 @@ namespace OCD
 		TimeSpan stageTime;
 		float deadTime;
 
-		DebugView debugView;
+		public DebugView debugView;
 
 		/// <summary>
 		/// Each hazard kind gets its own public list, so code that scans all hazards must walk each
@@ -231,40 +231,33 @@ namespace OCD
 		void HandlePauseInput(InputState input)
 		{
 			PauseMenuScreen p = pauseScreen;
+			bool back = input.IsBackPressed;
 			if (p.exitBoxActive)
 			{
 				if (PauseButton(input, 6, ref p.touchAccept))
 					LoadingScreen.Load(ScreenManager, false, null, new LevelSelectScreen(levelIndex / 10, true));
-				if (PauseButton(input, 7, ref p.touchCancel) || input.IsBackPressed)
-					p.exitBoxActive = false;
+				p.exitBoxActive = !PauseButton(input, 7, ref p.touchCancel) && !back;
 			}
 			else if (p.sensitivityActive)
 			{
-				if (PauseButton(input, 8, ref p.touchSensPlus))
-					p.newSensitivity = Math.Min(5, p.newSensitivity + 1);
-				if (PauseButton(input, 9, ref p.touchSensMinus))
-					p.newSensitivity = Math.Max(1, p.newSensitivity - 1);
-				if (PauseButton(input, 6, ref p.touchAccept) || input.IsBackPressed)
-					p.sensitivityActive = false;
+				p.newSensitivity = MathHelper.Clamp(p.newSensitivity + (PauseButton(input, 8, ref p.touchSensPlus) ? 1 : 0)
+					- (PauseButton(input, 9, ref p.touchSensMinus) ? 1 : 0), 1, 5);
+				p.sensitivityActive = !PauseButton(input, 6, ref p.touchAccept) && !back;
 			}
 			else if (p.calibrationActive)
 			{
 				if (p.isCalibrating)
 					return;
-				if (PauseButton(input, 10, ref p.touchCalibration))
-					p.isCalibrating = true;
+				p.isCalibrating = PauseButton(input, 10, ref p.touchCalibration);
 				// Accept keeps the tilt read; cancel leaves the calibration as it was.
-				if (PauseButton(input, 6, ref p.touchAccept))
-				{
+				bool accept = PauseButton(input, 6, ref p.touchAccept);
+				if (accept)
 					p.calibration = p.newCalibration;
-					p.calibrationActive = false;
-				}
-				if (PauseButton(input, 7, ref p.touchCancel) || input.IsBackPressed)
-					p.calibrationActive = false;
+				p.calibrationActive = !accept && !PauseButton(input, 7, ref p.touchCancel) && !back;
 			}
 			else
 			{
-				if (PauseButton(input, 0, ref p.touchResume) || input.IsBackPressed)
+				if (PauseButton(input, 0, ref p.touchResume) || back)
 				{
 					isPaused = false;
 					AudioManager.PauseResumeSounds(true);

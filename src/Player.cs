@@ -1,6 +1,6 @@
 /*
- * The stick figure the player steers through a Level: tilt runs it, a tap jumps, tiles stop it,
- * and it dies or leaves by the exit.
+ * The stick figure steered through a Level: tilt runs it, a tap jumps, tiles stop it, and it
+ * dies or leaves by the exit.
  */
 using System;
 using Microsoft.Xna.Framework;
@@ -10,18 +10,14 @@ using nkast.Aether.Physics2D.Dynamics;
 namespace OCD
 {
 	/// <summary>
-	/// The player. Position is the middle of the figure's feet, in pixels.
+	/// The player. Position is the middle of its feet, in pixels; Velocity in pixels a second
+	/// (a hazard may set it to launch the player).
 	/// </summary>
 	class Player
 	{
 		public Level Level;
-		public Vector2 Position;
-		/// <summary>
-		/// Pixels a second; a hazard may set it to launch the player.
-		/// </summary>
-		public Vector2 Velocity;
-		public bool IsAlive = true;
-		public bool IsOnGround;
+		public Vector2 Position, Velocity;
+		public bool IsAlive = true, IsOnGround;
 		/// <summary>
 		/// Kinematic body tagged "player" kept over BoundingRectangle, so ray casts find the player.
 		/// </summary>
@@ -31,20 +27,19 @@ namespace OCD
 		StickmanPlayer sprite;
 		SpriteEffects flip;
 		/// <summary>
-		/// Seconds since the spawn began, since the exit began (0 before), and since the jump began
-		/// (0 when not jumping).
+		/// Seconds since the spawn began, since the exit began and since the jump began (0 before).
 		/// </summary>
 		float spawnTime, exitTime, jumpTime;
 		float previousBottom;
 
-		const float MoveAcceleration = 6600, MaxRunSpeed = 520, DragFactor = 0.85f, GravityAcceleration = 3400, MaxFallSpeed = 1000;
+		const float MoveAcceleration = 6600, MaxRunSpeed = 520, DragFactor = 0.85f, Gravity = 3400, MaxFallSpeed = 1000;
 		const float MaxJumpTime = 0.38f, JumpLaunchVelocity = -5600, JumpControlPower = 0.14f;
 		/// <summary>
-		/// Run input for a tilt of 1 at sensitivity 1; the input is clamped to -1..1.
+		/// Run input (clamped to -1..1) for a tilt of 1 at sensitivity 1.
 		/// </summary>
 		const float TiltScale = 0.4f;
 		/// <summary>
-		/// Seconds the spawn and exit animations last (16 frames each).
+		/// Seconds of the spawn and exit animations (16 frames).
 		/// </summary>
 		const float SheetTime = 16 * 0.03f;
 
@@ -76,9 +71,9 @@ namespace OCD
 		}
 
 		/// <summary>
-		/// After the spawn: runs by the tilt (less the pause menu's calibration, times its
-		/// sensitivity), jumps, collides and animates. Once the exit animation is over the level
-		/// is ReachedExit.
+		/// After the spawn, runs by the tilt (less the pause menu's calibration, times its
+		/// sensitivity), jumps, collides and animates; the level is ReachedExit once the exit
+		/// animation is over.
 		/// </summary>
 		public void Update(GameTime gameTime, AccelerometerState accelState)
 		{
@@ -91,13 +86,26 @@ namespace OCD
 				return;
 			}
 			PauseMenuScreen pause = Level.Screen.PauseScreen;
-			ApplyPhysics(elapsed, MathHelper.Clamp((pause.calibration - accelState.Acceleration.Y) * pause.newSensitivity * TiltScale, -1, 1));
+			float movement = MathHelper.Clamp((pause.calibration - accelState.Acceleration.Y) * pause.newSensitivity * TiltScale, -1, 1);
+			Vector2 previous = Position;
+			Velocity.X = MathHelper.Clamp((Velocity.X + movement * MoveAcceleration * elapsed) * DragFactor, -MaxRunSpeed, MaxRunSpeed);
+			Velocity.Y = MathHelper.Clamp(Velocity.Y + Gravity * elapsed, -MaxFallSpeed, MaxFallSpeed);
+			// The jump lifts less the longer it lasts.
+			if (jumpTime > 0 && (jumpTime += elapsed) <= MaxJumpTime)
+				Velocity.Y = JumpLaunchVelocity * (1 - (float)Math.Pow(jumpTime / MaxJumpTime, JumpControlPower));
+			else
+				jumpTime = 0;
+			Position += Velocity * elapsed;
+			Position.Y = (float)Math.Round(Position.Y);
+			HandleCollisions();
+			if (Position.X == previous.X)
+				Velocity.X = 0;
+			if (Position.Y == previous.Y)
+				Velocity.Y = jumpTime = 0;
+
 			if (Velocity.X != 0)
 				flip = Velocity.X < 0 ? SpriteEffects.FlipHorizontally : SpriteEffects.None;
-			if (!IsOnGround)
-				sprite.PlayAnimation(Velocity.Y < 0 ? jump : fall);
-			else
-				sprite.PlayAnimation(Math.Abs(Velocity.X) > 20 ? run : idle);
+			sprite.PlayAnimation(!IsOnGround ? (Velocity.Y < 0 ? jump : fall) : Math.Abs(Velocity.X) > 20 ? run : idle);
 			Body.Position = BoundingRectangle.Center.ToVector2();
 		}
 
@@ -113,46 +121,25 @@ namespace OCD
 			}
 		}
 
-		void ApplyPhysics(float elapsed, float movement)
-		{
-			Vector2 previousPosition = Position;
-			Velocity.X = MathHelper.Clamp((Velocity.X + movement * MoveAcceleration * elapsed) * DragFactor, -MaxRunSpeed, MaxRunSpeed);
-			Velocity.Y = MathHelper.Clamp(Velocity.Y + GravityAcceleration * elapsed, -MaxFallSpeed, MaxFallSpeed);
-			// The jump lifts less the longer it lasts, up to MaxJumpTime.
-			if (jumpTime > 0 && (jumpTime += elapsed) <= MaxJumpTime)
-				Velocity.Y = JumpLaunchVelocity * (1 - (float)Math.Pow(jumpTime / MaxJumpTime, JumpControlPower));
-			else
-				jumpTime = 0;
-			Position += Velocity * elapsed;
-			Position.Y = (float)Math.Round(Position.Y);
-			HandleCollisions();
-			if (Position.X == previousPosition.X)
-				Velocity.X = 0;
-			if (Position.Y == previousPosition.Y)
-				Velocity.Y = jumpTime = 0;
-		}
-
 		/// <summary>
-		/// Stands the feet on the higher ramp surface under either bottom corner (ramps are
-		/// passable otherwise), then pushes the figure out of Impassable tiles and out of the top
-		/// of Platform tiles it came down onto.
+		/// Stands the feet on the higher ground under the bottom corners when a ramp is under one
+		/// (ramps are passable otherwise), then pushes the figure out of Impassable tiles and out of
+		/// the top of Platform tiles it came down onto.
 		/// </summary>
 		void HandleCollisions()
 		{
-			bool wasOnGround = IsOnGround;
+			bool wasOnGround = IsOnGround, onRamp = false;
 			IsOnGround = false;
 			Rectangle bounds = BoundingRectangle;
 			int row = (bounds.Bottom - 1) / Tile.Height;
 			float surface = float.MaxValue;
-			bool onRamp = false;
 			for (int corner = bounds.Left; corner < bounds.Right && Velocity.Y >= 0; corner += bounds.Width - 1)
-				for (int x = (int)Math.Floor((float)corner / Tile.Width), y = row - 1; y <= row + 1; y++)
+				for (int x = (int)Math.Floor(corner / (float)Tile.Width), y = row - 1; y <= row + 1; y++)
 				{
 					TileCollision collision = Level.GetCollision(x, y);
 					bool ramp = collision >= TileCollision.LeftRamp;
 					float top = (y + 1 - (ramp ? Tile.RampHeight(collision, (corner - x * Tile.Width) / (float)Tile.Width) : 1)) * Tile.Height;
-					// Walking down a ramp keeps the feet on it; falling, they may have sunk a little. A
-					// block's top under the other corner counts as ground too.
+					// Going down a ramp the feet keep to it; falling they may have sunk a little.
 					if ((ramp || collision == TileCollision.Impassable) && Position.Y >= top - (wasOnGround ? 24 : 0) && Position.Y <= top + 24)
 					{
 						surface = Math.Min(surface, top);
@@ -167,21 +154,20 @@ namespace OCD
 				bounds = BoundingRectangle;
 			}
 
-			int left = (int)Math.Floor((float)bounds.Left / Tile.Width), right = (bounds.Right - 1) / Tile.Width;
 			for (int y = bounds.Top / Tile.Height; y <= (bounds.Bottom - 1) / Tile.Height; y++)
-				for (int x = left; x <= right; x++)
+				for (int x = (int)Math.Floor(bounds.Left / (float)Tile.Width); x <= (bounds.Right - 1) / Tile.Width; x++)
 				{
 					TileCollision collision = Level.GetCollision(x, y);
 					Rectangle tile = Level.GetBounds(x, y);
 					Vector2 depth = IntersectionDepth(bounds, tile);
+					bool fromAbove = previousBottom <= tile.Top;
 					if (collision != TileCollision.Impassable && collision != TileCollision.Platform || depth == Vector2.Zero)
 						continue;
 					if (Math.Abs(depth.Y) < Math.Abs(depth.X) || collision == TileCollision.Platform)
 					{
-						// Only from above does a Platform stop the figure.
-						if (previousBottom <= tile.Top)
-							IsOnGround = true;
-						if (collision == TileCollision.Impassable || previousBottom <= tile.Top)
+						// A Platform stops the figure only from above.
+						IsOnGround |= fromAbove;
+						if (collision == TileCollision.Impassable || fromAbove)
 							Position.Y += depth.Y;
 					}
 					else
@@ -196,16 +182,15 @@ namespace OCD
 		/// </summary>
 		static Vector2 IntersectionDepth(Rectangle a, Rectangle b)
 		{
-			Vector2 half = new Vector2(a.Width + b.Width, a.Height + b.Height) / 2;
-			Vector2 distance = a.Center.ToVector2() - b.Center.ToVector2();
+			Vector2 half = new Vector2(a.Width + b.Width, a.Height + b.Height) / 2, distance = (a.Center - b.Center).ToVector2();
 			if (Math.Abs(distance.X) >= half.X || Math.Abs(distance.Y) >= half.Y)
 				return Vector2.Zero;
-			return new Vector2(distance.X > 0 ? half.X - distance.X : -half.X - distance.X, distance.Y > 0 ? half.Y - distance.Y : -half.Y - distance.Y);
+			return new Vector2((distance.X > 0 ? 1 : -1) * half.X - distance.X, (distance.Y > 0 ? 1 : -1) * half.Y - distance.Y);
 		}
 
 		/// <summary>
-		/// A death: the subject number goes up and is saved; GameplayScreen counts the death and
-		/// restarts the level.
+		/// A death: the subject number goes up and is saved; GameplayScreen counts it and restarts
+		/// the level.
 		/// </summary>
 		public void OnKilled()
 		{

@@ -31,6 +31,8 @@ namespace OCD
 		}
 
 		public static event EventHandler ReachabilityChanged;
+
+		public static bool IsHostReachable(string host) { return false; }
 	}
 
 	/// <summary>

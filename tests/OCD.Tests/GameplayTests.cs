@@ -4,6 +4,7 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
+using nkast.Aether.Physics2D.Diagnostics;
 using OCD;
 using Xunit;
 
@@ -28,6 +29,110 @@ namespace OCD.Tests
 					screen.level.Player.Jump();
 				screen.level.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0)), new AccelerometerState(new Vector3(0, tilt, -1), true));
 			}
+		}
+
+		static InputState Touch(Rectangle area, TouchLocationState state)
+		{
+			return new InputState { TouchState = new TouchCollection(new[] { new TouchLocation(0, state, area.Center.ToVector2()) }) };
+		}
+
+		/// <summary>A finger pressed and lifted on area.</summary>
+		static void Tap(GameScreen screen, Rectangle area)
+		{
+			screen.HandleInput(Touch(area, TouchLocationState.Pressed));
+			screen.HandleInput(Touch(area, TouchLocationState.Released));
+		}
+
+		static InputState Key(Keys key)
+		{
+			return new InputState { CurrentKeyboardState = new KeyboardState(key), TouchState = new TouchCollection() };
+		}
+
+		[Theory]
+		[InlineData(0, typeof(GameplayScreen))]
+		[InlineData(9, typeof(StageCompleteScreen))] // the stage's tenth level
+		public void TiltRunsThePlayerOverTheFloorToTheExit(int levelIndex, Type next)
+		{
+			GameplayScreen screen = Play(0);
+			screen.levelIndex = levelIndex;
+			Step(screen, 0, 40);
+			Player player = screen.level.Player;
+			Assert.True(player.IsOnGround);
+			Assert.Equal(704, player.Position.Y);
+			Step(screen, -0.5f, 200); // the Right arrow's tilt
+			Assert.Empty(screen.level.coins);
+			Assert.True(screen.level.ReachedExit);
+			GameHost.RunUntil(() => next == typeof(GameplayScreen) ? screen.levelIndex == 1 : GameHost.Screens.GetScreens().Any(s => s is StageCompleteScreen));
+		}
+
+		[Fact]
+		public void FallingIntoAPitKillsAndRestartsTheLevel()
+		{
+			GameplayScreen screen = Play(1);
+			Level level = screen.level;
+			int subject = SaveComponent.subjectNumber;
+			Step(screen, -0.5f, 150);
+			Assert.False(level.Player.IsAlive);
+			Assert.Equal(subject + 1, SaveComponent.subjectNumber);
+			GameHost.RunUntil(() => screen.level != level);
+			Assert.True(screen.level.Player.IsAlive);
+			Assert.Equal(new Vector2(96, 704), screen.level.Player.Position);
+		}
+
+		[Fact]
+		public void PauseMenuSensitivityAndCalibrationChangeTheRun()
+		{
+			GameplayScreen screen = Play(0);
+			Rectangle[] buttons = PauseMenuScreen.Buttons;
+			Step(screen, 0, 40);
+			Func<float> speed = () => { Step(screen, -0.5f, 20); float v = screen.level.Player.Velocity.X; Step(screen, 0, 40); return v; };
+			float normal = speed();
+			screen.HandleInput(Key(Keys.Escape));
+			Tap(screen, buttons[4]); // sensitivity
+			Tap(screen, buttons[9]); // minus, twice: 1
+			Tap(screen, buttons[9]);
+			Tap(screen, buttons[6]); // accept
+			Tap(screen, buttons[0]); // resume
+			float low = speed();
+			Assert.InRange(low, 1, normal / 2);
+
+			screen.HandleInput(Key(Keys.Escape));
+			Tap(screen, buttons[5]); // calibration
+			Tap(screen, buttons[10]); // calibrate, held tilted as the Right arrow tilts
+			for (int i = 0; i < 70; i++)
+				screen.PauseScreen.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0)), new AccelerometerState(new Vector3(0, -0.5f, -1), true));
+			Tap(screen, buttons[6]); // accept
+			Tap(screen, buttons[0]);
+			Assert.InRange(speed(), -1, 1);
+		}
+
+		[Fact]
+		public void F1TogglesTheDebugViewShapes()
+		{
+			GameplayScreen screen = Play(0);
+			screen.HandleInput(Key(Keys.F1));
+			Assert.Equal(DebugViewFlags.Shape, screen.debugView.Flags);
+			GameHost.Game.RunOneFrame();
+			screen.HandleInput(Key(Keys.F1));
+			Assert.Equal((DebugViewFlags)0, screen.debugView.Flags);
+		}
+
+		[Theory]
+		[InlineData(50, 0, 50, 3)] // a first time is a new best
+		[InlineData(100, 0, 100, 1)]
+		[InlineData(130, 0, 130, 0)]
+		[InlineData(100, 80, 80, 2)] // slower than the best: the best stays
+		public void StageCompleteGivesStarsAndKeepsANewBest(float seconds, float best, float savedTime, int savedStars)
+		{
+			SaveComponent.stageTimes[0] = best;
+			SaveComponent.stageStars[0] = 2;
+			StageCompleteScreen screen = new StageCompleteScreen(9, TimeSpan.FromSeconds(seconds), 3);
+			GameHost.Show(screen);
+			GameHost.RunUntil(() => screen.ScreenState == ScreenState.Active);
+			Tap(screen, new Rectangle(652, 620, 160, 80)); // next
+			Assert.Equal(savedTime, SaveComponent.stageTimes[0]);
+			Assert.Equal(savedStars, SaveComponent.stageStars[0]);
+			GameHost.RunUntil(() => GameHost.Screens.GetScreens().Any(s => s is GetReadyScreen));
 		}
 
 		[Theory]
