@@ -16,7 +16,7 @@ namespace OCD
         int frameIndex;
         float time;
         /// <summary>
-        /// Set by the Origin forms: frames run backwards, or once whatever the animation's IsLooping.
+        /// Set by the Origin forms: backwards, or once whether the animation loops or not.
         /// </summary>
         bool reverse, once;
 
@@ -48,9 +48,6 @@ namespace OCD
         /// </summary>
         public void PlayReverseAnimationOrigin(Animation animation) { Play(animation, animation.FrameCount - 1, true, true); }
 
-        /// <summary>
-        /// Starts animation at frameIndex unless it is already playing the same way.
-        /// </summary>
         void Play(Animation animation, int frameIndex, bool reverse, bool once)
         {
             if (this.animation == animation && this.reverse == reverse && this.once == once)
@@ -82,10 +79,6 @@ namespace OCD
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch, Vector2 position, SpriteEffects spriteEffects) { Draw(gameTime, spriteBatch, position, spriteEffects, Color.White, 1, 0, 1, false); }
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch, Vector2 position, SpriteEffects spriteEffects, float scale) { Draw(gameTime, spriteBatch, position, spriteEffects, Color.White, 1, 0, scale, false); }
 
-        /// <summary>
-        /// Advances the frame unless paused (stopping at the end of a one-shot or non-looping
-        /// animation), then draws it darkened by brightness below 1.
-        /// </summary>
         void Draw(GameTime gameTime, SpriteBatch spriteBatch, Vector2 position, SpriteEffects spriteEffects, Color color, float brightness, float rotation, float scale, bool pauseAnim)
         {
             int count = animation.FrameCount, last = reverse ? 0 : count - 1, step = reverse ? -1 : 1;

@@ -1,6 +1,5 @@
 /*
- * The stick figure steered through a Level: tilt runs it, a tap jumps, tiles stop it, and it
- * dies or leaves by the exit.
+ * The stick figure steered through a Level: tilt runs it, a tap jumps, tiles stop it.
  */
 using System;
 using Microsoft.Xna.Framework;
@@ -10,38 +9,30 @@ using nkast.Aether.Physics2D.Dynamics;
 namespace OCD
 {
 	/// <summary>
-	/// The player. Position is the middle of its feet, in pixels; Velocity in pixels a second
-	/// (a hazard may set it to launch the player).
+	/// Position is the middle of the feet; Velocity is in pixels a second (a hazard may set it).
+	/// Body, tagged "player", follows BoundingRectangle so that ray casts find the player.
 	/// </summary>
 	class Player
 	{
 		public Level Level;
 		public Vector2 Position, Velocity;
 		public bool IsAlive = true, IsOnGround;
-		/// <summary>
-		/// Kinematic body tagged "player" kept over BoundingRectangle, so ray casts find the player.
-		/// </summary>
 		public Body Body;
 
 		StickmanAnimation idle, run, jump, fall, spawn, exit;
 		StickmanPlayer sprite;
 		SpriteEffects flip;
 		/// <summary>
-		/// Seconds since the spawn began, since the exit began and since the jump began (0 before).
+		/// Seconds since the spawn, the exit and the jump began (0 before).
 		/// </summary>
-		float spawnTime, exitTime, jumpTime;
-		float previousBottom;
+		float spawnTime, exitTime, jumpTime, previousBottom;
 
 		const float MoveAcceleration = 6600, MaxRunSpeed = 520, DragFactor = 0.85f, Gravity = 3400, MaxFallSpeed = 1000;
 		const float MaxJumpTime = 0.38f, JumpLaunchVelocity = -5600, JumpControlPower = 0.14f;
 		/// <summary>
-		/// Run input (clamped to -1..1) for a tilt of 1 at sensitivity 1.
+		/// Run input (-1..1) for a tilt of 1 at sensitivity 1; the spawn and exit sheets' seconds.
 		/// </summary>
-		const float TiltScale = 0.4f;
-		/// <summary>
-		/// Seconds of the spawn and exit animations (16 frames).
-		/// </summary>
-		const float SheetTime = 16 * 0.03f;
+		const float TiltScale = 0.4f, SheetTime = 16 * 0.03f;
 
 		public Player(Level level, Vector2 position)
 		{
@@ -60,20 +51,13 @@ namespace OCD
 			Body.Tag = "player";
 		}
 
-		public Rectangle BoundingRectangle
-		{
-			get { return new Rectangle((int)Position.X - 16, (int)Position.Y - 80, 32, 80); }
-		}
+		public Rectangle BoundingRectangle { get { return new Rectangle((int)Position.X - 16, (int)Position.Y - 80, 32, 80); } }
 
-		public bool IsExiting
-		{
-			get { return exitTime > 0; }
-		}
+		public bool IsExiting { get { return exitTime > 0; } }
 
 		/// <summary>
-		/// After the spawn, runs by the tilt (less the pause menu's calibration, times its
-		/// sensitivity), jumps, collides and animates; the level is ReachedExit once the exit
-		/// animation is over.
+		/// After the spawn: runs by the tilt less the pause menu's calibration, times its
+		/// sensitivity; jumps, collides, animates. The level is ReachedExit after the exit animation.
 		/// </summary>
 		public void Update(GameTime gameTime, AccelerometerState accelState)
 		{
@@ -102,7 +86,6 @@ namespace OCD
 				Velocity.X = 0;
 			if (Position.Y == previous.Y)
 				Velocity.Y = jumpTime = 0;
-
 			if (Velocity.X != 0)
 				flip = Velocity.X < 0 ? SpriteEffects.FlipHorizontally : SpriteEffects.None;
 			sprite.PlayAnimation(!IsOnGround ? (Velocity.Y < 0 ? jump : fall) : Math.Abs(Velocity.X) > 20 ? run : idle);
@@ -110,7 +93,7 @@ namespace OCD
 		}
 
 		/// <summary>
-		/// A tap: starts a jump when standing.
+		/// A tap: jumps when standing.
 		/// </summary>
 		public void Jump()
 		{
@@ -122,9 +105,9 @@ namespace OCD
 		}
 
 		/// <summary>
-		/// Stands the feet on the higher ground under the bottom corners when a ramp is under one
-		/// (ramps are passable otherwise), then pushes the figure out of Impassable tiles and out of
-		/// the top of Platform tiles it came down onto.
+		/// With a ramp under a bottom corner, stands the feet on the higher ground under the two
+		/// corners (ramps are otherwise passable); then pushes out of Impassable tiles, and out of
+		/// Platform tiles when come down onto from above.
 		/// </summary>
 		void HandleCollisions()
 		{
@@ -153,19 +136,19 @@ namespace OCD
 				IsOnGround = true;
 				bounds = BoundingRectangle;
 			}
-
 			for (int y = bounds.Top / Tile.Height; y <= (bounds.Bottom - 1) / Tile.Height; y++)
 				for (int x = (int)Math.Floor(bounds.Left / (float)Tile.Width); x <= (bounds.Right - 1) / Tile.Width; x++)
 				{
 					TileCollision collision = Level.GetCollision(x, y);
 					Rectangle tile = Level.GetBounds(x, y);
-					Vector2 depth = IntersectionDepth(bounds, tile);
-					bool fromAbove = previousBottom <= tile.Top;
-					if (collision != TileCollision.Impassable && collision != TileCollision.Platform || depth == Vector2.Zero)
+					Vector2 half = new Vector2(bounds.Width + tile.Width, bounds.Height + tile.Height) / 2, distance = (bounds.Center - tile.Center).ToVector2();
+					if (collision != TileCollision.Impassable && collision != TileCollision.Platform || Math.Abs(distance.X) >= half.X || Math.Abs(distance.Y) >= half.Y)
 						continue;
+					// How far to move out of the tile on each axis; the shallower one is taken.
+					Vector2 depth = new Vector2(distance.X > 0 ? half.X : -half.X, distance.Y > 0 ? half.Y : -half.Y) - distance;
+					bool fromAbove = previousBottom <= tile.Top;
 					if (Math.Abs(depth.Y) < Math.Abs(depth.X) || collision == TileCollision.Platform)
 					{
-						// A Platform stops the figure only from above.
 						IsOnGround |= fromAbove;
 						if (collision == TileCollision.Impassable || fromAbove)
 							Position.Y += depth.Y;
@@ -175,17 +158,6 @@ namespace OCD
 					bounds = BoundingRectangle;
 				}
 			previousBottom = bounds.Bottom;
-		}
-
-		/// <summary>
-		/// How far a must move to leave b on each axis; zero when they do not overlap.
-		/// </summary>
-		static Vector2 IntersectionDepth(Rectangle a, Rectangle b)
-		{
-			Vector2 half = new Vector2(a.Width + b.Width, a.Height + b.Height) / 2, distance = (a.Center - b.Center).ToVector2();
-			if (Math.Abs(distance.X) >= half.X || Math.Abs(distance.Y) >= half.Y)
-				return Vector2.Zero;
-			return new Vector2((distance.X > 0 ? 1 : -1) * half.X - distance.X, (distance.Y > 0 ? 1 : -1) * half.Y - distance.Y);
 		}
 
 		/// <summary>
