@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
@@ -320,88 +322,7 @@ namespace OCD
 		{
 			if (initialised)
 				return;
-			background = Tex(content, nameof(background));
-			testSymbol = Tex(content, nameof(testSymbol));
-			testBar = Tex(content, nameof(testBar));
-			standBy = Tex(content, nameof(standBy));
-			scrollingBar = Tex(content, nameof(scrollingBar));
-			screenStatic = Tex(content, nameof(screenStatic));
-			tv = Tex(content, nameof(tv));
-			BgLight = Tex(content, nameof(BgLight));
-			starAward = Tex(content, nameof(starAward));
-			blank = Tex(content, nameof(blank));
-			debug = Tex(content, nameof(debug));
-			leaderboardButton = Tex(content, nameof(leaderboardButton));
-			leaderboardButtonTouch = Tex(content, nameof(leaderboardButtonTouch));
-			nextButton = Tex(content, nameof(nextButton));
-			nextButtonTouch = Tex(content, nameof(nextButtonTouch));
-			playGameButtonTouch = Tex(content, nameof(playGameButtonTouch));
-			playGameButton = Tex(content, nameof(playGameButton));
-			backButton = Tex(content, nameof(backButton));
-			backButtonTouch = Tex(content, nameof(backButtonTouch));
-			exitButtonTouch = Tex(content, nameof(exitButtonTouch));
-			exitButton = Tex(content, nameof(exitButton));
-			titles = Tex(content, nameof(titles));
-			playBackground = Tex(content, nameof(playBackground));
-			findUs = Tex(content, nameof(findUs));
-			buttonBackground = Tex(content, nameof(buttonBackground));
-			playButtonShine = Tex(content, nameof(playButtonShine));
-			playButton = Tex(content, nameof(playButton));
-			playTriangle = Tex(content, nameof(playTriangle));
-			creditsTexture = Tex(content, nameof(creditsTexture));
-			rateTexture = Tex(content, nameof(rateTexture));
-			achievementsTexture = Tex(content, nameof(achievementsTexture));
-			musicOnTouch = Tex(content, nameof(musicOnTouch));
-			musicOffTouch = Tex(content, nameof(musicOffTouch));
-			SFXOnTouch = Tex(content, nameof(SFXOnTouch));
-			SFXOffTouch = Tex(content, nameof(SFXOffTouch));
-			musicOn = Tex(content, nameof(musicOn));
-			musicOff = Tex(content, nameof(musicOff));
-			SFXOn = Tex(content, nameof(SFXOn));
-			SFXOff = Tex(content, nameof(SFXOff));
-			facebook = Tex(content, nameof(facebook));
-			twitter = Tex(content, nameof(twitter));
-			facebookTouch = Tex(content, nameof(facebookTouch));
-			twitterTouch = Tex(content, nameof(twitterTouch));
-			achievementText = Tex(content, nameof(achievementText));
-			rateText = Tex(content, nameof(rateText));
-			creditsText = Tex(content, nameof(creditsText));
-			creditTitle = Tex(content, nameof(creditTitle));
-			vertiBar = Tex(content, nameof(vertiBar));
-			horiBar = Tex(content, nameof(horiBar));
-			graham = Tex(content, nameof(graham));
-			steve = Tex(content, nameof(steve));
-			rich = Tex(content, nameof(rich));
-			sifter = Tex(content, nameof(sifter));
-			darkDemon = Tex(content, nameof(darkDemon));
-			programming = Tex(content, nameof(programming));
-			levelDesign = Tex(content, nameof(levelDesign));
-			music = Tex(content, nameof(music));
-			stickmanArt = Tex(content, nameof(stickmanArt));
-			bloodHand = Tex(content, nameof(bloodHand));
-			thanksTo = Tex(content, nameof(thanksTo));
-			gamesButton = Tex(content, nameof(gamesButton));
-			gamesButtonTouch = Tex(content, nameof(gamesButtonTouch));
-			helpButton = Tex(content, nameof(helpButton));
-			helpButtonTouch = Tex(content, nameof(helpButtonTouch));
-			stageSelect = Tex(content, nameof(stageSelect));
-			stageSelectBox = Tex(content, nameof(stageSelectBox));
-			noStarsTexture = Tex(content, nameof(noStarsTexture));
-			comingSoonTex = Tex(content, nameof(comingSoonTex));
-			stageWindowTex = Tex(content, nameof(stageWindowTex));
-			menuEnemyTex = Tex(content, nameof(menuEnemyTex));
-			menuSawTex = Tex(content, nameof(menuSawTex));
-			menuLaserTex = Tex(content, nameof(menuLaserTex));
-			menuThwompTex = Tex(content, nameof(menuThwompTex));
-			menuThwompEyeTex = Tex(content, nameof(menuThwompEyeTex));
-			stageTitle1 = Tex(content, nameof(stageTitle1));
-			stageTitle2 = Tex(content, nameof(stageTitle2));
-			stageTitle3 = Tex(content, nameof(stageTitle3));
-			stageTitle4 = Tex(content, nameof(stageTitle4));
-			stageTitle5 = Tex(content, nameof(stageTitle5));
-			stageTitle6 = Tex(content, nameof(stageTitle6));
-			stageTitle7 = Tex(content, nameof(stageTitle7));
-			stageTitle8 = Tex(content, nameof(stageTitle8));
+			LoadTextures(content, false);
 			symTextFont = content.Load<SpriteFont>("Fonts/symTextFont");
 			whiteRabbitSmall = content.Load<SpriteFont>("Fonts/whiteRabbitSmall");
 			whiteRabbit = content.Load<SpriteFont>("Fonts/whiteRabbit");
@@ -422,89 +343,40 @@ namespace OCD
 		{
 			if (initialisedExtras)
 				return;
-			coinSheet = Tex(content, nameof(coinSheet));
-			blankFrame = Tex(content, nameof(blankFrame));
-			stickManSpriteSheet = Tex(content, nameof(stickManSpriteSheet));
-			stickManSpawnSheet = Tex(content, nameof(stickManSpawnSheet));
-			stickManExitSheet = Tex(content, nameof(stickManExitSheet));
-			particle001 = Tex(content, nameof(particle001));
-			particle006 = Tex(content, nameof(particle006));
-			particle008 = Tex(content, nameof(particle008));
-			backgroundSheet = Tex(content, nameof(backgroundSheet));
-			enemyBackSheet = Tex(content, nameof(enemyBackSheet));
-			sawSheet = Tex(content, nameof(sawSheet));
-			pipeSheet = Tex(content, nameof(pipeSheet));
-			tileSheet = Tex(content, nameof(tileSheet));
-			particle007 = Tex(content, nameof(particle007));
-			bodyParts = Tex(content, nameof(bodyParts));
-			retryPic = Tex(content, nameof(retryPic));
-			pausePic = Tex(content, nameof(pausePic));
-			pausedTextPic = Tex(content, nameof(pausedTextPic));
-			resumePic = Tex(content, nameof(resumePic));
-			subjectDeceased = Tex(content, nameof(subjectDeceased));
-			pauseStaticTop = Tex(content, nameof(pauseStaticTop));
-			pauseStaticBottom = Tex(content, nameof(pauseStaticBottom));
-			resumeTouch = Tex(content, nameof(resumeTouch));
-			sensitivityTouch = Tex(content, nameof(sensitivityTouch));
-			pauseMusicOnTouch = Tex(content, nameof(pauseMusicOnTouch));
-			pauseMusicOffTouch = Tex(content, nameof(pauseMusicOffTouch));
-			pauseSFXOnTouch = Tex(content, nameof(pauseSFXOnTouch));
-			pauseSFXOffTouch = Tex(content, nameof(pauseSFXOffTouch));
-			pauseExitTouch = Tex(content, nameof(pauseExitTouch));
-			calibrateTouch = Tex(content, nameof(calibrateTouch));
-			acceptTouch = Tex(content, nameof(acceptTouch));
-			cancelTouch = Tex(content, nameof(cancelTouch));
-			calibratingText = Tex(content, nameof(calibratingText));
-			calibratingSpin = Tex(content, nameof(calibratingSpin));
-			sens1 = Tex(content, nameof(sens1));
-			sens2 = Tex(content, nameof(sens2));
-			sens3 = Tex(content, nameof(sens3));
-			sens4 = Tex(content, nameof(sens4));
-			sens5 = Tex(content, nameof(sens5));
-			sensPlusTexTouch = Tex(content, nameof(sensPlusTexTouch));
-			sensMinusTexTouch = Tex(content, nameof(sensMinusTexTouch));
-			settingsTitle = Tex(content, nameof(settingsTitle));
-			exitTitle = Tex(content, nameof(exitTitle));
-			calibrateTitle = Tex(content, nameof(calibrateTitle));
-			sensitivityTitle = Tex(content, nameof(sensitivityTitle));
-			calibrateButtonTouch = Tex(content, nameof(calibrateButtonTouch));
-			resetTouch = Tex(content, nameof(resetTouch));
-			pauseBox = Tex(content, nameof(pauseBox));
-			getReady = Tex(content, nameof(getReady));
-			one = Tex(content, nameof(one));
-			two = Tex(content, nameof(two));
-			three = Tex(content, nameof(three));
-			newBest = Tex(content, nameof(newBest));
-			rateButton = Tex(content, nameof(rateButton));
-			rateButtonTouch = Tex(content, nameof(rateButtonTouch));
-			completeTitle = Tex(content, nameof(completeTitle));
-			resultsBox = Tex(content, nameof(resultsBox));
-			enjoyingGame = Tex(content, nameof(enjoyingGame));
-			totalTime = Tex(content, nameof(totalTime));
-			totalDeathsTex = Tex(content, nameof(totalDeathsTex));
-			stageTitleC1 = Tex(content, nameof(stageTitleC1));
-			stageTitleC2 = Tex(content, nameof(stageTitleC2));
-			stageTitleC3 = Tex(content, nameof(stageTitleC3));
-			stageTitleC4 = Tex(content, nameof(stageTitleC4));
-			tutorial = Tex(content, nameof(tutorial));
-			tip1 = Tex(content, nameof(tip1));
-			tip2 = Tex(content, nameof(tip2));
-			tip3 = Tex(content, nameof(tip3));
-			demoBox = Tex(content, nameof(demoBox));
-			tiltDevice = Tex(content, nameof(tiltDevice));
-			device = Tex(content, nameof(device));
-			deviceHands = Tex(content, nameof(deviceHands));
-			tapToJump = Tex(content, nameof(tapToJump));
-			hand = Tex(content, nameof(hand));
-			handTap = Tex(content, nameof(handTap));
-			lightSheet = Tex(content, nameof(lightSheet));
-			collectCoins = Tex(content, nameof(collectCoins));
+			LoadTextures(content, true);
 			initialisedExtras = true;
 		}
 
-		private static Texture2D Tex(ContentManager content, string name)
+		/// <summary>
+		/// Textures that play, pause, results and the tutorial use, loaded by LoadExtraContent.
+		/// </summary>
+		static readonly string[] extraTextures = {
+			"coinSheet", "blankFrame", "stickManSpriteSheet", "stickManSpawnSheet", "stickManExitSheet",
+			"particle001", "particle006", "particle008", "backgroundSheet", "enemyBackSheet",
+			"sawSheet", "pipeSheet", "tileSheet", "particle007", "bodyParts", "retryPic", "pausePic",
+			"pausedTextPic", "resumePic", "subjectDeceased", "pauseStaticTop", "pauseStaticBottom",
+			"resumeTouch", "sensitivityTouch", "pauseMusicOnTouch", "pauseMusicOffTouch",
+			"pauseSFXOnTouch", "pauseSFXOffTouch", "pauseExitTouch", "calibrateTouch", "acceptTouch",
+			"cancelTouch", "calibratingText", "calibratingSpin", "sens1", "sens2", "sens3", "sens4",
+			"sens5", "sensPlusTexTouch", "sensMinusTexTouch", "settingsTitle", "exitTitle",
+			"calibrateTitle", "sensitivityTitle", "calibrateButtonTouch", "resetTouch", "pauseBox",
+			"getReady", "one", "two", "three", "newBest", "rateButton", "rateButtonTouch",
+			"completeTitle", "resultsBox", "enjoyingGame", "totalTime", "totalDeathsTex",
+			"stageTitleC1", "stageTitleC2", "stageTitleC3", "stageTitleC4", "tutorial", "tip1", "tip2",
+			"tip3", "demoBox", "tiltDevice", "device", "deviceHands", "tapToJump", "hand", "handTap",
+			"lightSheet", "collectCoins"
+		};
+
+		/// <summary>
+		/// Loads each texture field, named as its asset in Textures/, that is (or is not) an extra.
+		/// </summary>
+		static void LoadTextures(ContentManager content, bool extras)
 		{
-			return content.Load<Texture2D>("Textures/" + name);
+			foreach (FieldInfo field in typeof(GlobalAssets).GetFields())
+			{
+				if (field.FieldType == typeof(Texture2D) && (Array.IndexOf(extraTextures, field.Name) >= 0) == extras)
+					field.SetValue(null, content.Load<Texture2D>("Textures/" + field.Name));
+			}
 		}
 	}
 }
