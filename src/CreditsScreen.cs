@@ -67,12 +67,7 @@ namespace OCD
 		public override void Draw(GameTime gameTime)
 		{
 			TransitionColor = Color.White * TransitionAlpha;
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice device = ScreenManager.GraphicsDevice;
-
-			device.SetRenderTarget(screenTarget);
-			device.Clear(Color.Black);
-			spriteBatch.Begin();
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
 			spriteBatch.Draw(GlobalAssets.background, Vector2.Zero, Color.White);
 			spriteBatch.Draw(GlobalAssets.creditTitle, new Vector2(312, 30), Color.White);
 			spriteBatch.Draw(GlobalAssets.bloodHand, new Vector2(848, 16), Color.White);
@@ -88,12 +83,7 @@ namespace OCD
 			spriteBatch.Draw(GlobalAssets.darkDemon, new Vector2(412, 500), Color.White);
 			spriteBatch.Draw(touchBack ? GlobalAssets.backButtonTouch : GlobalAssets.backButton, backArea.Location.ToVector2(), Color.White);
 			spriteBatch.Draw(touchGames ? GlobalAssets.gamesButtonTouch : GlobalAssets.gamesButton, gamesArea.Location.ToVector2(), Color.White);
-			spriteBatch.End();
-			device.SetRenderTarget(null);
-
-			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
-			spriteBatch.End();
+			DrawTarget(screenTarget, TransitionColor);
 		}
     }
 }

@@ -4,6 +4,7 @@
  */
 using System;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 
 namespace OCD
 {
@@ -117,6 +118,30 @@ namespace OCD
 		public virtual void HandleInput(InputState input) { }
 
 		public virtual void Draw(GameTime gameTime) { }
+
+		/// <summary>
+		/// Starts drawing the screen into target, cleared to black.
+		/// </summary>
+		protected SpriteBatch BeginTarget(RenderTarget2D target)
+		{
+			ScreenManager.GraphicsDevice.SetRenderTarget(target);
+			ScreenManager.GraphicsDevice.Clear(Color.Black);
+			ScreenManager.SpriteBatch.Begin();
+			return ScreenManager.SpriteBatch;
+		}
+
+		/// <summary>
+		/// Ends drawing into target and draws it to the back buffer tinted color.
+		/// </summary>
+		protected void DrawTarget(RenderTarget2D target, Color color)
+		{
+			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
+			spriteBatch.End();
+			ScreenManager.GraphicsDevice.SetRenderTarget(null);
+			spriteBatch.Begin();
+			spriteBatch.Draw(target, Vector2.Zero, color);
+			spriteBatch.End();
+		}
 
 		/// <summary>
 		/// Transitions the screen off and removes it, honouring its TransitionOffTime.

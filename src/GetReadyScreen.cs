@@ -100,12 +100,7 @@ namespace OCD
 		public override void Draw(GameTime gameTime)
 		{
 			TransitionColor = Color.White * TransitionAlpha;
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice device = ScreenManager.GraphicsDevice;
-
-			device.SetRenderTarget(screenTarget);
-			device.Clear(Color.Black);
-			spriteBatch.Begin();
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
 			spriteBatch.Draw(GlobalAssets.playBackground, Vector2.Zero, Color.White);
 			spriteBatch.Draw(GlobalAssets.getReady, new Vector2(312, 100), Color.White);
 			Vector2 size = GlobalAssets.alligators.MeasureString(stageNumber);
@@ -113,12 +108,7 @@ namespace OCD
 			spriteBatch.Draw(timer < 1 ? GlobalAssets.three : timer < 2 ? GlobalAssets.two : GlobalAssets.one, new Vector2(448, 300), Color.White);
 			spriteBatch.Draw(touchBack ? GlobalAssets.backButtonTouch : GlobalAssets.backButton, backArea.Location.ToVector2(), Color.White);
 			spriteBatch.Draw(touchPlay ? GlobalAssets.playGameButtonTouch : GlobalAssets.playGameButton, playArea.Location.ToVector2(), Color.White);
-			spriteBatch.End();
-			device.SetRenderTarget(null);
-
-			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
-			spriteBatch.End();
+			DrawTarget(screenTarget, TransitionColor);
 		}
     }
 }

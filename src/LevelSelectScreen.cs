@@ -138,12 +138,7 @@ namespace OCD
 		{
 			base.Draw(gameTime);
 			TransitionColor = Color.White * TransitionAlpha;
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice device = ScreenManager.GraphicsDevice;
-
-			device.SetRenderTarget(screenTarget);
-			device.Clear(Color.Black);
-			spriteBatch.Begin();
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
 			spriteBatch.Draw(GlobalAssets.stageSelect, Vector2.Zero, Color.White);
 			spriteBatch.Draw(GlobalAssets.stageSelectBox, RootControl.Position, Color.White);
 			spriteBatch.Draw(stageSelectTarget, RootControl.Position, Color.White);
@@ -151,12 +146,7 @@ namespace OCD
 			spriteBatch.Draw(touchLeaderboard ? GlobalAssets.leaderboardButtonTouch : GlobalAssets.leaderboardButton,
 				leaderboardArea.Location.ToVector2(), Color.White);
 			spriteBatch.Draw(helpTouch ? GlobalAssets.helpButtonTouch : GlobalAssets.helpButton, helpArea.Location.ToVector2(), Color.White);
-			spriteBatch.End();
-			device.SetRenderTarget(null);
-
-			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
-			spriteBatch.End();
+			DrawTarget(screenTarget, TransitionColor);
 		}
     }
 

@@ -128,21 +128,11 @@ namespace OCD
 				return;
 
 			TransitionColor = Color.White * TransitionAlpha;
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice device = ScreenManager.GraphicsDevice;
-
-			device.SetRenderTarget(screenTarget);
-			device.Clear(Color.Black);
-			spriteBatch.Begin();
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
 			Vector2 size = GlobalAssets.whiteRabbit.MeasureString(text);
 			spriteBatch.DrawString(GlobalAssets.whiteRabbit, text,
 				new Vector2(Game1.ScreenWidth, Game1.ScreenHeight) / 2 - size / 2, Color.White);
-			spriteBatch.End();
-			device.SetRenderTarget(null);
-
-			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
-			spriteBatch.End();
+			DrawTarget(screenTarget, TransitionColor);
 		}
 
 		#endregion

@@ -157,12 +157,7 @@ namespace OCD
 		public override void Draw(GameTime gameTime)
 		{
 			TransitionColor = Color.White * TransitionAlpha;
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice device = ScreenManager.GraphicsDevice;
-
-			device.SetRenderTarget(screenTarget);
-			device.Clear(Color.Black);
-			spriteBatch.Begin();
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
 			spriteBatch.Draw(GlobalAssets.background, Vector2.Zero, Color.White);
 			spriteBatch.Draw(GlobalAssets.titles, new Vector2(312, 40), Color.White);
 			Vector2 sawOrigin = new Vector2(GlobalAssets.menuSawTex.Width, GlobalAssets.menuSawTex.Height) / 2;
@@ -181,12 +176,7 @@ namespace OCD
 			spriteBatch.Draw(touchFacebook ? GlobalAssets.facebookTouch : GlobalAssets.facebook, facebookArea.Location.ToVector2(), Color.White);
 			spriteBatch.Draw(touchTwitter ? GlobalAssets.twitterTouch : GlobalAssets.twitter, twitterArea.Location.ToVector2(), Color.White);
 			spriteBatch.DrawString(GlobalAssets.whiteRabbitSmall, buildNumber, new Vector2(20, 740), Color.White);
-			spriteBatch.End();
-			device.SetRenderTarget(null);
-
-			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
-			spriteBatch.End();
+			DrawTarget(screenTarget, TransitionColor);
 		}
 
 		/// <summary>

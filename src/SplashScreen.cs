@@ -64,20 +64,10 @@ namespace OCD
 		public override void Draw(GameTime gameTime)
 		{
 			TransitionColor = Color.White * TransitionAlpha;
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice device = ScreenManager.GraphicsDevice;
-
-			device.SetRenderTarget(screenTarget);
-			device.Clear(Color.Black);
-			spriteBatch.Begin();
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
 			spriteBatch.Draw(eldeVia, new Vector2((Game1.ScreenWidth - eldeVia.Width) / 2, Game1.ScreenHeight / 2 - eldeVia.Height - 20), Color.White);
 			spriteBatch.Draw(mivaZa, new Vector2((Game1.ScreenWidth - mivaZa.Width) / 2, Game1.ScreenHeight / 2 + 20), Color.White);
-			spriteBatch.End();
-			device.SetRenderTarget(null);
-
-			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
-			spriteBatch.End();
+			DrawTarget(screenTarget, TransitionColor);
 		}
     }
 }
