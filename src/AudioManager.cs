@@ -25,7 +25,7 @@ namespace OCD
         static Dictionary<string, SoundEffect> sounds = new Dictionary<string, SoundEffect>();
         static Dictionary<SoundEffect, SoundEffectInstance> instances = new Dictionary<SoundEffect, SoundEffectInstance>();
 
-        static Song menuSong, gameSong;
+        static Song menuSong;
 
         /// <summary>
         /// Private so instances are created only through Initialize.
@@ -64,7 +64,6 @@ namespace OCD
                 "thwomp", "thwompMed", "beep", "laser", "death", "jump" })
                 sounds[name] = content.Load<SoundEffect>("Sounds/" + name);
             menuSong = content.Load<Song>("Music/menuSong");
-            gameSong = content.Load<Song>("Music/gameSong");
 
             // The player's own music is playing: ask before the game's replaces it.
             if (!MediaPlayer.GameHasControl)
