@@ -328,11 +328,7 @@ namespace OCD
 
 		public override void Draw(GameTime gameTime)
 		{
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice device = ScreenManager.GraphicsDevice;
-			device.SetRenderTarget(screenTarget);
-			device.Clear(Color.Black);
-			spriteBatch.Begin();
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
 			spriteBatch.Draw(GlobalAssets.playBackground, Vector2.Zero, Color.White);
 			level.Draw(gameTime, spriteBatch);
 			spriteBatch.End();
@@ -346,12 +342,7 @@ namespace OCD
 				spriteBatch.Draw(GlobalAssets.subjectDeceased, new Vector2(312, 344), Color.White);
 			if (isPaused)
 				pauseScreen.Draw(gameTime, spriteBatch);
-			spriteBatch.End();
-			device.SetRenderTarget(null);
-
-			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, Color.White * TransitionAlpha);
-			spriteBatch.End();
+			DrawTarget(screenTarget, Color.White * TransitionAlpha);
 		}
 	}
 }

@@ -15,7 +15,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using System.IO.IsolatedStorage;
 using UIKit;
 using Foundation;
-using GameKit;
 using ProjectMercury;
 using ProjectMercury.Renderers;
 using ProjectMercury.Emitters;
@@ -143,10 +142,10 @@ namespace OCD
 		{
 			if (input.UpdateButton(leaderboardArea, ref touchLeaderboard, ref wasTouchingLeaderboard, ref clickInLeaderboard))
 			{
-				if (!Reachability.IsHostReachable(Reachability.HostName))
+				if (Reachability.InternetConnectionStatus() == NetworkStatus.NotReachable)
 					SaveComponent.NoLeaderboardPopUp();
-				else
-					new GKScore("stage" + (levelIndex / 10 + 1)) { Value = (long)(time * 100) }.ReportScore(error => { });
+				else // stands in for reporting the score
+					Console.WriteLine("[leaderboard] stage " + (levelIndex / 10 + 1) + ": " + time);
 			}
 			if (input.UpdateButton(rateArea, ref touchRate, ref wasTouchingRate, ref clickInRate))
 				UIApplication.SharedApplication.OpenUrl(new NSUrl("https://apps.apple.com/app/ocd"));
