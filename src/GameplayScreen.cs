@@ -96,10 +96,10 @@ namespace OCD
 		bool[] wasTouching = new bool[11], clickIn = new bool[11];
 		static readonly Rectangle pauseButton = new Rectangle(940, 20, 64, 64);
 
-		/// <summary>
-		/// Play time of the stage so far, and seconds since the player died.
-		/// </summary>
 		TimeSpan stageTime;
+		/// <summary>
+		/// Seconds since the player died.
+		/// </summary>
 		float deadTime;
 
 		public DebugView debugView;
@@ -168,9 +168,7 @@ namespace OCD
 		}
 
 		/// <summary>
-		/// Steps the world and the level with the tilt, counts the time, restarts the level a
-		/// second after a death and changes level once the exit is reached; while paused only the
-		/// pause menu runs.
+		/// Restarts the level a second after a death; while paused only the pause menu runs.
 		/// </summary>
 		public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 		{
@@ -225,9 +223,6 @@ namespace OCD
 					EnableOrDisableFlag(flags[i]);
 		}
 
-		/// <summary>
-		/// Runs the pause menu's buttons for the box that is open and acts on them.
-		/// </summary>
 		void HandlePauseInput(InputState input)
 		{
 			PauseMenuScreen p = pauseScreen;
@@ -306,18 +301,12 @@ namespace OCD
 			deadTime = 0;
 		}
 
-		/// <summary>
-		/// After a death: counts it and starts the level again.
-		/// </summary>
 		private void ReloadCurrentLevel()
 		{
 			totalDeaths++;
 			LoadNextLevel(true);
 		}
 
-		/// <summary>
-		/// The stage's next level, or after its tenth the stage's result.
-		/// </summary>
 		private void ChangeLevel()
 		{
 			if (levelIndex % 10 == 9)

@@ -37,9 +37,6 @@ namespace OCD
 		public List<Vector2> coins = new List<Vector2>();
 		AnimationPlayer coinSprite;
 		Point exit;
-		/// <summary>
-		/// Set once the player has left by the exit.
-		/// </summary>
 		public bool ReachedExit;
 
 		public Level(GameplayScreen screen, World world, ContentManager content, int levelIndex)
@@ -60,9 +57,6 @@ namespace OCD
 		public int Width { get { return tiles.GetLength(0); } }
 		public int Height { get { return tiles.GetLength(1); } }
 
-		/// <summary>
-		/// Makes the tile for one character of the level file, placing what it stands for.
-		/// </summary>
 		Tile LoadTile(char tileType, int x, int y)
 		{
 			Rectangle bounds = GetBounds(x, y);
@@ -117,8 +111,7 @@ namespace OCD
 		}
 
 		/// <summary>
-		/// Moves the player; it takes the coins it touches, dies below the level and leaves by
-		/// the exit once standing on it.
+		/// The player dies below the level and leaves by the exit once standing on it.
 		/// </summary>
 		public void Update(GameTime gameTime, AccelerometerState accelState)
 		{

@@ -92,9 +92,6 @@ namespace OCD
 			Body.Position = BoundingRectangle.Center.ToVector2();
 		}
 
-		/// <summary>
-		/// A tap: jumps when standing.
-		/// </summary>
 		public void Jump()
 		{
 			if (IsOnGround && jumpTime == 0)

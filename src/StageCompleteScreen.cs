@@ -158,9 +158,6 @@ namespace OCD
 			screenTarget.Dispose();
 		}
 
-		/// <summary>
-		/// Lands the earned stars one after another, then the new best stamp, and shakes the screen.
-		/// </summary>
 		public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 		{
 			base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
@@ -221,10 +218,7 @@ namespace OCD
 			spriteBatch.DrawString(GlobalAssets.whiteRabbit, totalDeathString, new Vector2(560, 364), deathStringColor);
 			float[] scales = { starOneScale, starTwoScale, starThreeScale };
 			for (int i = 0; i < 3; i++)
-			{
-				spriteBatch.Draw(GlobalAssets.starAward, StarPosition(i), null, Color.Black * 0.5f, 0, new Vector2(32), 1, SpriteEffects.None, 0);
 				spriteBatch.Draw(GlobalAssets.starAward, StarPosition(i), null, Color.White, 0, new Vector2(32), scales[i], SpriteEffects.None, 0);
-			}
 			spriteBatch.DrawString(GlobalAssets.whiteRabbitSmall, nextStarString, new Vector2(512 - GlobalAssets.whiteRabbitSmall.MeasureString(nextStarString).X / 2, 520), Color.White);
 			spriteBatch.Draw(GlobalAssets.newBest, new Vector2(820, 470), null, Color.White, -0.3f, new Vector2(150, 40), newBestScale, SpriteEffects.None, 0);
 			spriteBatch.Draw(touchLeaderboard ? GlobalAssets.leaderboardButtonTouch : GlobalAssets.leaderboardButton, leaderboardArea, Color.White);
