@@ -10,8 +10,15 @@ using Xunit;
 
 namespace OCD.Tests
 {
-	public class GameplayTests
+	public class GameplayTests : IDisposable
 	{
+		public void Dispose()
+		{
+			SaveComponent.stageTimes[0] = 0;
+			SaveComponent.stageStars[0] = 0;
+			SaveComponent.SaveStageTimes();
+		}
+
 		static GameplayScreen Play(int levelIndex)
 		{
 			GameplayScreen screen = new GameplayScreen(levelIndex);
@@ -149,9 +156,8 @@ namespace OCD.Tests
 			rows[9] = row9;
 			rows[10] = row10;
 			rows[11] = new string('#', 16);
-			int index = 100 + Math.Abs((row9 + row10).GetHashCode() % 1000);
-			File.WriteAllLines(Path.Combine(AppContext.BaseDirectory, "Content", "Levels", index + ".txt"), rows);
-			GameplayScreen screen = Play(index);
+			File.WriteAllLines(Path.Combine(AppContext.BaseDirectory, "Content", "Levels", "100.txt"), rows);
+			GameplayScreen screen = Play(100);
 			Step(screen, tilt, 40, jump);
 			Step(screen, tilt, 260);
 			Player player = screen.level.Player;
