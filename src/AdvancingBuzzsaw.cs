@@ -67,18 +67,23 @@ namespace OCD
 
 		public void LoadContent()
 		{
+			// sawSheet is in GlobalAssets.
 		}
 
 		public void Update(GameTime gameTime)
 		{
+			Position = Buzzsaw.Advance(level, Position, new Vector2((int)direction, 0) * MoveSpeed, ref stop, gameTime);
+			UpdateSaw(gameTime);
 		}
 
 		public void UpdateSaw(GameTime gameTime)
 		{
+			Buzzsaw.Spin(level, Position, 64, ref RotationAngle, ref bloodLevel, gameTime);
 		}
 
 		public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
 		{
+			Buzzsaw.DrawSaw(spriteBatch, Position, 64, RotationAngle, bloodLevel);
 		}
 	}
 }

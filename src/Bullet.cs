@@ -16,8 +16,14 @@ namespace OCD
 		public Texture2D sprite;
 		public float rotation;
 		public bool alive;
+		/// <summary>
+		/// Centre in pixels.
+		/// </summary>
+		public Vector2 position;
 		public Bullet(Texture2D loadedTexture)
 		{
+			sprite = loadedTexture;
+			alive = true;
 		}
 	}
 }

@@ -149,12 +149,28 @@ namespace OCD
 			pauseScreen = new PauseMenuScreen();
 			pauseScreen.LoadContent();
 			noGarbageTime = new StringBuilderMg(8);
+			CreateParticleEffects();
 			LoadNextLevel(true);
 		}
 
 
 		public void CreateParticleEffects() 
 		{
+			effects = new List<ParticleEffect>();
+			coinBlingEffect = Effect(Color.Gold, 24, 0.6f, 200, Vector2.Zero);
+			lightSparks = Effect(Color.LightYellow, 16, 0.5f, 350, new Vector2(0, 900));
+			sparkEffect = Effect(Color.Orange, 1, 0.3f, 240, new Vector2(0, 600));
+			baseSpark = Effect(Color.Red, 1, 0.3f, 40, Vector2.Zero);
+			baseSparkFast = Effect(Color.OrangeRed, 2, 0.3f, 140, Vector2.Zero);
+			playerEffect = Effect(Color.White, 1, 0.4f, 60, new Vector2(0, -100));
+			// Dust thrown back from a jump: to the right when running left.
+			jumpEffectLeft = Effect(Color.LightGray, 12, 0.5f, 90, new Vector2(300, 0));
+			jumpEffectRight = Effect(Color.LightGray, 12, 0.5f, 90, new Vector2(-300, 0));
+			bloodSplats = new List<ParticleEffect>();
+			for (int i = 0; i < 3; i++)
+				bloodSplats.Add(Effect(Color.DarkRed, 60, 1.5f, 500, new Vector2(0, 1200)));
+			particleRenderer = new SpriteBatchRenderer { GraphicsDeviceService = ScreenManager.Game.Services.GetService<IGraphicsDeviceService>() };
+			particleRenderer.LoadContent(content);
 		} 
 		
 
@@ -185,6 +201,7 @@ namespace OCD
 			float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
 			world.Step(elapsed);
 			level.Update(gameTime, Accelerometer.GetState());
+			UpdateHazards(gameTime);
 
 			stageTime += gameTime.ElapsedGameTime;
 			noGarbageTime.Length = 0;
@@ -309,6 +326,7 @@ namespace OCD
 				levelIndex++;
 			if (level != null)
 				level.Dispose();
+			CreateHazardLists();
 			level = new Level(this, world, content, levelIndex);
 			deadTime = 0;
 		}
@@ -342,7 +360,10 @@ namespace OCD
 			spriteBatch.Begin();
 			spriteBatch.Draw(GlobalAssets.playBackground, Vector2.Zero, Color.White);
 			level.Draw(gameTime, spriteBatch);
+			DrawHazards(gameTime, spriteBatch);
 			spriteBatch.End();
+			foreach (ParticleEffect effect in effects)
+				particleRenderer.RenderEffect(effect);
 			debugView.RenderDebugData(ref SimProjection, ref SimView);
 
 			spriteBatch.Begin();
@@ -360,5 +381,96 @@ namespace OCD
 			spriteBatch.Draw(screenTarget, Vector2.Zero, Color.White * TransitionAlpha);
 			spriteBatch.End();
 		}
+
+		#region Hazards and particles
+
+		/// <summary>
+		/// The level's lasers, and all its IHazards: those of the lists above and bounce blocks.
+		/// </summary>
+		public List<RaycastLaser> lasers;
+		public List<IHazard> hazards;
+		List<ParticleEffect> effects;
+		SpriteBatchRenderer particleRenderer;
+
+		void CreateHazardLists()
+		{
+			fallSpikes = new List<FallSpike>();
+			fallSpikesMed = new List<FallSpikeMed>();
+			fallSpikesLong = new List<FallSpikeLong>();
+			spikesRoof = new List<SpikeRoof>();
+			enemies = new List<Enemy>();
+			wallEnemies = new List<WallEnemy>();
+			rotatingBuzzsawsLarge = new List<RotatingBuzzsawLarge>();
+			rotatingBuzzsaws = new List<RotatingBuzzsaw>();
+			buzzsaws = new List<Buzzsaw>();
+			verticalBuzzsaws = new List<VerticalBuzzsaw>();
+			advancingBuzzsawsUp = new List<AdvancingBuzzsawUp>();
+			advancingBuzzsaws = new List<AdvancingBuzzsaw>();
+			advancingBuzzsawsRight = new List<AdvancingBuzzsawRight>();
+			lasers = new List<RaycastLaser>();
+			hazards = new List<IHazard>();
+		}
+
+		/// <summary>
+		/// Also dusts the running player; a death splats blood and sparks.
+		/// </summary>
+		void UpdateHazards(GameTime gameTime)
+		{
+			foreach (IHazard hazard in hazards)
+				hazard.Update(gameTime);
+			foreach (RaycastLaser laser in lasers)
+			{
+				laser.Update(gameTime);
+				laser.UpdateParticles(baseSpark, baseSparkFast, sparkEffect);
+			}
+			Player player = level.Player;
+			if (player.IsOnGround && Math.Abs(player.Velocity.X) > 200)
+				playerEffect.Trigger(player.Position);
+			if (!player.IsAlive && deadTime == 0)
+			{
+				Vector2 centre = player.BoundingRectangle.Center.ToVector2();
+				bloodSplats[totalDeaths % bloodSplats.Count].Trigger(centre);
+				lightSparks.Trigger(centre);
+			}
+			foreach (ParticleEffect effect in effects)
+				effect.Update((float)gameTime.ElapsedGameTime.TotalSeconds);
+		}
+
+		void DrawHazards(GameTime gameTime, SpriteBatch spriteBatch)
+		{
+			foreach (IHazard hazard in hazards)
+				hazard.Draw(gameTime, spriteBatch);
+			foreach (RaycastLaser laser in lasers)
+				laser.Draw(gameTime, spriteBatch);
+		}
+
+		/// <summary>
+		/// Effects of a coin taken and of a jump.
+		/// </summary>
+		public void CoinCollected(Vector2 position)
+		{
+			coinBlingEffect.Trigger(position);
+		}
+
+		public void Jumped(Vector2 feet, bool left)
+		{
+			(left ? jumpEffectLeft : jumpEffectRight).Trigger(feet);
+		}
+
+		/// <summary>
+		/// A new effect in effects: one point emitter's burst, fading over term seconds.
+		/// </summary>
+		ParticleEffect Effect(Color colour, int quantity, float term, float speed, Vector2 gravity)
+		{
+			PointEmitter emitter = new PointEmitter { ParticleTexture = GlobalAssets.particle001, ReleaseColour = colour.ToVector3(), ReleaseQuantity = quantity,
+				Term = term, ReleaseSpeedMax = speed, ReleaseScaleMin = 0.3f, ReleaseScaleMax = 0.8f };
+			emitter.Modifiers.Add(new OpacityModifier());
+			emitter.Modifiers.Add(new LinearGravityModifier { Gravity = gravity });
+			ParticleEffect effect = new ParticleEffect { emitter };
+			effects.Add(effect);
+			return effect;
+		}
+
+		#endregion
 	}
 }

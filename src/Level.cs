@@ -23,6 +23,10 @@ namespace OCD
 	/// 'r' 'R' shallow ramp rising to the right: bottom then top half (RampShallowBottomRight,
 	///     RampShallowTopRight)
 	/// '1' the player's start, 'X' the exit, 'C' a coin
+	/// Hazards (Hazard.Place): 'F' 'M' 'G' FallSpike, Med (2 tiles wide), Long (3 wide), 'S' SpikeRoof,
+	/// 'E' Enemy, 'W' 'w' WallEnemy firing right, left, 'Z' Buzzsaw, 'o' 'O' RotatingBuzzsaw(Large),
+	/// 'V' VerticalBuzzsaw, 'A' 'D' 'U' AdvancingBuzzsaw, Right, Up, 'B' BounceBlock, 'a'-'e'
+	/// RaycastLaser types 0-4 (see its Update), 'f'-'j' the same reversed
 	/// </summary>
 	class Level
 	{
@@ -82,6 +86,8 @@ namespace OCD
 				case 'C':
 					coins.Add(centre);
 					break;
+				case char c when Hazard.Characters.IndexOf(c) >= 0:
+					return Hazard.Place(this, c, bounds);
 				default:
 					int ramp = "\\/lLrR".IndexOf(tileType);
 					if (ramp >= 0)
@@ -129,6 +135,7 @@ namespace OCD
 			for (int i = coins.Count - 1; i >= 0; i--)
 				if (new Circle(coins[i], 16).Intersects(bounds))
 				{
+					Screen.CoinCollected(coins[i]);
 					coins.RemoveAt(i);
 					AudioManager.CoinSound();
 				}

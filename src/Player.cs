@@ -110,6 +110,7 @@ namespace OCD
 			{
 				jumpTime = float.Epsilon;
 				AudioManager.PlaySound("jump");
+				Level.Screen.Jumped(Position, Velocity.X < 0);
 			}
 		}
 

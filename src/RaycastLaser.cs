@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
@@ -86,10 +87,26 @@ namespace OCD
         string playerString;
 
         /// <summary>
+        /// Centre; beam count; where each beam ends; the beam being cast.
+        /// </summary>
+        Vector2 position;
+        int beams, beam;
+        Vector2[] ends = new Vector2[4];
+
+        /// <summary>
         /// Physics bodies and content are set up here and in LoadContent, before the first Update.
         /// </summary>
         public RaycastLaser(Level level, Vector2 position, World world, int type, bool isReverse)
         {
+            this.level = level;
+            this.position = position;
+            this.world = world;
+            this.type = type;
+            this.isReverse = isReverse;
+            direction = isReverse ? FaceDirection.Left : FaceDirection.Right;
+            beams = type == 0 ? 4 : type == 1 ? 2 : 1;
+            // Beams point down; moving on y, to the right; a reversed static one, up.
+            angle = type == 3 ? 0 : (type == 4 && isReverse ? -1 : 1) * MathHelper.PiOver2;
         }
 
         public Level Level { get { return level; } }
@@ -104,6 +121,7 @@ namespace OCD
 
         public void LoadContent()
         {
+            playerString = "player";
         }
 
         /// <summary>
@@ -112,6 +130,16 @@ namespace OCD
         /// <param name="gameTime"></param>
         public void Update(GameTime gameTime)
         {
+            float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
+            switch (type)
+            {
+                case 0: UpdateQuadRotatingLaser(); break;
+                case 1: UpdateDoubleRoatingLaser(); break;
+                case 2: UpdateSingleMovingXLaser(gameTime, elapsed); break;
+                case 3: UpdateSingleMovingYLaser(gameTime, elapsed); break;
+                default: UpdateSingleStaticLaser(gameTime); break;
+            }
+            Hazard.Kill(level, isOn && hitPlayer);
         }
 
         /// <summary>
@@ -119,27 +147,80 @@ namespace OCD
         /// </summary>
         public void UpdateQuadRotatingLaser()
         {
+            angle += isReverse ? -0.01f : 0.01f;
+            Cast();
         }
         public void UpdateDoubleRoatingLaser()
         {
+            angle += isReverse ? -0.01f : 0.01f;
+            Cast();
         }
         /// <summary>
         /// Moves along the x axis, turning back at its limits.
         /// </summary>
         public void UpdateSingleMovingXLaser(GameTime gameTime, float elapsed)
         {
+            Move(Vector2.UnitX, elapsed);
+            Cast();
         }
         public void UpdateSingleMovingYLaser(GameTime gameTime, float elapsed)
         {
+            Move(Vector2.UnitY, elapsed);
+            Cast();
         }
         public void UpdateSingleStaticLaser(GameTime gameTime)
         {
+            Cast();
         }
         /// <summary>
         /// Compares hit fractions to decide whether the player is the nearest object on a beam.
         /// </summary>
         public void IsPlayerClosestToRaycast()
         {
+            bool closest = playerFraction <= fraction;
+            switch (beam)
+            {
+                case 0: laser1HitClosest = closest; break;
+                case 1: laser2HitClosest = closest; break;
+                case 2: laser3HitClosest = closest; break;
+                default: laser4HitClosest = closest; break;
+            }
+            hitPlayer = laser1HitClosest || laser2HitClosest || laser3HitClosest || laser4HitClosest;
+        }
+
+        /// <summary>
+        /// Turns back where Blocked half a tile ahead.
+        /// </summary>
+        void Move(Vector2 axis, float elapsed)
+        {
+            Vector2 step = axis * (int)direction * MoveSpeed * elapsed;
+            if (Hazard.Blocked(level, position + step + axis * (int)direction * Tile.Width / 2))
+                direction = (FaceDirection)(-(int)direction);
+            else
+                position += step;
+        }
+
+        /// <summary>
+        /// Casts the beams, spread evenly from angle; each ends at its nearest hit.
+        /// </summary>
+        void Cast()
+        {
+            for (beam = 0; beam < beams; beam++)
+            {
+                float a = angle + beam * MathHelper.TwoPi / beams;
+                Vector2 end = position + new Vector2((float)Math.Cos(a), (float)Math.Sin(a)) * 1400;
+                fraction = 1;
+                playerFraction = 2;
+                world.RayCast((fixture, point, normal, f) =>
+                {
+                    if (Equals(fixture.Body.Tag, playerString))
+                        playerFraction = f;
+                    fraction = Math.Min(fraction, f);
+                    return 1;
+                }, position, end);
+                ends[beam] = Vector2.Lerp(position, end, fraction);
+                IsPlayerClosestToRaycast();
+            }
         }
 
         /// <summary>
@@ -149,6 +230,15 @@ namespace OCD
         /// <param name="spriteBatch"></param>
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
+            for (int i = 0; i < beams; i++)
+                DrawLine(spriteBatch, position, ends[i], Color.Red, 4);
+            switch (type)
+            {
+                case 0: DrawQuadRotatingLaser(spriteBatch); break;
+                case 1: DrawDoubleRotatingLaser(spriteBatch); break;
+                case 4: DrawSingleStaticLaser(spriteBatch); break;
+                default: DrawSingleMovingLaser(spriteBatch); break;
+            }
         }
 
         /// <summary>
@@ -157,6 +247,7 @@ namespace OCD
         /// <param name="spriteBatch"></param>
         public void DrawQuadRotatingLaser(SpriteBatch spriteBatch)
         {
+            DrawQuadBalls(spriteBatch);
         }
         /// <summary>
         /// functions to draw the laser entities based on double laser.
@@ -164,6 +255,7 @@ namespace OCD
         /// <param name="spriteBatch"></param>
         public void DrawDoubleRotatingLaser(SpriteBatch spriteBatch)
         {
+            DrawDoubleBalls(spriteBatch);
         }
         /// <summary>
         /// functions to draw the laser entities based on single moving laser.
@@ -171,6 +263,7 @@ namespace OCD
         /// <param name="spriteBatch"></param>
         public void DrawSingleMovingLaser(SpriteBatch spriteBatch)
         {
+            DrawSingleBalls(spriteBatch);
         }
         /// <summary>
         /// function to draw single static laser.
@@ -178,6 +271,7 @@ namespace OCD
         /// <param name="spriteBatch"></param>
         public void DrawSingleStaticLaser(SpriteBatch spriteBatch)
         {
+            DrawSingleBalls(spriteBatch);
         }
 
         /// <summary>
@@ -188,6 +282,13 @@ namespace OCD
         /// <param name="sparkEffect"></param>
         public void UpdateParticles(ParticleEffect baseSpark, ParticleEffect baseSparkFast, ParticleEffect sparkEffect)
         {
+            switch (type)
+            {
+                case 0: UpdateQuadParticles(baseSparkFast, sparkEffect); break;
+                case 1: UpdateDoubleParticles(baseSparkFast, sparkEffect); break;
+                case 4: UpdateSingleStaticParticles(baseSpark, sparkEffect); break;
+                default: UpdateSingleMovingParticles(baseSpark, sparkEffect); break;
+            }
         }
 
         /// <summary>
@@ -197,6 +298,7 @@ namespace OCD
         /// <param name="sparkEffect"></param>
         public void UpdateQuadParticles(ParticleEffect baseSpark, ParticleEffect sparkEffect)
         {
+            Sparks(baseSpark, sparkEffect);
         }
 
         /// <summary>
@@ -204,6 +306,7 @@ namespace OCD
         /// </summary>
         public void UpdateDoubleParticles(ParticleEffect baseSpark, ParticleEffect sparkEffect)
         {
+            Sparks(baseSpark, sparkEffect);
         }
 
         /// <summary>
@@ -213,9 +316,11 @@ namespace OCD
         /// <param name="sparkEffect"></param>
         public void UpdateSingleMovingParticles(ParticleEffect baseSpark, ParticleEffect sparkEffect)
         {
+            Sparks(baseSpark, sparkEffect);
         }
         public void UpdateSingleStaticParticles(ParticleEffect baseSpark, ParticleEffect sparkEffect)
         {
+            Sparks(baseSpark, sparkEffect);
         }
 
         /// <summary>
@@ -224,18 +329,36 @@ namespace OCD
         /// <param name="spriteBatch"></param>
         public void DrawBGBall(SpriteBatch spriteBatch)
         {
+            spriteBatch.Draw(GlobalAssets.particle001, position, null, Color.DarkRed, 0, new Vector2(8), 2.5f, SpriteEffects.None, 0);
         }
         /// <summary>
         /// End spheres drawn per type.
         /// </summary>
         public void DrawQuadBalls(SpriteBatch spriteBatch)
         {
+            DrawBalls(spriteBatch);
         }
         public void DrawDoubleBalls(SpriteBatch spriteBatch)
         {
+            DrawBalls(spriteBatch);
         }
         public void DrawSingleBalls(SpriteBatch spriteBatch)
         {
+            DrawBalls(spriteBatch);
+        }
+
+        void DrawBalls(SpriteBatch spriteBatch)
+        {
+            DrawBGBall(spriteBatch);
+            for (int i = 0; i < beams; i++)
+                spriteBatch.Draw(GlobalAssets.particle001, ends[i], null, Color.OrangeRed, 0, new Vector2(8), 1, SpriteEffects.None, 0);
+        }
+
+        void Sparks(ParticleEffect baseSpark, ParticleEffect sparkEffect)
+        {
+            baseSpark.Trigger(position);
+            for (int i = 0; i < beams; i++)
+                sparkEffect.Trigger(ends[i]);
         }
 
         /// <summary>
@@ -248,6 +371,8 @@ namespace OCD
         /// <param name="width"></param>
         public void DrawLine(SpriteBatch spriteBatch, Vector2 begin, Vector2 end, Color color, int width)
         {
+            Vector2 line = end - begin;
+            spriteBatch.Draw(GlobalAssets.blank, begin, null, color, (float)Math.Atan2(line.Y, line.X), new Vector2(0, 0.5f), new Vector2(line.Length(), width), SpriteEffects.None, 0);
         }
     }
 }

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using OCD;
+using Xunit;
+
+namespace OCD.Tests
+{
+	public class HazardTests
+	{
+		/// <summary>Plays a floor with the player at row 10 column 1, and cells "row,column,char".</summary>
+		static GameplayScreen Play(string cells)
+		{
+			char[][] rows = Enumerable.Range(0, 12).Select(y => new string(y == 11 ? '#' : '.', 16).ToCharArray()).ToArray();
+			rows[10][1] = '1';
+			foreach (string[] cell in cells.Split(' ').Select(c => c.Split(',')))
+				rows[int.Parse(cell[0])][int.Parse(cell[1])] = cell[2][0];
+			int index = 2000 + Math.Abs(cells.GetHashCode() % 1000);
+			File.WriteAllLines(Path.Combine(AppContext.BaseDirectory, "Content", "Levels", index + ".txt"), rows.Select(r => new string(r)));
+			GameplayScreen screen = new GameplayScreen(index);
+			GameHost.Show(screen);
+			GameHost.Game.RunOneFrame();
+			return screen;
+		}
+
+		/// <summary>Runs frames at 60 a second, until the player dies if untilDeath; true if it died.</summary>
+		static bool Step(GameplayScreen screen, int frames, bool untilDeath = true)
+		{
+			for (int i = 0; i < frames; i++)
+			{
+				screen.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0)), false, false);
+				if (untilDeath && !screen.level.Player.IsAlive)
+					return true;
+			}
+			return false;
+		}
+
+		[Theory]
+		[InlineData("2,1,F", true)] // a fall spike above the player drops
+		[InlineData("2,8,F", false)] // ... one not above stays
+		[InlineData("2,1,e", true)] // a laser beam down through the player
+		[InlineData("2,1,e 5,1,#", false)] // ... cut short by a tile
+		[InlineData("9,4,A", true)]
+		[InlineData("10,4,E", true)]
+		[InlineData("10,5,w", true)] // a bullet
+		[InlineData("6,1,V", true)]
+		public void AHazardKillsThePlayerItMeets(string cells, bool dies)
+		{
+			Assert.Equal(dies, Step(Play(cells), 200));
+		}
+
+		[Fact]
+		public void AKillBloodiesTheSawAndSplatsBloodThatFades()
+		{
+			GameplayScreen screen = Play("9,4,A");
+			AdvancingBuzzsaw saw = screen.advancingBuzzsaws[0];
+			Assert.True(Step(screen, 200));
+			Assert.Equal(1, saw.bloodLevel);
+			Assert.True(screen.bloodSplats[0].ActiveParticlesCount > 0);
+			Step(screen, 100, false);
+			Assert.Equal(0, screen.bloodSplats[0].ActiveParticlesCount);
+		}
+
+		[Fact]
+		public void ABounceBlockLaunchesThePlayerStandingOnIt()
+		{
+			GameplayScreen screen = Play("11,1,B");
+			float top = screen.level.Player.Position.Y;
+			Step(screen, 40);
+			Assert.True(screen.hazards.OfType<BounceBlock>().Single().bouncing);
+			Step(screen, 20);
+			Assert.True(screen.level.Player.Position.Y < top - 4 * Tile.Height);
+		}
+	}
+}
