@@ -6,6 +6,7 @@
  * LoadNextLevel, ReloadCurrentLevel and ChangeLevel.
  */
 #region Using Statements
+using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -85,6 +86,24 @@ namespace OCD
 
 		PauseMenuScreen pauseScreen; 
 
+		public PauseMenuScreen PauseScreen { get { return pauseScreen; } }
+
+		bool isPaused;
+		bool touchPause, wasTouchingPause, clickInPause;
+		/// <summary>
+		/// wasTouching and clickIn of the pause menu's buttons, by PauseMenuScreen.Buttons index.
+		/// </summary>
+		bool[] wasTouching = new bool[11], clickIn = new bool[11];
+		static readonly Rectangle pauseButton = new Rectangle(940, 20, 64, 64);
+
+		TimeSpan stageTime;
+		/// <summary>
+		/// Seconds since the player died.
+		/// </summary>
+		float deadTime;
+
+		public DebugView debugView;
+
 		/// <summary>
 		/// Each hazard kind gets its own public list, so code that scans all hazards must walk each
 		/// list separately.
@@ -112,50 +131,319 @@ namespace OCD
 		public GameplayScreen(int levelIndex)
 		{
 			this.levelIndex = levelIndex;
+			TransitionOnTime = TimeSpan.FromSeconds(0.5);
 		}
 
 		public override void LoadContent()
 		{
+			GlobalAssets.LoadExtraContent(ScreenManager.Game.Content);
+			content = new ContentManager(ScreenManager.Game.Services, "Content");
+			world = new World(Vector2.Zero);
+			// One physics unit is one pixel, y down, as on the screen.
+			SimProjection = Matrix.CreateOrthographicOffCenter(0, Game1.ScreenWidth, Game1.ScreenHeight, 0, 0, 1);
+			SimView = Matrix.Identity;
+			debugView = new DebugView(world);
+			debugView.Flags = 0;
+			debugView.LoadContent(ScreenManager.GraphicsDevice, content);
+			screenTarget = new RenderTarget2D(ScreenManager.GraphicsDevice, Game1.ScreenWidth, Game1.ScreenHeight);
+			pauseScreen = new PauseMenuScreen();
+			pauseScreen.LoadContent();
+			noGarbageTime = new StringBuilderMg(8);
+			CreateParticleEffects();
+			LoadNextLevel(true);
 		}
 
 
 		public void CreateParticleEffects() 
 		{
+			effects = new List<ParticleEffect>();
+			coinBlingEffect = Effect(Color.Gold, 24, 0.6f, 200, Vector2.Zero);
+			lightSparks = Effect(Color.LightYellow, 16, 0.5f, 350, new Vector2(0, 900));
+			sparkEffect = Effect(Color.Orange, 1, 0.3f, 240, new Vector2(0, 600));
+			baseSpark = Effect(Color.Red, 1, 0.3f, 40, Vector2.Zero);
+			baseSparkFast = Effect(Color.OrangeRed, 2, 0.3f, 140, Vector2.Zero);
+			playerEffect = Effect(Color.White, 1, 0.4f, 60, new Vector2(0, -100));
+			// Dust thrown back from a jump: to the right when running left.
+			jumpEffectLeft = Effect(Color.LightGray, 12, 0.5f, 90, new Vector2(300, 0));
+			jumpEffectRight = Effect(Color.LightGray, 12, 0.5f, 90, new Vector2(-300, 0));
+			bloodSplats = new List<ParticleEffect>();
+			for (int i = 0; i < 3; i++)
+				bloodSplats.Add(Effect(Color.DarkRed, 60, 1.5f, 500, new Vector2(0, 1200)));
+			particleRenderer = new SpriteBatchRenderer { GraphicsDeviceService = ScreenManager.Game.Services.GetService<IGraphicsDeviceService>() };
+			particleRenderer.LoadContent(content);
 		} 
 		
 
 
 		public override void UnloadContent()
 		{
+			level.Dispose();
+			debugView.Dispose();
+			screenTarget.Dispose();
+			content.Unload();
 		}
 
+		/// <summary>
+		/// Restarts the level a second after a death; while paused only the pause menu runs.
+		/// </summary>
 		public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 		{
+			base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
+			if (IsExiting)
+				return;
+			if (isPaused)
+			{
+				pauseScreen.Update(gameTime, Accelerometer.GetState());
+				return;
+			}
+			float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
+			world.Step(elapsed);
+			level.Update(gameTime, Accelerometer.GetState());
+			UpdateHazards(gameTime);
+
+			stageTime += gameTime.ElapsedGameTime;
+			noGarbageTime.Length = 0;
+			noGarbageTime.Append((int)stageTime.TotalMinutes);
+			noGarbageTime.Append(stageTime.Seconds < 10 ? ":0" : ":");
+			noGarbageTime.Append(stageTime.Seconds);
+
+			if (!level.Player.IsAlive && (deadTime += elapsed) >= 1)
+				ReloadCurrentLevel();
+			else if (level.ReachedExit)
+				ChangeLevel();
 		}
 
+		/// <summary>
+		/// A tap anywhere but the pause button jumps; the pause button or Escape pauses; F1-F5
+		/// toggle the physics debug view's shapes, AABBs, centres of mass, contact points and
+		/// debug panel.
+		/// </summary>
 		public override void HandleInput(InputState input)
 		{
+			if (isPaused)
+			{
+				HandlePauseInput(input);
+				return;
+			}
+			if (input.UpdateButton(pauseButton, ref touchPause, ref wasTouchingPause, ref clickInPause) || input.IsBackPressed)
+			{
+				isPaused = true;
+				AudioManager.PauseResumeSounds(false);
+				return;
+			}
+			foreach (TouchLocation touch in input.TouchState)
+				if (touch.State == TouchLocationState.Pressed && !pauseButton.Contains(touch.Position))
+					level.Player.Jump();
+			DebugViewFlags[] flags = { DebugViewFlags.Shape, DebugViewFlags.AABB, DebugViewFlags.CenterOfMass, DebugViewFlags.ContactPoints, DebugViewFlags.DebugPanel };
+			for (int i = 0; i < flags.Length; i++)
+				if (input.IsNewKeyPress(Keys.F1 + i))
+					EnableOrDisableFlag(flags[i]);
 		}
 
+		void HandlePauseInput(InputState input)
+		{
+			PauseMenuScreen p = pauseScreen;
+			bool back = input.IsBackPressed;
+			if (p.exitBoxActive)
+			{
+				if (PauseButton(input, 6, ref p.touchAccept))
+					LoadingScreen.Load(ScreenManager, false, null, new LevelSelectScreen(levelIndex / 10, true));
+				p.exitBoxActive = !PauseButton(input, 7, ref p.touchCancel) && !back;
+			}
+			else if (p.sensitivityActive)
+			{
+				p.newSensitivity = MathHelper.Clamp(p.newSensitivity + (PauseButton(input, 8, ref p.touchSensPlus) ? 1 : 0)
+					- (PauseButton(input, 9, ref p.touchSensMinus) ? 1 : 0), 1, 5);
+				p.sensitivityActive = !PauseButton(input, 6, ref p.touchAccept) && !back;
+			}
+			else if (p.calibrationActive)
+			{
+				if (p.isCalibrating)
+					return;
+				p.isCalibrating = PauseButton(input, 10, ref p.touchCalibration);
+				// Accept keeps the tilt read; cancel leaves the calibration as it was.
+				bool accept = PauseButton(input, 6, ref p.touchAccept);
+				if (accept)
+					p.calibration = p.newCalibration;
+				p.calibrationActive = !accept && !PauseButton(input, 7, ref p.touchCancel) && !back;
+			}
+			else
+			{
+				if (PauseButton(input, 0, ref p.touchResume) || back)
+				{
+					isPaused = false;
+					AudioManager.PauseResumeSounds(true);
+				}
+				if (PauseButton(input, 1, ref p.touchMusic))
+				{
+					SaveComponent.music = !SaveComponent.music;
+					SaveComponent.SaveSoundOptions();
+					AudioManager.PauseResumeMenuSong(SaveComponent.music);
+				}
+				if (PauseButton(input, 2, ref p.touchSFX))
+				{
+					SaveComponent.sfx = !SaveComponent.sfx;
+					SaveComponent.SaveSoundOptions();
+				}
+				p.exitBoxActive = PauseButton(input, 3, ref p.touchExit);
+				p.sensitivityActive = PauseButton(input, 4, ref p.touchSensitivity);
+				p.calibrationActive = PauseButton(input, 5, ref p.touchCalibration);
+				p.newCalibration = p.calibration;
+			}
+		}
+
+		bool PauseButton(InputState input, int index, ref bool touch)
+		{
+			return input.UpdateButton(PauseMenuScreen.Buttons[index], ref touch, ref wasTouching[index], ref clickIn[index]);
+		}
 
 		private void EnableOrDisableFlag(nkast.Aether.Physics2D.Diagnostics.DebugViewFlags flag)
 		{
+			if ((debugView.Flags & flag) == flag)
+				debugView.RemoveFlags(flag);
+			else
+				debugView.AppendFlags(flag);
 		}
 
+		/// <summary>
+		/// Loads the level at levelIndex, or at the next index unless isReloaded.
+		/// </summary>
 		private void LoadNextLevel(bool isReloaded)
 		{
+			if (!isReloaded)
+				levelIndex++;
+			if (level != null)
+				level.Dispose();
+			CreateHazardLists();
+			level = new Level(this, world, content, levelIndex);
+			deadTime = 0;
 		}
 
 		private void ReloadCurrentLevel()
 		{
+			totalDeaths++;
+			LoadNextLevel(true);
 		}
 
 		private void ChangeLevel()
 		{
+			if (levelIndex % 10 == 9)
+				LoadingScreen.Load(ScreenManager, false, null, new StageCompleteScreen(levelIndex, stageTime, totalDeaths));
+			else
+				LoadNextLevel(false);
 		}
 
 		public override void Draw(GameTime gameTime)
 		{
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
+			spriteBatch.Draw(GlobalAssets.playBackground, Vector2.Zero, Color.White);
+			level.Draw(gameTime, spriteBatch);
+			DrawHazards(gameTime, spriteBatch);
+			spriteBatch.End();
+			foreach (ParticleEffect effect in effects)
+				particleRenderer.RenderEffect(effect);
+			debugView.RenderDebugData(ref SimProjection, ref SimView);
+
+			spriteBatch.Begin();
+			spriteBatch.DrawString(GlobalAssets.whiteRabbit, noGarbageTime.StringBuilder, new Vector2(20, 12), Color.White);
+			spriteBatch.DrawString(GlobalAssets.whiteRabbit, "DEATHS " + totalDeaths, new Vector2(20, 48), Color.White);
+			spriteBatch.Draw(GlobalAssets.pausePic, pauseButton, touchPause ? Color.Gray : Color.White);
+			if (!level.Player.IsAlive)
+				spriteBatch.Draw(GlobalAssets.subjectDeceased, new Vector2(312, 344), Color.White);
+			if (isPaused)
+				pauseScreen.Draw(gameTime, spriteBatch);
+			DrawTarget(screenTarget, Color.White * TransitionAlpha);
 		}
+
+		#region Hazards and particles
+
+		/// <summary>
+		/// The level's lasers, and all its IHazards: those of the lists above and bounce blocks.
+		/// </summary>
+		public List<RaycastLaser> lasers;
+		public List<IHazard> hazards;
+		List<ParticleEffect> effects;
+		SpriteBatchRenderer particleRenderer;
+
+		void CreateHazardLists()
+		{
+			fallSpikes = new List<FallSpike>();
+			fallSpikesMed = new List<FallSpikeMed>();
+			fallSpikesLong = new List<FallSpikeLong>();
+			spikesRoof = new List<SpikeRoof>();
+			enemies = new List<Enemy>();
+			wallEnemies = new List<WallEnemy>();
+			rotatingBuzzsawsLarge = new List<RotatingBuzzsawLarge>();
+			rotatingBuzzsaws = new List<RotatingBuzzsaw>();
+			buzzsaws = new List<Buzzsaw>();
+			verticalBuzzsaws = new List<VerticalBuzzsaw>();
+			advancingBuzzsawsUp = new List<AdvancingBuzzsawUp>();
+			advancingBuzzsaws = new List<AdvancingBuzzsaw>();
+			advancingBuzzsawsRight = new List<AdvancingBuzzsawRight>();
+			lasers = new List<RaycastLaser>();
+			hazards = new List<IHazard>();
+		}
+
+		/// <summary>
+		/// Also dusts the running player; a death splats blood and sparks.
+		/// </summary>
+		void UpdateHazards(GameTime gameTime)
+		{
+			foreach (IHazard hazard in hazards)
+				hazard.Update(gameTime);
+			foreach (RaycastLaser laser in lasers)
+			{
+				laser.Update(gameTime);
+				laser.UpdateParticles(baseSpark, baseSparkFast, sparkEffect);
+			}
+			Player player = level.Player;
+			if (player.IsOnGround && Math.Abs(player.Velocity.X) > 200)
+				playerEffect.Trigger(player.Position);
+			if (!player.IsAlive && deadTime == 0)
+			{
+				Vector2 centre = player.BoundingRectangle.Center.ToVector2();
+				bloodSplats[totalDeaths % bloodSplats.Count].Trigger(centre);
+				lightSparks.Trigger(centre);
+			}
+			foreach (ParticleEffect effect in effects)
+				effect.Update((float)gameTime.ElapsedGameTime.TotalSeconds);
+		}
+
+		void DrawHazards(GameTime gameTime, SpriteBatch spriteBatch)
+		{
+			foreach (IHazard hazard in hazards)
+				hazard.Draw(gameTime, spriteBatch);
+			foreach (RaycastLaser laser in lasers)
+				laser.Draw(gameTime, spriteBatch);
+		}
+
+		/// <summary>
+		/// Effects of a coin taken and of a jump.
+		/// </summary>
+		public void CoinCollected(Vector2 position)
+		{
+			coinBlingEffect.Trigger(position);
+		}
+
+		public void Jumped(Vector2 feet, bool left)
+		{
+			(left ? jumpEffectLeft : jumpEffectRight).Trigger(feet);
+		}
+
+		/// <summary>
+		/// A new effect in effects: one point emitter's burst, fading over term seconds.
+		/// </summary>
+		ParticleEffect Effect(Color colour, int quantity, float term, float speed, Vector2 gravity)
+		{
+			PointEmitter emitter = new PointEmitter { ParticleTexture = GlobalAssets.particle001, ReleaseColour = colour.ToVector3(), ReleaseQuantity = quantity,
+				Term = term, ReleaseSpeedMax = speed, ReleaseScaleMin = 0.3f, ReleaseScaleMax = 0.8f };
+			emitter.Modifiers.Add(new OpacityModifier());
+			emitter.Modifiers.Add(new LinearGravityModifier { Gravity = gravity });
+			ParticleEffect effect = new ParticleEffect { emitter };
+			effects.Add(effect);
+			return effect;
+		}
+
+		#endregion
 	}
 }
