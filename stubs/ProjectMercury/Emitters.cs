@@ -19,20 +19,12 @@ namespace ProjectMercury.Emitters
 		/// <summary>Release speed in pixels a second, picked between the two values.</summary>
 		public float ReleaseSpeedMin, ReleaseSpeedMax;
 		public Vector3 ReleaseColour = Vector3.One;
-		public float ReleaseOpacity = 1f;
 		public float ReleaseScaleMin = 1f, ReleaseScaleMax = 1f;
-		public float ReleaseRotationMin, ReleaseRotationMax;
 		public Texture2D ParticleTexture;
-		public BlendState BlendMode = BlendState.AlphaBlend;
 		public readonly List<Modifier> Modifiers = new List<Modifier>();
 		public readonly List<Particle> Particles = new List<Particle>();
 
 		public int ActiveParticlesCount { get { return Particles.Count; } }
-
-		public virtual void Initialise()
-		{
-			Particles.Clear();
-		}
 
 		protected static float Between(float min, float max)
 		{
@@ -53,9 +45,8 @@ namespace ProjectMercury.Emitters
 					Position = position + offset,
 					Velocity = direction * Between(ReleaseSpeedMin, ReleaseSpeedMax),
 					Colour = ReleaseColour,
-					Opacity = ReleaseOpacity,
+					Opacity = 1f,
 					Scale = Between(ReleaseScaleMin, ReleaseScaleMax),
-					Rotation = Between(ReleaseRotationMin, ReleaseRotationMax),
 				});
 			}
 		}

@@ -19,26 +19,6 @@ namespace ProjectMercury.Modifiers
 		}
 	}
 
-	public class ScaleModifier : Modifier
-	{
-		public float InitialScale = 1f, UltimateScale = 1f;
-
-		public override void Process(float deltaSeconds, float age, ref Particle particle)
-		{
-			particle.Scale = MathHelper.Lerp(InitialScale, UltimateScale, age);
-		}
-	}
-
-	public class ColourModifier : Modifier
-	{
-		public Vector3 InitialColour = Vector3.One, UltimateColour = Vector3.One;
-
-		public override void Process(float deltaSeconds, float age, ref Particle particle)
-		{
-			particle.Colour = Vector3.Lerp(InitialColour, UltimateColour, age);
-		}
-	}
-
 	/// <summary>Pulls particles along Gravity, in pixels a second squared.</summary>
 	public class LinearGravityModifier : Modifier
 	{
@@ -47,17 +27,6 @@ namespace ProjectMercury.Modifiers
 		public override void Process(float deltaSeconds, float age, ref Particle particle)
 		{
 			particle.Velocity += Gravity * deltaSeconds;
-		}
-	}
-
-	/// <summary>Turns particles at RotationRate radians a second.</summary>
-	public class RotationModifier : Modifier
-	{
-		public float RotationRate;
-
-		public override void Process(float deltaSeconds, float age, ref Particle particle)
-		{
-			particle.Rotation += RotationRate * deltaSeconds;
 		}
 	}
 }

@@ -14,7 +14,6 @@ namespace ProjectMercury
 		public Vector3 Colour;
 		public float Opacity;
 		public float Scale;
-		public float Rotation;
 		/// <summary>Seconds lived; the particle dies when it reaches the emitter's Term.</summary>
 		public float Age;
 	}
@@ -23,12 +22,6 @@ namespace ProjectMercury
 	public class ParticleEffect : List<AbstractEmitter>
 	{
 		public string Name;
-
-		public void Initialise()
-		{
-			foreach (AbstractEmitter emitter in this)
-				emitter.Initialise();
-		}
 
 		/// <summary>Releases a burst of particles from every emitter at position.</summary>
 		public void Trigger(Vector2 position)

@@ -31,10 +31,10 @@ namespace ProjectMercury.Renderers
 					continue;
 				Texture2D texture = emitter.ParticleTexture;
 				Vector2 origin = new Vector2(texture.Width, texture.Height) / 2f;
-				spriteBatch.Begin(SpriteSortMode.Deferred, emitter.BlendMode, null, null, null, null, transform);
+				spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null, null, transform);
 				foreach (Particle particle in emitter.Particles)
 					spriteBatch.Draw(texture, particle.Position, null, new Color(particle.Colour) * particle.Opacity,
-						particle.Rotation, origin, particle.Scale, SpriteEffects.None, 0f);
+						0f, origin, particle.Scale, SpriteEffects.None, 0f);
 				spriteBatch.End();
 			}
 		}
