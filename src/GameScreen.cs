@@ -43,20 +43,6 @@ namespace OCD
 		/// </summary>
 		public bool IsExiting { get; protected internal set; }
 
-		/// <summary>
-		/// True while the screen is the top one and the game has focus.
-		/// </summary>
-		public bool IsActive
-		{
-			get
-			{
-				return !otherScreenHasFocus &&
-					(ScreenState == ScreenState.TransitionOn || ScreenState == ScreenState.Active);
-			}
-		}
-
-		bool otherScreenHasFocus;
-
 		public ScreenManager ScreenManager { get; internal set; }
 
 		/// <summary>
@@ -74,8 +60,6 @@ namespace OCD
 		/// </summary>
 		public virtual void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 		{
-			this.otherScreenHasFocus = otherScreenHasFocus;
-
 			if (IsExiting)
 			{
 				ScreenState = ScreenState.TransitionOff;

@@ -13,8 +13,6 @@ namespace OCD.Controls
 
 		public Vector2 Position;
 		public Vector2 Size;
-		public bool Visible = true;
-		public Control Parent { get; private set; }
 
 		public int ChildCount { get { return children.Count; } }
 
@@ -22,17 +20,8 @@ namespace OCD.Controls
 
 		public void AddChild(Control child)
 		{
-			child.Parent = this;
 			children.Add(child);
 			OnChildAdded(children.Count - 1, child);
-		}
-
-		public void RemoveChildAt(int index)
-		{
-			Control child = children[index];
-			children.RemoveAt(index);
-			child.Parent = null;
-			OnChildRemoved(index, child);
 		}
 
 		protected virtual void OnChildAdded(int index, Control child) { }
@@ -59,8 +48,6 @@ namespace OCD.Controls
 			Vector2 origin = context.DrawOffset;
 			foreach (Control child in children)
 			{
-				if (!child.Visible)
-					continue;
 				context.DrawOffset = origin + child.Position;
 				child.Draw(context);
 			}

@@ -27,7 +27,6 @@ namespace UIKit
 	{
 		static UIAccelerometer shared;
 		Timer timer;
-		double updateInterval;
 
 		public static UIAccelerometer SharedAccelerometer
 		{
@@ -39,14 +38,7 @@ namespace UIKit
 		/// <summary>Seconds between readings; setting it starts the readings.</summary>
 		public double UpdateInterval
 		{
-			get { return updateInterval; }
-			set
-			{
-				updateInterval = value;
-				if (timer == null)
-					timer = new Timer(_ => Poll(), null, 0, Timeout.Infinite);
-				timer.Change(0, Math.Max(1, (int)(value * 1000)));
-			}
+			set { timer = new Timer(_ => Poll(), null, 0, Math.Max(1, (int)(value * 1000))); }
 		}
 
 		/// <summary>Reads the arrow keys and raises one reading.</summary>

@@ -81,7 +81,6 @@ namespace OCD.Tests
 			Assert.Equal(0, bottom.inputs);
 			Assert.NotEqual(0, popup.inputs);
 			Assert.Equal(ScreenState.Active, bottom.ScreenState);
-			Assert.False(bottom.IsActive);
 
 			int popupInputs = popup.inputs;
 			GameHost.Screens.AddScreen(new ProbeScreen(), null);
