@@ -63,9 +63,8 @@ namespace OCD
 		SpriteBatchRenderer myRenderer;
 		float stateTime;
 
-		static readonly Rectangle backArea = new Rectangle(40, 648, 160, 80), nextArea = new Rectangle(824, 648, 160, 80),
-			floor = new Rectangle(40, 544, 512, 40);
-		static readonly Vector2 start = new Vector2(100, 496), coin1 = new Vector2(220, 496), coin2 = new Vector2(360, 340);
+		static readonly Rectangle floor = new Rectangle(40, 544, 512, 40);
+		static readonly Vector2 start = new Vector2(100, 544), coin1 = new Vector2(220, 520), coin2 = new Vector2(360, 340);
 
 		/// <summary>
 		/// Stores the page, held as a float, and whether help was pressed; nothing else is set up
@@ -83,10 +82,8 @@ namespace OCD
 			screenTarget = new RenderTarget2D(ScreenManager.GraphicsDevice, Game1.ScreenWidth, Game1.ScreenHeight);
 			demoPlayer = new DemoPlayer(floor, start) { GravityAcceleration = 4000 };
 			demoPlayer.LoadContent(ScreenManager.Game.Content);
-			coinSpin = new Animation(GlobalAssets.coinSheet, 0.1f, true, 8);
-			coinPlayer.PlayAnimation(coinSpin);
-			coin1Scale = coin2Scale = 1;
-			coinBlingEffect = DemoPlayer.Burst(Color.Gold, 250, 600);
+			coinPlayer.PlayAnimation(coinSpin = new Animation(GlobalAssets.coinSheet, 0.1f, true, 8));
+			coinBlingEffect = DemoPlayer.Burst(Color.Gold, 600);
 			myRenderer = new SpriteBatchRenderer { GraphicsDeviceService = ScreenManager.Game.Services.GetService<IGraphicsDeviceService>() };
 			myRenderer.LoadContent(ScreenManager.Game.Content);
 		}
@@ -97,58 +94,54 @@ namespace OCD
 		}
 
 		/// <summary>
-		/// The demo's states: spawn, tilt right over coin 1, tap to jump to coin 2, tilt back, exit.
+		/// The demo: spawn, run right over coin 1, jump to coin 2, run back, exit.
 		/// </summary>
 		public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 		{
 			base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
-			float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
-			stateTime += elapsed;
-			demoPlayer.isSpawning = movementState == 0;
-			demoPlayer.movement = movementState == 1 ? 1 : movementState == 3 ? -1 : 0;
-			demoPlayer.isJumping = isTapping = movementState == 2 && stateTime < 0.15f;
-			handOffset = MathHelper.Lerp(handOffset, isTapping ? 16 : 0, 0.3f);
-			deviceRotation = MathHelper.Lerp(deviceRotation, demoPlayer.movement * 0.3f, 0.1f);
-			float x = demoPlayer.Position.X;
+			float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds, x = demoPlayer.Position.X;
 			if (movementState == 1 ? x >= coin2.X - 50 : movementState == 2 ? stateTime > 0.3f && demoPlayer.IsOnGround : movementState == 3 ? x <= start.X : stateTime > 0.8f)
 			{
 				movementState = (movementState + 1) % 5;
 				stateTime = 0;
-				if (movementState == 4)
-					demoPlayer.OnReachedExit();
-				if (movementState == 0)
-				{
-					demoPlayer.Reset(start);
-					coin1Collected = coin2Collected = false;
-					coin1Scale = coin2Scale = 1;
-				}
 			}
+			stateTime += elapsed;
+			if (movementState == 0)
+			{
+				demoPlayer.Reset(start);
+				coin1Collected = coin2Collected = false;
+				coin1Scale = coin2Scale = 1;
+			}
+			if (movementState == 4)
+				demoPlayer.OnReachedExit();
+			demoPlayer.isSpawning = movementState == 0;
+			demoPlayer.movement = movementState == 1 ? 1 : movementState == 3 ? -1 : 0;
+			demoPlayer.isJumping = isTapping = movementState == 2 && stateTime < 0.15f;
+			deviceRotation = demoPlayer.movement * 0.3f;
 			demoPlayer.Update(gameTime);
 			demoPlayer.UpdateParticles(gameTime);
-			Collect(coin1, ref coin1Collected, ref coin1Scale, elapsed);
-			Collect(coin2, ref coin2Collected, ref coin2Scale, elapsed);
+			Collect(coin1, ref coin1Collected, ref coin1Scale);
+			Collect(coin2, ref coin2Collected, ref coin2Scale);
 			coinBlingEffect.Update(elapsed);
 			foreach (AbstractEmitter emitter in coinBlingEffect)
 				PerformParticleCollision(emitter);
 		}
 
-		void Collect(Vector2 coin, ref bool collected, ref float scale, float elapsed)
+		void Collect(Vector2 coin, ref bool collected, ref float scale)
 		{
-			Vector2 distance = coin - demoPlayer.Position;
-			if (!collected && System.Math.Abs(distance.X) < 40 && System.Math.Abs(distance.Y) < 64)
+			if (!collected && Vector2.Distance(coin, demoPlayer.Position) < 56)
 			{
 				collected = true;
+				scale = 0;
 				AudioManager.CoinSound();
 				coinBlingEffect.Trigger(coin);
 			}
-			if (collected)
-				scale = MathHelper.Max(0, scale - 4 * elapsed);
 		}
 
 		public override void HandleInput(InputState input)
 		{
-			bool back = input.UpdateButton(backArea, ref touchBack, ref wasTouchingBack, ref clickInBack) | input.IsBackPressed;
-			float page = pageNumber + (input.UpdateButton(nextArea, ref touchNext, ref wasTouchingNext, ref ClickInNext) ? 1 : 0) - (back ? 1 : 0);
+			bool back = input.UpdateButton(new Rectangle(40, 648, 160, 80), ref touchBack, ref wasTouchingBack, ref clickInBack) | input.IsBackPressed;
+			float page = pageNumber + (input.UpdateButton(new Rectangle(824, 648, 160, 80), ref touchNext, ref wasTouchingNext, ref ClickInNext) ? 1 : 0) - (back ? 1 : 0);
 			if (page >= 0 && page <= 3)
 				pageNumber = page;
 			else if (pressedHelp)
@@ -159,55 +152,35 @@ namespace OCD
 
 		public override void Draw(GameTime gameTime)
 		{
-			TransitionColor = Color.White * TransitionAlpha;
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice graphics = ScreenManager.GraphicsDevice;
-			Texture2D tilt = GlobalAssets.tiltDevice;
-
-			graphics.SetRenderTarget(screenTarget);
-			graphics.Clear(Color.Black);
-			spriteBatch.Begin();
-			spriteBatch.Draw(GlobalAssets.background, Vector2.Zero, Color.White);
-			spriteBatch.Draw(new[] { GlobalAssets.tutorial, GlobalAssets.tip1, GlobalAssets.tip2, GlobalAssets.tip3 }[(int)pageNumber], new Vector2(112, 16), Color.White);
-			spriteBatch.Draw(GlobalAssets.demoBox, new Vector2(40, 200), Color.White);
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
+			System.Action<Texture2D, int, int> draw = (texture, x, y) => spriteBatch.Draw(texture, new Vector2(x, y), Color.White);
+			draw(GlobalAssets.background, 0, 0);
+			draw(new[] { GlobalAssets.tutorial, GlobalAssets.tip1, GlobalAssets.tip2, GlobalAssets.tip3 }[(int)pageNumber], 112, 16);
+			draw(GlobalAssets.demoBox, 40, 200);
 			spriteBatch.Draw(GlobalAssets.blank, floor, Color.DimGray);
-			if (coin1Scale > 0)
-				coinPlayer.Draw(gameTime, spriteBatch, coin1, SpriteEffects.None, coin1Scale);
-			if (coin2Scale > 0)
-				coinPlayer.Draw(gameTime, spriteBatch, coin2, SpriteEffects.None, coin2Scale);
+			coinPlayer.Draw(gameTime, spriteBatch, coin1, SpriteEffects.None, coin1Scale);
+			coinPlayer.Draw(gameTime, spriteBatch, coin2, SpriteEffects.None, coin2Scale);
 			demoPlayer.Draw(gameTime, spriteBatch, Color.White);
-			spriteBatch.Draw(tilt, new Vector2(760, 292), null, Color.White, deviceRotation, new Vector2(tilt.Width, tilt.Height) / 2, 1, SpriteEffects.None, 0);
-			spriteBatch.Draw(GlobalAssets.deviceHands, new Vector2(600, 408), Color.White);
-			spriteBatch.Draw(GlobalAssets.device, new Vector2(632, 432), Color.White);
-			spriteBatch.Draw(isTapping ? GlobalAssets.handTap : GlobalAssets.hand, new Vector2(728, 480 + handOffset), Color.White);
-			spriteBatch.Draw(GlobalAssets.tapToJump, new Vector2(250, 596), Color.White);
-			spriteBatch.Draw(touchBack ? GlobalAssets.backButtonTouch : GlobalAssets.backButton, backArea.Location.ToVector2(), Color.White);
-			spriteBatch.Draw(touchNext ? GlobalAssets.nextButtonTouch : GlobalAssets.nextButton, nextArea.Location.ToVector2(), Color.White);
+			spriteBatch.Draw(GlobalAssets.tiltDevice, new Vector2(760, 292), null, Color.White, deviceRotation, new Vector2(128, 96), 1, SpriteEffects.None, 0);
+			draw(GlobalAssets.deviceHands, 600, 408);
+			draw(GlobalAssets.device, 632, 432);
+			draw(isTapping ? GlobalAssets.handTap : GlobalAssets.hand, 728, 480);
+			draw(GlobalAssets.tapToJump, 250, 596);
+			draw(touchBack ? GlobalAssets.backButtonTouch : GlobalAssets.backButton, 40, 648);
+			draw(touchNext ? GlobalAssets.nextButtonTouch : GlobalAssets.nextButton, 824, 648);
 			spriteBatch.End();
 			myRenderer.RenderEffect(coinBlingEffect);
 			demoPlayer.DrawParticles(spriteBatch, Matrix.Identity, Vector3.Zero, myRenderer);
-			graphics.SetRenderTarget(null);
-
 			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
-			spriteBatch.End();
+			DrawTarget(screenTarget, Color.White * TransitionAlpha);
 		}
 
-		/// <summary>
-		/// Bling particles bounce off the demo floor rather than fall through it.
-		/// </summary>
 		public void PerformParticleCollision(ProjectMercury.Emitters.AbstractEmitter emitter)
 		{
-			for (int i = 0; i < emitter.Particles.Count; i++)
-			{
-				Particle particle = emitter.Particles[i];
+			// Bling bounces off the demo floor.
+			foreach (ref Particle particle in System.Runtime.InteropServices.CollectionsMarshal.AsSpan(emitter.Particles))
 				if (particle.Position.Y > floor.Top)
-				{
-					particle.Position.Y = floor.Top;
-					particle.Velocity.Y *= -0.5f;
-					emitter.Particles[i] = particle;
-				}
-			}
+					particle.Velocity.Y = -System.Math.Abs(particle.Velocity.Y) / 2;
 		}
     }
 }

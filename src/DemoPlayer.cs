@@ -88,7 +88,6 @@ namespace OCD
 
         public Vector2 Velocity
         {
-            get { return velocity; }
             set
             {
                 velocity = value;
@@ -161,13 +160,9 @@ namespace OCD
             Reset(position);
         }
 
-        /// <summary>
-        /// A burst of fading particles: the player's rising dust and the demo's falling coin bling.
-        /// </summary>
-        public static ParticleEffect Burst(Color colour, float speed, float gravity)
+        public static ParticleEffect Burst(Color colour, float gravity)
         {
-            return new ParticleEffect { new CircleEmitter { Radius = 8, Radiate = true, Budget = 100, Term = 0.6f, ReleaseQuantity = 12,
-                ReleaseSpeedMin = speed / 2, ReleaseSpeedMax = speed, ReleaseColour = colour.ToVector3(), ParticleTexture = GlobalAssets.particle001,
+            return new ParticleEffect { new PointEmitter { ParticleTexture = GlobalAssets.particle001, ReleaseColour = colour.ToVector3(), ReleaseSpeedMax = 250,
                 Modifiers = { new OpacityModifier(), new LinearGravityModifier { Gravity = new Vector2(0, gravity) } } } };
         }
 
@@ -176,22 +171,14 @@ namespace OCD
         /// </summary>
         public void LoadContent(ContentManager content)
         {
-            Func<int, int, int, bool, StickmanAnimation> sheet = (row, first, count, loop) => new StickmanAnimation(GlobalAssets.stickManSpriteSheet, row, first, count, 0.06f, loop);
-            idleAnimation = sheet(0, 0, 16, true);
-            idleAnimation1 = sheet(1, 0, 8, true);
-            idleAnimation2 = sheet(1, 8, 8, true);
-            idleAnimation3 = sheet(2, 0, 8, true);
-            runTransitionAnimation = sheet(2, 8, 4, false);
-            runtoIdle = sheet(2, 12, 4, false);
-            sprinting = sheet(3, 0, 16, true);
-            jumpAscending = sheet(4, 0, 4, false);
-            jumpPeak = sheet(4, 4, 4, false);
-            jumpDescending = sheet(4, 8, 4, false);
-            landingIdle = sheet(4, 12, 4, false);
-            falling = sheet(5, 0, 4, true);
-            spawn = new StickmanAnimation(GlobalAssets.stickManSpawnSheet, 0, 0, 16, 0.05f, false);
-            exitAnimation = new StickmanAnimation(GlobalAssets.stickManExitSheet, 0, 0, 16, 0.05f, false);
-            playerEffect = Burst(Color.LightGray, 60, -300);
+            Texture2D sheet = GlobalAssets.stickManSpriteSheet;
+            idleAnimation = new StickmanAnimation(sheet, 0, 0, 16, 0.08f, true);
+            sprinting = new StickmanAnimation(sheet, 1, 0, 16, 0.04f, true);
+            jumpAscending = new StickmanAnimation(sheet, 2, 0, 8, 0.05f, false);
+            jumpDescending = new StickmanAnimation(sheet, 2, 8, 8, 0.05f, false);
+            spawn = new StickmanAnimation(GlobalAssets.stickManSpawnSheet, 0, 0, 16, 0.03f, false);
+            exitAnimation = new StickmanAnimation(GlobalAssets.stickManExitSheet, 0, 0, 16, 0.03f, false);
+            playerEffect = Burst(Color.LightGray, -300);
             sprite.PlayAnimation(spawn);
         }
 
@@ -202,9 +189,8 @@ namespace OCD
         {
             this.position = position;
             velocity = Vector2.Zero;
-            previousBottom = position.Y + 48;
-            isSpawning = true;
-            reachedExit = idling = false;
+            previousBottom = position.Y;
+            reachedExit = false;
         }
 
         public void UpdateParticles(GameTime gameTime)
@@ -217,30 +203,11 @@ namespace OCD
         /// </summary>
         public void Update(GameTime gameTime)
         {
-            if (isSpawning || reachedExit)
-            {
-                sprite.PlayAnimation(isSpawning ? spawn : exitAnimation);
-                return;
-            }
-            ApplyPhysics(gameTime);
+            if (!isSpawning && !reachedExit)
+                ApplyPhysics(gameTime);
             if (movement != 0)
                 flip = movement < 0 ? SpriteEffects.FlipHorizontally : SpriteEffects.None;
-            isRunning = isOnGround && movement != 0;
-            isIdle = isOnGround && movement == 0 && Math.Abs(velocity.X) < 20;
-            isLanding &= isOnGround && movement == 0;
-            idling &= isIdle && !isLanding;
-            if (!isOnGround)
-                sprite.PlayAnimation(velocity.Y < -150 ? jumpAscending : velocity.Y < 150 ? jumpPeak : velocity.Y < MaxFallSpeed ? jumpDescending : falling);
-            else if (isRunning)
-                sprite.PlayAnimation(Math.Abs(velocity.X) < MaxRunSpeed / 2 ? runTransitionAnimation : sprinting);
-            else if (isLanding || !isIdle)
-                sprite.PlayAnimation(isLanding ? landingIdle : runtoIdle);
-            else if (!idling)
-            {
-                idling = true;
-                randomIdle = rand.Next(4);
-                sprite.PlayAnimation(new[] { idleAnimation, idleAnimation1, idleAnimation2, idleAnimation3 }[randomIdle]);
-            }
+            sprite.PlayAnimation(isSpawning ? spawn : reachedExit ? exitAnimation : !isOnGround ? (velocity.Y < 0 ? jumpAscending : jumpDescending) : movement != 0 ? sprinting : idleAnimation);
         }
 
         /// <summary>
@@ -249,16 +216,12 @@ namespace OCD
         public void ApplyPhysics(GameTime gameTime)
         {
             float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
-            velocity.X = MathHelper.Clamp((velocity.X + movement * MoveAcceleration * elapsed) * (isOnGround ? GroundDragFactor : AirDragFactor), -MaxRunSpeed, MaxRunSpeed);
-            velocity.Y = MathHelper.Clamp(velocity.Y + GravityAcceleration * elapsed, -MaxJumpSpeed, MaxFallSpeed);
-            // A jump starts from the ground and lifts less the longer it is held, up to MaxJumpTime.
-            if (isJumping && (!wasJumping && isOnGround || jumpTime > 0))
-                jumpTime += elapsed;
-            if (isJumping && jumpTime > 0 && jumpTime <= MaxJumpTime)
+            velocity.X = MathHelper.Clamp((velocity.X + movement * MoveAcceleration * elapsed) * GroundDragFactor, -MaxRunSpeed, MaxRunSpeed);
+            velocity.Y = Math.Min(velocity.Y + GravityAcceleration * elapsed, MaxFallSpeed);
+            if (isJumping && (isOnGround || jumpTime > 0) && (jumpTime += elapsed) <= MaxJumpTime)
                 velocity.Y = JumpLaunchVelocity * (1 - (float)Math.Pow(jumpTime / MaxJumpTime, JumpControlPower));
             else
                 jumpTime = 0;
-            wasJumping = isJumping;
             position += velocity * elapsed;
             HandleCollisions();
         }
@@ -269,18 +232,15 @@ namespace OCD
         void HandleCollisions()
         {
             bool wasOnGround = isOnGround;
-            isOnGround = position.Y + 48 >= floor.Top && previousBottom <= floor.Top && position.X >= floor.Left && position.X <= floor.Right;
+            isOnGround = position.Y >= floor.Top && previousBottom <= floor.Top && floor.Contains(position.X, floor.Top);
             if (isOnGround)
             {
-                position.Y = floor.Top - 48;
+                position.Y = floor.Top;
                 velocity.Y = 0;
                 if (!wasOnGround)
-                {
-                    isLanding = true;
-                    playerEffect.Trigger(new Vector2(position.X, floor.Top));
-                }
+                    playerEffect.Trigger(position);
             }
-            previousBottom = position.Y + 48;
+            previousBottom = position.Y;
         }
 
         public void OnReachedExit()
@@ -293,7 +253,7 @@ namespace OCD
         /// </summary>
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch, Color transitionColor)
         {
-            sprite.Draw(gameTime, spriteBatch, position, flip, transitionColor);
+            sprite.Draw(gameTime, spriteBatch, position - new Vector2(0, 48), flip, transitionColor);
         }
 
         /// <summary>
