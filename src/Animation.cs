@@ -33,31 +33,22 @@ namespace OCD
 		public int sourceX, sourceY;
 		
 		public Animation(Texture2D texture, float frameTime, bool isLooping, int numFrames)
+			: this(texture, frameTime, isLooping, texture.Width / numFrames, texture.Height, 0, 0, numFrames)
 		{
-			Set(texture, frameTime, isLooping, texture.Width / numFrames, texture.Height, 0, 0, numFrames);
 		}
 
 		public Animation(Texture2D texture, float frameTime, bool isLooping, int numFrames, string name)
+			: this(texture, frameTime, isLooping, numFrames)
 		{
-			Set(texture, frameTime, isLooping, texture.Width / numFrames, texture.Height, 0, 0, numFrames);
 			this.name = name;
 		}
 
 		public Animation(Texture2D texture, float frameTime, bool isLooping, int frameWidth, int frameHeight, int numFrames)
+			: this(texture, frameTime, isLooping, frameWidth, frameHeight, 0, 0, numFrames)
 		{
-			Set(texture, frameTime, isLooping, frameWidth, frameHeight, 0, 0, numFrames);
 		}
 
 		public Animation(Texture2D texture, float frameTime, bool isLooping, int frameWidth, int frameHeight, int sourceX, int sourceY, int numFrames)
-		{
-			Set(texture, frameTime, isLooping, frameWidth, frameHeight, sourceX, sourceY, numFrames);
-		}
-
-		/// <summary>
-		/// Frames lie in one row from (sourceX, sourceY); without a size each is texture.Width /
-		/// numFrames wide and the texture's height high.
-		/// </summary>
-		void Set(Texture2D texture, float frameTime, bool isLooping, int frameWidth, int frameHeight, int sourceX, int sourceY, int numFrames)
 		{
 			this.texture = texture;
 			this.frameTime = frameTime;

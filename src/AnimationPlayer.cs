@@ -8,7 +8,6 @@ namespace OCD
 {
     /// <summary>
     /// A struct, so copies move independently; keep it in a field and change it in place.
-    /// Every Draw overload draws the current frame centred on position.
     /// </summary>
     struct AnimationPlayer
     {
@@ -20,13 +19,11 @@ namespace OCD
         /// </summary>
         bool reverse, once;
 
-        public Animation Animation { get { return animation; } }
-
         /// <summary>
         /// Setting this public property allows us to change the animation frame index through
         /// game code instead of the main update, e.g for launching a player
         /// </summary>
-        public int FrameIndex { get { return frameIndex; } set { frameIndex = value; } }
+        public int FrameIndex { set { frameIndex = value; } }
 
         /// <summary>
         /// Begins playing a specified animation from the beginning

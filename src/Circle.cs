@@ -16,9 +16,6 @@ namespace OCD
         /// </summary>
         public Circle(Vector2 position, float radius) { Center = position; Radius = radius; }
 
-        /// <summary>
-        /// True when the rectangle's nearest point to the centre lies inside the circle.
-        /// </summary>
         public bool Intersects(Rectangle rectangle)
         {
             Vector2 nearest = Vector2.Clamp(Center, new Vector2(rectangle.Left, rectangle.Top), new Vector2(rectangle.Right, rectangle.Bottom));

@@ -90,16 +90,9 @@ namespace OCD
 
 		bool isPaused;
 		bool touchPause, wasTouchingPause, clickInPause;
-		/// <summary>
-		/// wasTouching and clickIn of the pause menu's buttons, by PauseMenuScreen.Buttons index.
-		/// </summary>
-		bool[] wasTouching = new bool[11], clickIn = new bool[11];
 		static readonly Rectangle pauseButton = new Rectangle(940, 20, 64, 64);
 
 		TimeSpan stageTime;
-		/// <summary>
-		/// Seconds since the player died.
-		/// </summary>
 		float deadTime;
 
 		public DebugView debugView;
@@ -139,7 +132,6 @@ namespace OCD
 			GlobalAssets.LoadExtraContent(ScreenManager.Game.Content);
 			content = new ContentManager(ScreenManager.Game.Services, "Content");
 			world = new World(Vector2.Zero);
-			// One physics unit is one pixel, y down, as on the screen.
 			SimProjection = Matrix.CreateOrthographicOffCenter(0, Game1.ScreenWidth, Game1.ScreenHeight, 0, 0, 1);
 			SimView = Matrix.Identity;
 			debugView = new DebugView(world);
@@ -183,9 +175,6 @@ namespace OCD
 			content.Unload();
 		}
 
-		/// <summary>
-		/// Restarts the level a second after a death; while paused only the pause menu runs.
-		/// </summary>
 		public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 		{
 			base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
@@ -214,23 +203,20 @@ namespace OCD
 		}
 
 		/// <summary>
-		/// A tap anywhere but the pause button jumps; the pause button or Escape pauses; F1-F5
-		/// toggle the physics debug view's shapes, AABBs, centres of mass, contact points and
-		/// debug panel.
+		/// A tap off the pause button jumps; F1-F5 toggle the debug view's flags.
 		/// </summary>
 		public override void HandleInput(InputState input)
 		{
-			if (isPaused)
+			bool toggle = isPaused ? pauseScreen.HandleInput(input) : input.UpdateButton(pauseButton, ref touchPause, ref wasTouchingPause, ref clickInPause) || input.IsBackPressed;
+			if (toggle && pauseScreen.exitBoxActive)
+				LoadingScreen.Load(ScreenManager, false, null, new LevelSelectScreen(levelIndex / 10, true));
+			else if (toggle)
 			{
-				HandlePauseInput(input);
-				return;
+				isPaused = !isPaused;
+				AudioManager.PauseResumeSounds(!isPaused);
 			}
-			if (input.UpdateButton(pauseButton, ref touchPause, ref wasTouchingPause, ref clickInPause) || input.IsBackPressed)
-			{
-				isPaused = true;
-				AudioManager.PauseResumeSounds(false);
+			if (toggle || isPaused)
 				return;
-			}
 			foreach (TouchLocation touch in input.TouchState)
 				if (touch.State == TouchLocationState.Pressed && !pauseButton.Contains(touch.Position))
 					level.Player.Jump();
@@ -238,63 +224,6 @@ namespace OCD
 			for (int i = 0; i < flags.Length; i++)
 				if (input.IsNewKeyPress(Keys.F1 + i))
 					EnableOrDisableFlag(flags[i]);
-		}
-
-		void HandlePauseInput(InputState input)
-		{
-			PauseMenuScreen p = pauseScreen;
-			bool back = input.IsBackPressed;
-			if (p.exitBoxActive)
-			{
-				if (PauseButton(input, 6, ref p.touchAccept))
-					LoadingScreen.Load(ScreenManager, false, null, new LevelSelectScreen(levelIndex / 10, true));
-				p.exitBoxActive = !PauseButton(input, 7, ref p.touchCancel) && !back;
-			}
-			else if (p.sensitivityActive)
-			{
-				p.newSensitivity = MathHelper.Clamp(p.newSensitivity + (PauseButton(input, 8, ref p.touchSensPlus) ? 1 : 0)
-					- (PauseButton(input, 9, ref p.touchSensMinus) ? 1 : 0), 1, 5);
-				p.sensitivityActive = !PauseButton(input, 6, ref p.touchAccept) && !back;
-			}
-			else if (p.calibrationActive)
-			{
-				if (p.isCalibrating)
-					return;
-				p.isCalibrating = PauseButton(input, 10, ref p.touchCalibration);
-				// Accept keeps the tilt read; cancel leaves the calibration as it was.
-				bool accept = PauseButton(input, 6, ref p.touchAccept);
-				if (accept)
-					p.calibration = p.newCalibration;
-				p.calibrationActive = !accept && !PauseButton(input, 7, ref p.touchCancel) && !back;
-			}
-			else
-			{
-				if (PauseButton(input, 0, ref p.touchResume) || back)
-				{
-					isPaused = false;
-					AudioManager.PauseResumeSounds(true);
-				}
-				if (PauseButton(input, 1, ref p.touchMusic))
-				{
-					SaveComponent.music = !SaveComponent.music;
-					SaveComponent.SaveSoundOptions();
-					AudioManager.PauseResumeMenuSong(SaveComponent.music);
-				}
-				if (PauseButton(input, 2, ref p.touchSFX))
-				{
-					SaveComponent.sfx = !SaveComponent.sfx;
-					SaveComponent.SaveSoundOptions();
-				}
-				p.exitBoxActive = PauseButton(input, 3, ref p.touchExit);
-				p.sensitivityActive = PauseButton(input, 4, ref p.touchSensitivity);
-				p.calibrationActive = PauseButton(input, 5, ref p.touchCalibration);
-				p.newCalibration = p.calibration;
-			}
-		}
-
-		bool PauseButton(InputState input, int index, ref bool touch)
-		{
-			return input.UpdateButton(PauseMenuScreen.Buttons[index], ref touch, ref wasTouching[index], ref clickIn[index]);
 		}
 
 		private void EnableOrDisableFlag(nkast.Aether.Physics2D.Diagnostics.DebugViewFlags flag)
@@ -305,9 +234,6 @@ namespace OCD
 				debugView.AppendFlags(flag);
 		}
 
-		/// <summary>
-		/// Loads the level at levelIndex, or at the next index unless isReloaded.
-		/// </summary>
 		private void LoadNextLevel(bool isReloaded)
 		{
 			if (!isReloaded)
@@ -315,7 +241,7 @@ namespace OCD
 			if (level != null)
 				level.Dispose();
 			CreateHazardLists();
-			level = new Level(this, world, content, levelIndex);
+			level = new Level(this, world, levelIndex);
 			deadTime = 0;
 		}
 
@@ -338,7 +264,10 @@ namespace OCD
 			SpriteBatch spriteBatch = BeginTarget(screenTarget);
 			spriteBatch.Draw(GlobalAssets.playBackground, Vector2.Zero, Color.White);
 			level.Draw(gameTime, spriteBatch);
-			DrawHazards(gameTime, spriteBatch);
+			foreach (IHazard hazard in hazards)
+				hazard.Draw(gameTime, spriteBatch);
+			foreach (RaycastLaser laser in lasers)
+				laser.Draw(gameTime, spriteBatch);
 			spriteBatch.End();
 			foreach (ParticleEffect effect in effects)
 				particleRenderer.RenderEffect(effect);
@@ -384,9 +313,6 @@ namespace OCD
 			hazards = new List<IHazard>();
 		}
 
-		/// <summary>
-		/// Also dusts the running player; a death splats blood and sparks.
-		/// </summary>
 		void UpdateHazards(GameTime gameTime)
 		{
 			foreach (IHazard hazard in hazards)
@@ -409,17 +335,6 @@ namespace OCD
 				effect.Update((float)gameTime.ElapsedGameTime.TotalSeconds);
 		}
 
-		void DrawHazards(GameTime gameTime, SpriteBatch spriteBatch)
-		{
-			foreach (IHazard hazard in hazards)
-				hazard.Draw(gameTime, spriteBatch);
-			foreach (RaycastLaser laser in lasers)
-				laser.Draw(gameTime, spriteBatch);
-		}
-
-		/// <summary>
-		/// Effects of a coin taken and of a jump.
-		/// </summary>
 		public void CoinCollected(Vector2 position)
 		{
 			coinBlingEffect.Trigger(position);

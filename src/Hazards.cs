@@ -41,9 +41,6 @@ namespace OCD
 			spriteBatch.Draw(texture, Bounds, Color.White);
 		}
 
-		/// <summary>
-		/// True when point is in a tile other than Passable, or above the level.
-		/// </summary>
 		public static bool Blocked(Level level, Vector2 point)
 		{
 			return point.Y < 0 || level.GetCollision((int)Math.Floor(point.X / Tile.Width), (int)point.Y / Tile.Height) != TileCollision.Passable;
@@ -59,9 +56,6 @@ namespace OCD
 
 		public const string Characters = "FMGSEWwZoOVADUBabcdefghij";
 
-		/// <summary>
-		/// Puts the hazard of character c into the screen's lists.
-		/// </summary>
 		public static Tile Place(Level level, char c, Rectangle cell)
 		{
 			GameplayScreen s = level.Screen;
@@ -104,9 +98,6 @@ namespace OCD
 		}
 	}
 
-	/// <summary>
-	/// Drops once the player passes below; Med and Long are wider.
-	/// </summary>
 	class FallSpike : Hazard
 	{
 		float speed;
@@ -202,7 +193,7 @@ namespace OCD
 	}
 
 	/// <summary>
-	/// Spins in place; its statics serve every saw. A kill adds to bloodLevel (the sawSheet frame).
+	/// Spins in place; its statics serve every saw.
 	/// </summary>
 	class Buzzsaw : Hazard
 	{
@@ -237,9 +228,6 @@ namespace OCD
 			spriteBatch.Draw(GlobalAssets.sawSheet, centre, new Rectangle(Math.Min(bloodLevel, 3) * 128, 0, 128, 128), Color.White, rotation, new Vector2(64), radius / 64, SpriteEffects.None, 0);
 		}
 
-		/// <summary>
-		/// Moves an advancing saw until a tile at its blade's edge stops it for good.
-		/// </summary>
 		public static Vector2 Advance(Level level, Vector2 centre, Vector2 velocity, ref bool stop, GameTime gameTime)
 		{
 			stop = stop || Blocked(level, centre + Vector2.Normalize(velocity) * 64);

@@ -5,49 +5,32 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using nkast.Aether.Physics2D.Dynamics;
 
 namespace OCD
 {
 	/// <summary>
-	/// A grid of 64-pixel tiles read from Content/Levels/(index).txt (16 x 12 characters), one
-	/// character a cell:
-	/// '.' nothing (Passable)
-	/// '#' block (Impassable)
-	/// '-' platform, passable from below (Platform)
-	/// '\' ramp rising to the left (LeftRamp), '/' ramp rising to the right (RightRamp)
-	/// 'L' 'l' shallow ramp rising to the left: top then bottom half (RampShallowTopLeft,
-	///     RampShallowBottomLeft)
-	/// 'r' 'R' shallow ramp rising to the right: bottom then top half (RampShallowBottomRight,
-	///     RampShallowTopRight)
-	/// '1' the player's start, 'X' the exit, 'C' a coin
-	/// Hazards (Hazard.Place): 'F' 'M' 'G' FallSpike, Med (2 tiles wide), Long (3 wide), 'S' SpikeRoof,
-	/// 'E' Enemy, 'W' 'w' WallEnemy firing right, left, 'Z' Buzzsaw, 'o' 'O' RotatingBuzzsaw(Large),
-	/// 'V' VerticalBuzzsaw, 'A' 'D' 'U' AdvancingBuzzsaw, Right, Up, 'B' BounceBlock, 'a'-'e'
-	/// RaycastLaser types 0-4 (see its Update), 'f'-'j' the same reversed
+	/// A grid of 64-pixel tiles read from Content/Levels/(index).txt (16 x 12), a character a cell:
+	/// '.' nothing, '#' block, '-' platform, '\' '/' ramps rising left, right, 'L' 'l' and 'r' 'R'
+	/// shallow ramps rising left, right (top then bottom half, bottom then top), '1' the start,
+	/// 'X' the exit, 'C' a coin, and the hazards of Hazard.Place ('f'-'j' are 'a'-'e' reversed).
 	/// </summary>
 	class Level
 	{
 		Tile[,] tiles;
 		public Player Player;
 		public World World;
-		public ContentManager Content;
-		/// <summary>
-		/// The screen playing this level, whose lists hold the level's hazards.
-		/// </summary>
 		public GameplayScreen Screen;
 		public List<Vector2> coins = new List<Vector2>();
 		AnimationPlayer coinSprite;
 		Point exit;
 		public bool ReachedExit;
 
-		public Level(GameplayScreen screen, World world, ContentManager content, int levelIndex)
+		public Level(GameplayScreen screen, World world, int levelIndex)
 		{
 			Screen = screen;
 			World = world;
-			Content = content;
 			coinSprite.PlayAnimation(new Animation(GlobalAssets.coinSheet, 0.08f, true, 8));
 			string[] lines;
 			using (StreamReader reader = new StreamReader(TitleContainer.OpenStream("Content/Levels/" + levelIndex + ".txt")))
@@ -64,7 +47,7 @@ namespace OCD
 		Tile LoadTile(char tileType, int x, int y)
 		{
 			Rectangle bounds = GetBounds(x, y);
-			Vector2 centre = bounds.Location.ToVector2() + Tile.Size / 2;
+			Vector2 centre = bounds.Center.ToVector2();
 			switch (tileType)
 			{
 				case '#':
@@ -99,9 +82,6 @@ namespace OCD
 			return new Rectangle(index * Tile.Width, 0, Tile.Width, Tile.Height);
 		}
 
-		/// <summary>
-		/// Beyond the left and right edges is wall; above and below is open.
-		/// </summary>
 		public TileCollision GetCollision(int x, int y)
 		{
 			if (x < 0 || x >= Width)
@@ -116,9 +96,6 @@ namespace OCD
 			return new Rectangle(x * Tile.Width, y * Tile.Height, Tile.Width, Tile.Height);
 		}
 
-		/// <summary>
-		/// The player dies below the level and leaves by the exit once standing on it.
-		/// </summary>
 		public void Update(GameTime gameTime, AccelerometerState accelState)
 		{
 			Player.Update(gameTime, accelState);
@@ -150,9 +127,6 @@ namespace OCD
 			Player.Draw(gameTime, spriteBatch);
 		}
 
-		/// <summary>
-		/// Takes the level's bodies out of the World before another level is loaded.
-		/// </summary>
 		public void Dispose()
 		{
 			foreach (Tile tile in tiles)

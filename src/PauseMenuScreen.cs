@@ -9,15 +9,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using nkast.Aether.Physics2D.Dynamics;
-using nkast.Aether.Physics2D.Diagnostics; 
 
-using nkast.Aether.Physics2D.Collision; 
 
-using nkast.Aether.Physics2D.Collision.Shapes; 
 
-using nkast.Aether.Physics2D.Common;
-using nkast.Aether.Physics2D.Common.Decomposition;
 using Microsoft.Xna.Framework.Content;
 #endregion
 
@@ -49,8 +43,7 @@ namespace OCD
 		public int newSensitivity;
 
 		/// <summary>
-		/// The tilt (Acceleration.Y) taken as level, the one read by the calibration running or
-		/// done but not yet accepted, and seconds the calibration has run.
+		/// The tilt (Acceleration.Y) taken as level, and the one read by the calibration.
 		/// </summary>
 		public float calibration, newCalibration;
 		float calibrationTime;
@@ -83,9 +76,6 @@ namespace OCD
 			newSensitivity = 3;
 		}
 
-		/// <summary>
-		/// Turns the spinner; while calibrating for a second, takes the tilt as newCalibration.
-		/// </summary>
 		public void Update(GameTime gameTime, AccelerometerState accelState)
 		{
 			float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
@@ -103,55 +93,84 @@ namespace OCD
 			spriteBatch.Draw(GlobalAssets.pauseStaticTop, Vector2.Zero, Color.White);
 			spriteBatch.Draw(GlobalAssets.pauseStaticBottom, new Vector2(0, 568), Color.White);
 			spriteBatch.Draw(GlobalAssets.pauseBox, new Vector2(pauseDrawWidth - 300, 184), Color.White);
-			Texture2D title = GlobalAssets.pausedTextPic;
+			spriteBatch.Draw(exitBoxActive ? GlobalAssets.exitTitle : sensitivityActive ? GlobalAssets.sensitivityTitle
+				: calibrationActive ? GlobalAssets.calibrateTitle : GlobalAssets.pausedTextPic, new Vector2(pauseDrawWidth - 200, 194), Color.White);
+			if (sensitivityActive)
+				spriteBatch.Draw(new[] { GlobalAssets.sens1, GlobalAssets.sens2, GlobalAssets.sens3, GlobalAssets.sens4, GlobalAssets.sens5 }[newSensitivity - 1], new Vector2(pauseDrawWidth - 100, 332), Color.White);
+			if (isCalibrating)
+			{
+				spriteBatch.Draw(GlobalAssets.calibratingText, new Vector2(pauseDrawWidth - 200, 290), Color.White);
+				spriteBatch.Draw(GlobalAssets.calibratingSpin, new Vector2(pauseDrawWidth, 430), null, Color.White, rotation, new Vector2(32), 1, SpriteEffects.None, 0);
+			}
+			this.spriteBatch = spriteBatch;
+			HandleInput(null);
+		}
+
+		InputState input;
+		SpriteBatch spriteBatch;
+		bool[] wasTouching = new bool[11], clickIn = new bool[11];
+
+		/// <summary>
+		/// Runs the buttons of the box shown, or draws them when input is null (from Draw). True
+		/// when the menu closes: by Resume or back, or by the exit box's Accept (exitBoxActive stays).
+		/// </summary>
+		public bool HandleInput(InputState input)
+		{
+			this.input = input;
+			bool back = input != null && input.IsBackPressed;
 			if (exitBoxActive)
 			{
-				title = GlobalAssets.exitTitle;
-				Button(spriteBatch, 6, GlobalAssets.acceptTouch, touchAccept);
-				Button(spriteBatch, 7, GlobalAssets.cancelTouch, touchCancel);
+				if (Button(6, GlobalAssets.acceptTouch, ref touchAccept))
+					return true;
+				exitBoxActive = !Button(7, GlobalAssets.cancelTouch, ref touchCancel) && !back;
 			}
 			else if (sensitivityActive)
 			{
-				title = GlobalAssets.sensitivityTitle;
-				Texture2D[] levels = { GlobalAssets.sens1, GlobalAssets.sens2, GlobalAssets.sens3, GlobalAssets.sens4, GlobalAssets.sens5 };
-				spriteBatch.Draw(levels[newSensitivity - 1], new Vector2(pauseDrawWidth - 100, 332), Color.White);
-				Button(spriteBatch, 8, GlobalAssets.sensPlusTexTouch, touchSensPlus);
-				Button(spriteBatch, 9, GlobalAssets.sensMinusTexTouch, touchSensMinus);
-				Button(spriteBatch, 6, GlobalAssets.acceptTouch, touchAccept);
+				newSensitivity = MathHelper.Clamp(newSensitivity + (Button(8, GlobalAssets.sensPlusTexTouch, ref touchSensPlus) ? 1 : 0)
+					- (Button(9, GlobalAssets.sensMinusTexTouch, ref touchSensMinus) ? 1 : 0), 1, 5);
+				sensitivityActive = !Button(6, GlobalAssets.acceptTouch, ref touchAccept) && !back;
 			}
 			else if (calibrationActive)
 			{
-				title = GlobalAssets.calibrateTitle;
 				if (isCalibrating)
-				{
-					spriteBatch.Draw(GlobalAssets.calibratingText, new Vector2(pauseDrawWidth - 200, 290), Color.White);
-					spriteBatch.Draw(GlobalAssets.calibratingSpin, new Vector2(pauseDrawWidth, 430), null, Color.White, rotation, new Vector2(32), 1, SpriteEffects.None, 0);
-				}
-				else
-				{
-					Button(spriteBatch, 10, GlobalAssets.calibrateButtonTouch, touchCalibration);
-					Button(spriteBatch, 6, GlobalAssets.acceptTouch, touchAccept);
-					Button(spriteBatch, 7, GlobalAssets.cancelTouch, touchCancel);
-				}
+					return false;
+				isCalibrating = Button(10, GlobalAssets.calibrateButtonTouch, ref touchCalibration);
+				bool accept = Button(6, GlobalAssets.acceptTouch, ref touchAccept);
+				if (accept)
+					calibration = newCalibration;
+				calibrationActive = !accept && !Button(7, GlobalAssets.cancelTouch, ref touchCancel) && !back;
 			}
 			else
 			{
-				spriteBatch.Draw(touchResume ? GlobalAssets.resumeTouch : GlobalAssets.resumePic, Buttons[0], Color.White);
-				Button(spriteBatch, 1, SaveComponent.music ? GlobalAssets.pauseMusicOnTouch : GlobalAssets.pauseMusicOffTouch, touchMusic);
-				Button(spriteBatch, 2, SaveComponent.sfx ? GlobalAssets.pauseSFXOnTouch : GlobalAssets.pauseSFXOffTouch, touchSFX);
-				Button(spriteBatch, 3, GlobalAssets.pauseExitTouch, touchExit);
-				Button(spriteBatch, 4, GlobalAssets.sensitivityTouch, touchSensitivity);
-				Button(spriteBatch, 5, GlobalAssets.calibrateTouch, touchCalibration);
+				if (Button(0, touchResume ? GlobalAssets.resumeTouch : GlobalAssets.resumePic, ref touchResume) || back)
+					return true;
+				if (Button(1, SaveComponent.music ? GlobalAssets.pauseMusicOnTouch : GlobalAssets.pauseMusicOffTouch, ref touchMusic))
+				{
+					SaveComponent.music = !SaveComponent.music;
+					SaveComponent.SaveSoundOptions();
+					AudioManager.PauseResumeMenuSong(SaveComponent.music);
+				}
+				if (Button(2, SaveComponent.sfx ? GlobalAssets.pauseSFXOnTouch : GlobalAssets.pauseSFXOffTouch, ref touchSFX))
+				{
+					SaveComponent.sfx = !SaveComponent.sfx;
+					SaveComponent.SaveSoundOptions();
+				}
+				exitBoxActive = Button(3, GlobalAssets.pauseExitTouch, ref touchExit);
+				sensitivityActive = Button(4, GlobalAssets.sensitivityTouch, ref touchSensitivity);
+				calibrationActive = Button(5, GlobalAssets.calibrateTouch, ref touchCalibration);
+				newCalibration = calibration;
 			}
-			spriteBatch.Draw(title, new Vector2(pauseDrawWidth - 200, 194), Color.White);
+			return false;
 		}
 
 		/// <summary>
-		/// A button's Touch texture: full while touched, MedGray otherwise.
+		/// Draws a button (full while touched, MedGray otherwise) or runs it.
 		/// </summary>
-		void Button(SpriteBatch spriteBatch, int index, Texture2D texture, bool touch)
+		bool Button(int index, Texture2D texture, ref bool touch)
 		{
-			spriteBatch.Draw(texture, Buttons[index], touch ? Color.White : MedGray);
+			if (input == null)
+				spriteBatch.Draw(texture, Buttons[index], touch ? Color.White : MedGray);
+			return input != null && input.UpdateButton(Buttons[index], ref touch, ref wasTouching[index], ref clickIn[index]);
 		}
 	}
 }

@@ -9,8 +9,7 @@ using nkast.Aether.Physics2D.Dynamics;
 namespace OCD
 {
 	/// <summary>
-	/// Position is the middle of the feet; Velocity is in pixels a second (a hazard may set it).
-	/// Body, tagged "player", follows BoundingRectangle so that ray casts find the player.
+	/// Position is the middle of the feet. Body, tagged "player", lets ray casts find the player.
 	/// </summary>
 	class Player
 	{
@@ -55,10 +54,6 @@ namespace OCD
 
 		public bool IsExiting { get { return exitTime > 0; } }
 
-		/// <summary>
-		/// After the spawn: runs by the tilt less the pause menu's calibration, times its
-		/// sensitivity; jumps, collides, animates. The level is ReachedExit after the exit animation.
-		/// </summary>
 		public void Update(GameTime gameTime, AccelerometerState accelState)
 		{
 			float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
@@ -142,7 +137,6 @@ namespace OCD
 					Vector2 half = new Vector2(bounds.Width + tile.Width, bounds.Height + tile.Height) / 2, distance = (bounds.Center - tile.Center).ToVector2();
 					if (collision != TileCollision.Impassable && collision != TileCollision.Platform || Math.Abs(distance.X) >= half.X || Math.Abs(distance.Y) >= half.Y)
 						continue;
-					// How far to move out of the tile on each axis; the shallower one is taken.
 					Vector2 depth = new Vector2(distance.X > 0 ? half.X : -half.X, distance.Y > 0 ? half.Y : -half.Y) - distance;
 					bool fromAbove = previousBottom <= tile.Top;
 					if (Math.Abs(depth.Y) < Math.Abs(depth.X) || collision == TileCollision.Platform)
@@ -158,10 +152,6 @@ namespace OCD
 			previousBottom = bounds.Bottom;
 		}
 
-		/// <summary>
-		/// A death: the subject number goes up and is saved; GameplayScreen counts it and restarts
-		/// the level.
-		/// </summary>
 		public void OnKilled()
 		{
 			IsAlive = false;

@@ -2,9 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
-using nkast.Aether.Physics2D;
-using nkast.Aether.Physics2D.Dynamics;
-using nkast.Aether.Physics2D.Dynamics.Contacts;
 using nkast.Aether.Physics2D.Dynamics;
 using ProjectMercury;
 using ProjectMercury.Emitters;
@@ -188,9 +185,6 @@ namespace OCD
             hitPlayer = laser1HitClosest || laser2HitClosest || laser3HitClosest || laser4HitClosest;
         }
 
-        /// <summary>
-        /// Turns back where Blocked half a tile ahead.
-        /// </summary>
         void Move(Vector2 axis, float elapsed)
         {
             Vector2 step = axis * (int)direction * MoveSpeed * elapsed;
@@ -230,8 +224,6 @@ namespace OCD
         /// <param name="spriteBatch"></param>
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            for (int i = 0; i < beams; i++)
-                DrawLine(spriteBatch, position, ends[i], Color.Red, 4);
             switch (type)
             {
                 case 0: DrawQuadRotatingLaser(spriteBatch); break;
@@ -351,7 +343,10 @@ namespace OCD
         {
             DrawBGBall(spriteBatch);
             for (int i = 0; i < beams; i++)
+            {
+                DrawLine(spriteBatch, position, ends[i], Color.Red, 4);
                 spriteBatch.Draw(GlobalAssets.particle001, ends[i], null, Color.OrangeRed, 0, new Vector2(8), 1, SpriteEffects.None, 0);
+            }
         }
 
         void Sparks(ParticleEffect baseSpark, ParticleEffect sparkEffect)

@@ -122,10 +122,6 @@ namespace OCD
 			renderer.LoadContent(ScreenManager.Game.Content);
 		}
 
-		/// <summary>
-		/// Keeps a new best time and its stars, then goes on to the next stage's get ready (to level
-		/// select after the last stage).
-		/// </summary>
 		void saveAndExit()
 		{
 			int stage = levelIndex / 10;
@@ -163,9 +159,9 @@ namespace OCD
 			base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
 			float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
 			shownTime += elapsed;
-			starOneScale = Land(0.6f, stageStars > 0, ref particleOneTrigger, StarPosition(0));
-			starTwoScale = Land(1f, stageStars > 1, ref particleTwoTrigger, StarPosition(1));
-			starThreeScale = Land(1.4f, stageStars > 2, ref particleThreeTrigger, StarPosition(2));
+			starOneScale = Land(0.6f, stageStars > 0, ref particleOneTrigger, new Vector2(432, 470));
+			starTwoScale = Land(1f, stageStars > 1, ref particleTwoTrigger, new Vector2(512, 470));
+			starThreeScale = Land(1.4f, stageStars > 2, ref particleThreeTrigger, new Vector2(592, 470));
 			newBestScale = Land(1.8f, isNewBest, ref newBestTrigger, new Vector2(820, 470));
 			if (newBestTrigger && !bestSoundTrigger)
 				AudioManager.NewBestSound();
@@ -194,20 +190,12 @@ namespace OCD
 			return 1 + Math.Max(0, at - shownTime) * 6.67f;
 		}
 
-		static Vector2 StarPosition(int star)
-		{
-			return new Vector2(432 + star * 80, 470);
-		}
-
 		public override void Draw(GameTime gameTime)
 		{
-			TransitionColor = Color.White * TransitionAlpha;
-			SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-			GraphicsDevice device = ScreenManager.GraphicsDevice;
 			Matrix shakeTransform = Matrix.CreateTranslation(screenShakeX, screenShakeY, 0);
-			device.SetRenderTarget(screenTarget);
-			device.Clear(Color.Black);
-			spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null, null, shakeTransform);
+			SpriteBatch spriteBatch = BeginTarget(screenTarget);
+			spriteBatch.End();
+			spriteBatch.Begin(transformMatrix: shakeTransform);
 			spriteBatch.Draw(GlobalAssets.background, Vector2.Zero, Color.White);
 			spriteBatch.Draw(GlobalAssets.completeTitle, new Vector2(312, 60), Color.White);
 			spriteBatch.Draw(GlobalAssets.resultsBox, new Vector2(212, 184), Color.White);
@@ -218,7 +206,7 @@ namespace OCD
 			spriteBatch.DrawString(GlobalAssets.whiteRabbit, totalDeathString, new Vector2(560, 364), deathStringColor);
 			float[] scales = { starOneScale, starTwoScale, starThreeScale };
 			for (int i = 0; i < 3; i++)
-				spriteBatch.Draw(GlobalAssets.starAward, StarPosition(i), null, Color.White, 0, new Vector2(32), scales[i], SpriteEffects.None, 0);
+				spriteBatch.Draw(GlobalAssets.starAward, new Vector2(432 + i * 80, 470), null, Color.White, 0, new Vector2(32), scales[i], SpriteEffects.None, 0);
 			spriteBatch.DrawString(GlobalAssets.whiteRabbitSmall, nextStarString, new Vector2(512 - GlobalAssets.whiteRabbitSmall.MeasureString(nextStarString).X / 2, 520), Color.White);
 			spriteBatch.Draw(GlobalAssets.newBest, new Vector2(820, 470), null, Color.White, -0.3f, new Vector2(150, 40), newBestScale, SpriteEffects.None, 0);
 			spriteBatch.Draw(touchLeaderboard ? GlobalAssets.leaderboardButtonTouch : GlobalAssets.leaderboardButton, leaderboardArea, Color.White);
@@ -226,11 +214,8 @@ namespace OCD
 			spriteBatch.Draw(nextTouch ? GlobalAssets.nextButtonTouch : GlobalAssets.nextButton, nextArea, Color.White);
 			spriteBatch.End();
 			renderer.RenderEffect(starBlingEffect, ref shakeTransform);
-			device.SetRenderTarget(null);
-
 			spriteBatch.Begin();
-			spriteBatch.Draw(screenTarget, Vector2.Zero, TransitionColor);
-			spriteBatch.End();
+			DrawTarget(screenTarget, TransitionColor = Color.White * TransitionAlpha);
 		}
     }
 }

@@ -27,7 +27,7 @@ namespace OCD
         public void PlayReverseAnimation(StickmanAnimation animation) { player.PlayReverseAnimationOrigin(animation); }
 
         /// <summary>
-        /// Begins animation; the figure's frame is centred on position
+        /// Begins animation
         /// </summary>
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch, Vector2 position, SpriteEffects spriteEffects, Color color) { player.Draw(gameTime, spriteBatch, position, spriteEffects, color, 1, 0, false); }
     }

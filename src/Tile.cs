@@ -1,7 +1,6 @@
 using System.Linq;
 using nkast.Aether.Physics2D.Common;
 using nkast.Aether.Physics2D.Dynamics;
-using nkast.Aether.Physics2D.Dynamics;
 using Microsoft.Xna.Framework;
 
 namespace OCD
@@ -41,8 +40,7 @@ namespace OCD
             Source = sourceRectangle;
         }
         /// <summary>
-        /// Constructor for tile class to be used with farseer Physics: physicsType 0 gives a
-        /// rectangle body over position, 1 a polygon under the ramp's surface.
+        /// Constructor for tile class to be used with farseer Physics
         /// </summary>
         public Tile(TileCollision collision, Rectangle sourceRectangle, World world, Rectangle position, int physicsType) {
             Collision = collision;
@@ -68,9 +66,8 @@ namespace OCD
         }
 
         /// <summary>
-        /// Height of a ramp's surface above its bottom, in tiles, at x tiles (0 to 1) from its
-        /// left edge. LeftRamp rises to the left, RightRamp to the right; a shallow ramp is a
-        /// Bottom and a Top tile side by side rising half a tile each.
+        /// Height of a ramp's surface above its bottom, in tiles, x tiles (0 to 1) from its left
+        /// edge; a shallow ramp is a Bottom and a Top tile rising half a tile each.
         /// </summary>
         public static float RampHeight(TileCollision collision, float x)
         {

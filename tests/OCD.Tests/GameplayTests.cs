@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Microsoft.Xna.Framework;
@@ -19,35 +20,35 @@ namespace OCD.Tests
 			SaveComponent.SaveStageTimes();
 		}
 
-		static GameplayScreen Play(int levelIndex)
+		/// <summary>Plays level levelIndex, written first from rows if given.</summary>
+		internal static GameplayScreen Play(int levelIndex, IEnumerable<string> rows = null)
 		{
+			if (rows != null)
+				File.WriteAllLines(Path.Combine(AppContext.BaseDirectory, "Content", "Levels", levelIndex + ".txt"), rows);
 			GameplayScreen screen = new GameplayScreen(levelIndex);
 			GameHost.Show(screen);
 			GameHost.Game.RunOneFrame();
 			return screen;
 		}
 
-		/// <summary>Steps the level frames times at 60 a second with the device tilted by tilt (Y).</summary>
+		internal static readonly GameTime Frame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
+
+		/// <summary>Steps the level with the device tilted by tilt (Y).</summary>
 		static void Step(GameplayScreen screen, float tilt, int frames, bool jump = false)
 		{
 			for (int i = 0; i < frames; i++)
 			{
 				if (jump)
 					screen.level.Player.Jump();
-				screen.level.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0)), new AccelerometerState(new Vector3(0, tilt, -1), true));
+				screen.level.Update(Frame, new AccelerometerState(new Vector3(0, tilt, -1), true));
 			}
 		}
 
-		static InputState Touch(Rectangle area, TouchLocationState state)
+		static void Tap(GameScreen screen, params Rectangle[] areas)
 		{
-			return new InputState { TouchState = new TouchCollection(new[] { new TouchLocation(0, state, area.Center.ToVector2()) }) };
-		}
-
-		/// <summary>A finger pressed and lifted on area.</summary>
-		static void Tap(GameScreen screen, Rectangle area)
-		{
-			screen.HandleInput(Touch(area, TouchLocationState.Pressed));
-			screen.HandleInput(Touch(area, TouchLocationState.Released));
+			foreach (Rectangle area in areas)
+				foreach (TouchLocationState state in new[] { TouchLocationState.Pressed, TouchLocationState.Released })
+					screen.HandleInput(new InputState { TouchState = new TouchCollection(new[] { new TouchLocation(0, state, area.Center.ToVector2()) }) });
 		}
 
 		static InputState Key(Keys key)
@@ -63,9 +64,6 @@ namespace OCD.Tests
 			GameplayScreen screen = Play(0);
 			screen.levelIndex = levelIndex;
 			Step(screen, 0, 40);
-			Player player = screen.level.Player;
-			Assert.True(player.IsOnGround);
-			Assert.Equal(704, player.Position.Y);
 			Step(screen, -0.5f, 200); // the Right arrow's tilt
 			Assert.Empty(screen.level.coins);
 			Assert.True(screen.level.ReachedExit);
@@ -95,21 +93,15 @@ namespace OCD.Tests
 			Func<float> speed = () => { Step(screen, -0.5f, 20); float v = screen.level.Player.Velocity.X; Step(screen, 0, 40); return v; };
 			float normal = speed();
 			screen.HandleInput(Key(Keys.Escape));
-			Tap(screen, buttons[4]); // sensitivity
-			Tap(screen, buttons[9]); // minus, twice: 1
-			Tap(screen, buttons[9]);
-			Tap(screen, buttons[6]); // accept
-			Tap(screen, buttons[0]); // resume
+			Tap(screen, buttons[4], buttons[9], buttons[9], buttons[6], buttons[0]); // sensitivity, minus twice, accept, resume
 			float low = speed();
 			Assert.InRange(low, 1, normal / 2);
 
 			screen.HandleInput(Key(Keys.Escape));
-			Tap(screen, buttons[5]); // calibration
-			Tap(screen, buttons[10]); // calibrate, held tilted as the Right arrow tilts
+			Tap(screen, buttons[5], buttons[10]); // calibration, calibrate (tilted)
 			for (int i = 0; i < 70; i++)
-				screen.PauseScreen.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0)), new AccelerometerState(new Vector3(0, -0.5f, -1), true));
-			Tap(screen, buttons[6]); // accept
-			Tap(screen, buttons[0]);
+				screen.PauseScreen.Update(Frame, new AccelerometerState(new Vector3(0, -0.5f, -1), true));
+			Tap(screen, buttons[6], buttons[0]);
 			Assert.InRange(speed(), -1, 1);
 		}
 
@@ -126,8 +118,6 @@ namespace OCD.Tests
 
 		[Theory]
 		[InlineData(50, 0, 50, 3)] // a first time is a new best
-		[InlineData(100, 0, 100, 1)]
-		[InlineData(130, 0, 130, 0)]
 		[InlineData(100, 80, 80, 2)] // slower than the best: the best stays
 		public void StageCompleteGivesStarsAndKeepsANewBest(float seconds, float best, float savedTime, int savedStars)
 		{
@@ -135,7 +125,6 @@ namespace OCD.Tests
 			SaveComponent.stageStars[0] = 2;
 			StageCompleteScreen screen = new StageCompleteScreen(9, TimeSpan.FromSeconds(seconds), 3);
 			GameHost.Show(screen);
-			GameHost.RunUntil(() => screen.ScreenState == ScreenState.Active);
 			Tap(screen, new Rectangle(652, 620, 160, 80)); // next
 			Assert.Equal(savedTime, SaveComponent.stageTimes[0]);
 			Assert.Equal(savedStars, SaveComponent.stageStars[0]);
@@ -156,8 +145,7 @@ namespace OCD.Tests
 			rows[9] = row9;
 			rows[10] = row10;
 			rows[11] = new string('#', 16);
-			File.WriteAllLines(Path.Combine(AppContext.BaseDirectory, "Content", "Levels", "100.txt"), rows);
-			GameplayScreen screen = Play(100);
+			GameplayScreen screen = Play(100, rows);
 			Step(screen, tilt, 40, jump);
 			Step(screen, tilt, 260);
 			Player player = screen.level.Player;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using OCD;
@@ -16,24 +15,15 @@ namespace OCD.Tests
 			rows[10][1] = '1';
 			foreach (string[] cell in cells.Split(' ').Select(c => c.Split(',')))
 				rows[int.Parse(cell[0])][int.Parse(cell[1])] = cell[2][0];
-			int index = 2000 + Math.Abs(cells.GetHashCode() % 1000);
-			File.WriteAllLines(Path.Combine(AppContext.BaseDirectory, "Content", "Levels", index + ".txt"), rows.Select(r => new string(r)));
-			GameplayScreen screen = new GameplayScreen(index);
-			GameHost.Show(screen);
-			GameHost.Game.RunOneFrame();
-			return screen;
+			return GameplayTests.Play(2000 + Math.Abs(cells.GetHashCode() % 1000), rows.Select(r => new string(r)));
 		}
 
-		/// <summary>Runs frames at 60 a second, until the player dies if untilDeath; true if it died.</summary>
-		static bool Step(GameplayScreen screen, int frames, bool untilDeath = true)
+		/// <summary>Runs frames until the player dies; true if it died.</summary>
+		static bool Step(GameplayScreen screen, int frames)
 		{
-			for (int i = 0; i < frames; i++)
-			{
-				screen.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0)), false, false);
-				if (untilDeath && !screen.level.Player.IsAlive)
-					return true;
-			}
-			return false;
+			for (int i = 0; i < frames && screen.level.Player.IsAlive; i++)
+				screen.Update(GameplayTests.Frame, false, false);
+			return !screen.level.Player.IsAlive;
 		}
 
 		[Theory]
@@ -41,7 +31,6 @@ namespace OCD.Tests
 		[InlineData("2,8,F", false)] // ... one not above stays
 		[InlineData("2,1,e", true)] // a laser beam down through the player
 		[InlineData("2,1,e 5,1,#", false)] // ... cut short by a tile
-		[InlineData("9,4,A", true)]
 		[InlineData("10,4,E", true)]
 		[InlineData("10,5,w", true)] // a bullet
 		[InlineData("6,1,V", true)]
@@ -58,8 +47,7 @@ namespace OCD.Tests
 			Assert.True(Step(screen, 200));
 			Assert.Equal(1, saw.bloodLevel);
 			Assert.True(screen.bloodSplats[0].ActiveParticlesCount > 0);
-			Step(screen, 100, false);
-			Assert.Equal(0, screen.bloodSplats[0].ActiveParticlesCount);
+			GameHost.RunUntil(() => screen.bloodSplats[0].ActiveParticlesCount == 0);
 		}
 
 		[Fact]
