@@ -202,9 +202,6 @@ namespace OCD
 				ChangeLevel();
 		}
 
-		/// <summary>
-		/// A tap off the pause button jumps; F1-F5 toggle the debug view's flags.
-		/// </summary>
 		public override void HandleInput(InputState input)
 		{
 			bool toggle = isPaused ? pauseScreen.HandleInput(input) : input.UpdateButton(pauseButton, ref touchPause, ref wasTouchingPause, ref clickInPause) || input.IsBackPressed;
@@ -345,9 +342,6 @@ namespace OCD
 			(left ? jumpEffectLeft : jumpEffectRight).Trigger(feet);
 		}
 
-		/// <summary>
-		/// A new effect in effects: one point emitter's burst, fading over term seconds.
-		/// </summary>
 		ParticleEffect Effect(Color colour, int quantity, float term, float speed, Vector2 gravity)
 		{
 			PointEmitter emitter = new PointEmitter { ParticleTexture = GlobalAssets.particle001, ReleaseColour = colour.ToVector3(), ReleaseQuantity = quantity,

@@ -12,9 +12,8 @@ namespace OCD
 {
 	/// <summary>
 	/// A grid of 64-pixel tiles read from Content/Levels/(index).txt (16 x 12), a character a cell:
-	/// '.' nothing, '#' block, '-' platform, '\' '/' ramps rising left, right, 'L' 'l' and 'r' 'R'
-	/// shallow ramps rising left, right (top then bottom half, bottom then top), '1' the start,
-	/// 'X' the exit, 'C' a coin, and the hazards of Hazard.Place ('f'-'j' are 'a'-'e' reversed).
+	/// '.' nothing, '#' block, '-' platform, '\' '/' 'l' 'L' 'r' 'R' ramps (rampKinds), '1' the
+	/// start, 'X' the exit, 'C' a coin, and Hazard.Place's ('f'-'j' are 'a'-'e' reversed).
 	/// </summary>
 	class Level
 	{

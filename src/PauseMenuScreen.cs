@@ -49,8 +49,8 @@ namespace OCD
 		float calibrationTime;
 
 		/// <summary>
-		/// Button areas: 0 resume, 1 music, 2 SFX, 3 exit, 4 sensitivity, 5 calibration, and in the
-		/// boxes 6 accept, 7 cancel, 8 sensitivity plus, 9 sensitivity minus, 10 calibrate.
+		/// Button areas: 0 resume, 1 music, 2 SFX, 3 exit, 4 sensitivity, 5 calibration; in the boxes
+		/// 6 accept, 7 cancel, 8 plus, 9 minus, 10 calibrate.
 		/// </summary>
 		public static readonly Rectangle[] Buttons = {
 			new Rectangle(242, 290, 200, 100), new Rectangle(480, 300, 64, 64), new Rectangle(480, 410, 64, 64),
@@ -163,9 +163,6 @@ namespace OCD
 			return false;
 		}
 
-		/// <summary>
-		/// Draws a button (full while touched, MedGray otherwise) or runs it.
-		/// </summary>
 		bool Button(int index, Texture2D texture, ref bool touch)
 		{
 			if (input == null)

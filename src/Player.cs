@@ -98,9 +98,8 @@ namespace OCD
 		}
 
 		/// <summary>
-		/// With a ramp under a bottom corner, stands the feet on the higher ground under the two
-		/// corners (ramps are otherwise passable); then pushes out of Impassable tiles, and out of
-		/// Platform tiles when come down onto from above.
+		/// With a ramp under a bottom corner, stands the feet on the higher ground under the corners
+		/// (ramps are otherwise passable); then pushes out of Impassable tiles and, from above, Platforms.
 		/// </summary>
 		void HandleCollisions()
 		{

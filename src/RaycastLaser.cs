@@ -149,8 +149,7 @@ namespace OCD
         }
         public void UpdateDoubleRoatingLaser()
         {
-            angle += isReverse ? -0.01f : 0.01f;
-            Cast();
+            UpdateQuadRotatingLaser();
         }
         /// <summary>
         /// Moves along the x axis, turning back at its limits.

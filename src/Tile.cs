@@ -19,9 +19,6 @@ namespace OCD
         /// The part of GlobalAssets.tileSheet drawn; empty for nothing.
         /// </summary>
         public Rectangle Source;
-        /// <summary>
-        /// Static body that ray casts find; null for a drawn-only tile.
-        /// </summary>
         public Body Body;
 
         /// <summary>

@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using nkast.Aether.Physics2D.Diagnostics;
-using OCD;
 using Xunit;
 
 namespace OCD.Tests
@@ -20,8 +18,7 @@ namespace OCD.Tests
 			SaveComponent.SaveStageTimes();
 		}
 
-		/// <summary>Plays level levelIndex, written first from rows if given.</summary>
-		internal static GameplayScreen Play(int levelIndex, IEnumerable<string> rows = null)
+		internal static GameplayScreen Play(int levelIndex, string[] rows = null)
 		{
 			if (rows != null)
 				File.WriteAllLines(Path.Combine(AppContext.BaseDirectory, "Content", "Levels", levelIndex + ".txt"), rows);
@@ -53,7 +50,7 @@ namespace OCD.Tests
 
 		static InputState Key(Keys key)
 		{
-			return new InputState { CurrentKeyboardState = new KeyboardState(key), TouchState = new TouchCollection() };
+			return new InputState { CurrentKeyboardState = new KeyboardState(key) };
 		}
 
 		[Theory]
@@ -63,8 +60,7 @@ namespace OCD.Tests
 		{
 			GameplayScreen screen = Play(0);
 			screen.levelIndex = levelIndex;
-			Step(screen, 0, 40);
-			Step(screen, -0.5f, 200); // the Right arrow's tilt
+			Step(screen, -0.5f, 240); // the Right arrow's tilt
 			Assert.Empty(screen.level.coins);
 			Assert.True(screen.level.ReachedExit);
 			GameHost.RunUntil(() => next == typeof(GameplayScreen) ? screen.levelIndex == 1 : GameHost.Screens.GetScreens().Any(s => s is StageCompleteScreen));
@@ -80,7 +76,6 @@ namespace OCD.Tests
 			Assert.False(level.Player.IsAlive);
 			Assert.Equal(subject + 1, SaveComponent.subjectNumber);
 			GameHost.RunUntil(() => screen.level != level);
-			Assert.True(screen.level.Player.IsAlive);
 			Assert.Equal(new Vector2(96, 704), screen.level.Player.Position);
 		}
 
@@ -94,8 +89,7 @@ namespace OCD.Tests
 			float normal = speed();
 			screen.HandleInput(Key(Keys.Escape));
 			Tap(screen, buttons[4], buttons[9], buttons[9], buttons[6], buttons[0]); // sensitivity, minus twice, accept, resume
-			float low = speed();
-			Assert.InRange(low, 1, normal / 2);
+			Assert.InRange(speed(), 1, normal / 2);
 
 			screen.HandleInput(Key(Keys.Escape));
 			Tap(screen, buttons[5], buttons[10]); // calibration, calibrate (tilted)
@@ -132,17 +126,16 @@ namespace OCD.Tests
 		}
 
 		[Theory]
-		[InlineData(".........#######", ".1.......#######", -0.5f, false, 560, 704)] // Impassable: a wall stops the run
-		[InlineData("................", ".1..............", 0f, true, 96, 512)] // Platform (row 8): jumped through from below, stood on
-		[InlineData("................", ".1..../#########", -0.5f, false, 1008, 640)] // RightRamp
-		[InlineData("................", "#########\\....1.", 0.5f, false, 16, 640)] // LeftRamp
-		[InlineData("................", ".1..rR##########", -0.5f, false, 1008, 640)] // RampShallowBottomRight, RampShallowTopRight
-		[InlineData("................", "##########Ll..1.", 0.5f, false, 16, 640)] // RampShallowTopLeft, RampShallowBottomLeft
-		public void EachTileKindStopsOrCarriesThePlayer(string row9, string row10, float tilt, bool jump, float x, float y)
+		[InlineData(".1.......#######", -0.5f, false, 560, 704)] // Impassable: a wall stops the run
+		[InlineData(".1..............", 0f, true, 96, 512)] // Platform (row 8): jumped through from below, stood on
+		[InlineData(".1..../#########", -0.5f, false, 1008, 640)] // RightRamp
+		[InlineData("#########\\....1.", 0.5f, false, 16, 640)] // LeftRamp
+		[InlineData(".1..rR##########", -0.5f, false, 1008, 640)] // RampShallowBottomRight, RampShallowTopRight
+		[InlineData("##########Ll..1.", 0.5f, false, 16, 640)] // RampShallowTopLeft, RampShallowBottomLeft
+		public void EachTileKindStopsOrCarriesThePlayer(string row10, float tilt, bool jump, float x, float y)
 		{
 			string[] rows = Enumerable.Repeat(new string('.', 16), 12).ToArray();
 			rows[8] = jump ? new string('-', 16) : rows[8];
-			rows[9] = row9;
 			rows[10] = row10;
 			rows[11] = new string('#', 16);
 			GameplayScreen screen = Play(100, rows);

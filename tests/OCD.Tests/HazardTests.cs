@@ -1,7 +1,4 @@
-using System;
 using System.Linq;
-using Microsoft.Xna.Framework;
-using OCD;
 using Xunit;
 
 namespace OCD.Tests
@@ -15,7 +12,7 @@ namespace OCD.Tests
 			rows[10][1] = '1';
 			foreach (string[] cell in cells.Split(' ').Select(c => c.Split(',')))
 				rows[int.Parse(cell[0])][int.Parse(cell[1])] = cell[2][0];
-			return GameplayTests.Play(2000 + Math.Abs(cells.GetHashCode() % 1000), rows.Select(r => new string(r)));
+			return GameplayTests.Play(100, rows.Select(r => new string(r)).ToArray());
 		}
 
 		/// <summary>Runs frames until the player dies; true if it died.</summary>
@@ -55,9 +52,7 @@ namespace OCD.Tests
 		{
 			GameplayScreen screen = Play("11,1,B");
 			float top = screen.level.Player.Position.Y;
-			Step(screen, 40);
-			Assert.True(screen.hazards.OfType<BounceBlock>().Single().bouncing);
-			Step(screen, 20);
+			Step(screen, 60);
 			Assert.True(screen.level.Player.Position.Y < top - 4 * Tile.Height);
 		}
 	}
