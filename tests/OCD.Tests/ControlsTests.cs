@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -41,7 +40,7 @@ namespace OCD.Tests
 			on.LoadContent(null);
 			on.GravityAcceleration = beside.GravityAcceleration = 3400;
 			for (int i = 0; i < 120; i++)
-				(i % 2 == 0 ? on : beside).ApplyPhysics(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0)));
+				(i % 2 == 0 ? on : beside).ApplyPhysics(GameplayTests.Frame);
 			Assert.Equal(new Vector2(100, 500), on.Position);
 			Assert.True(on.IsOnGround && !beside.IsOnGround && beside.Position.Y > 600);
 		}
