@@ -51,9 +51,11 @@ namespace OCD.Tests
 		public void ABounceBlockLaunchesThePlayerStandingOnIt()
 		{
 			GameplayScreen screen = Play("11,1,B");
-			float top = screen.level.Player.Position.Y;
-			Step(screen, 60);
-			Assert.True(screen.level.Player.Position.Y < top - 4 * Tile.Height);
+			float highest = float.MaxValue;
+			for (int i = 0; i < 60; i++, screen.Update(GameplayTests.Frame, false, false))
+				highest = System.Math.Min(highest, screen.level.Player.Position.Y);
+			// Standing on the block, the feet are at the floor's top (row 11).
+			Assert.True(highest < 7 * Tile.Height);
 		}
 	}
 }
