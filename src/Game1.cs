@@ -1,8 +1,3 @@
-/*
- * The game: a 1024x768 landscape window holding the ScreenManager, with the audio, save and
- * accelerometer services started before the splash screen.
- */
-using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 

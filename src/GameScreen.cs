@@ -1,7 +1,3 @@
-/*
- * Base of every screen on the ScreenManager's stack: its transition on and off, its state and
- * the load, update, input and draw passes that the manager calls.
- */
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

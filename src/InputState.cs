@@ -1,7 +1,3 @@
-/*
- * Reads the keyboard and the touch screen once a frame so every screen sees the same input. Where
- * no touch panel is connected the left mouse button stands in for one finger.
- */
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;

@@ -12,8 +12,12 @@ namespace OCD
 {
 	/// <summary>
 	/// A grid of 64-pixel tiles read from Content/Levels/(index).txt (16 x 12), a character a cell:
-	/// '.' nothing, '#' block, '-' platform, '\' '/' 'l' 'L' 'r' 'R' ramps (rampKinds), '1' the
-	/// start, 'X' the exit, 'C' a coin, and Hazard.Place's ('f'-'j' are 'a'-'e' reversed).
+	/// '.' nothing, '#' block, '-' platform, '\' '/' ramps rising left, right, 'L' 'l' shallow ramp
+	/// rising left (top, bottom half), 'r' 'R' rising right (bottom, top half), '1' start, 'X' exit,
+	/// 'C' coin, 'F' 'M' 'G' fall spikes 1-3 tiles wide, 'S' spike roof, 'E' enemy, 'W' 'w' wall
+	/// enemy firing right, left, 'Z' buzzsaw, 'o' 'O' rotating saws, 'V' vertical saw, 'A' 'D' 'U'
+	/// saws advancing left, right, up, 'B' bounce block, 'a'-'e' lasers of types 0-4, 'f'-'j' the
+	/// same reversed.
 	/// </summary>
 	class Level
 	{

@@ -130,6 +130,7 @@ namespace OCD
 				SaveComponent.stageTimes[stage] = time;
 				SaveComponent.stageStars[stage] = stageStars;
 				SaveComponent.SaveStageTimes();
+				ScreenManager.CheckAchievements();
 			}
 			LoadingScreen.Load(ScreenManager, false, null, stage < 7 ? (GameScreen)new GetReadyScreen((stage + 1) * 10) : new LevelSelectScreen(stage, true));
 		}
