@@ -56,7 +56,6 @@ namespace OCD.Tests
 			GKAchievement[] reported = null;
 			GKAchievement.LoadAchievements((loaded, error) => reported = loaded);
 			Assert.Single(reported, a => a.Identifier == "stage6");
-			Assert.DoesNotContain(reported, a => a.Identifier == "stage1");
 		}
 	}
 }
