@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using nkast.Aether.Physics2D.Dynamics;
-using nkast.Aether.Physics2D.Dynamics;
 using ProjectMercury;
 using ProjectMercury.Renderers;
 using ProjectMercury.Emitters;
