@@ -289,6 +289,14 @@ namespace OCD
 		public static Texture2D stageTitle8;
 
 		/// <summary>
+		/// stageTitle1 to stageTitle8, by stage index.
+		/// </summary>
+		public static Texture2D[] StageTitles
+		{
+			get { return new[] { stageTitle1, stageTitle2, stageTitle3, stageTitle4, stageTitle5, stageTitle6, stageTitle7, stageTitle8 }; }
+		}
+
+		/// <summary>
 		/// Fonts shared by every screen.
 		/// </summary>
 		public static SpriteFont symTextFont;

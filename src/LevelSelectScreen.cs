@@ -86,8 +86,7 @@ namespace OCD
 
 		public override void LoadContent()
 		{
-			Texture2D[] titles = { GlobalAssets.stageTitle1, GlobalAssets.stageTitle2, GlobalAssets.stageTitle3, GlobalAssets.stageTitle4,
-				GlobalAssets.stageTitle5, GlobalAssets.stageTitle6, GlobalAssets.stageTitle7, GlobalAssets.stageTitle8 };
+			Texture2D[] titles = GlobalAssets.StageTitles;
 			PageFlipControl pages = new PageFlipControl(iCurrent) { Position = new Vector2(212, 184), Size = new Vector2(600, 400) };
 			LevelInfos = new LevelInfo[titles.Length];
 			for (int i = 0; i < titles.Length; i++)

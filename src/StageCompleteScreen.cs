@@ -112,8 +112,7 @@ namespace OCD
 		public override void LoadContent()
 		{
 			GlobalAssets.LoadExtraContent(ScreenManager.Game.Content);
-			stageTitle = new[] { GlobalAssets.stageTitle1, GlobalAssets.stageTitle2, GlobalAssets.stageTitle3, GlobalAssets.stageTitle4,
-				GlobalAssets.stageTitle5, GlobalAssets.stageTitle6, GlobalAssets.stageTitle7, GlobalAssets.stageTitle8 }[levelIndex / 10];
+			stageTitle = GlobalAssets.StageTitles[levelIndex / 10];
 			screenTarget = new RenderTarget2D(ScreenManager.GraphicsDevice, Game1.ScreenWidth, Game1.ScreenHeight);
 			starBlingEffect = new ParticleEffect { new CircleEmitter { Radius = 32, Ring = true, Radiate = true, Term = 0.8f,
 				ReleaseQuantity = 40, ReleaseSpeedMin = 60, ReleaseSpeedMax = 240, ParticleTexture = GlobalAssets.particle001,
