@@ -171,13 +171,9 @@ namespace OCD
         /// </summary>
         public void LoadContent(ContentManager content)
         {
-            Texture2D sheet = GlobalAssets.stickManSpriteSheet;
-            idleAnimation = new StickmanAnimation(sheet, 0, 0, 16, 0.08f, true);
-            sprinting = new StickmanAnimation(sheet, 1, 0, 16, 0.04f, true);
-            jumpAscending = new StickmanAnimation(sheet, 2, 0, 8, 0.05f, false);
-            jumpDescending = new StickmanAnimation(sheet, 2, 8, 8, 0.05f, false);
-            spawn = new StickmanAnimation(GlobalAssets.stickManSpawnSheet, 0, 0, 16, 0.03f, false);
-            exitAnimation = new StickmanAnimation(GlobalAssets.stickManExitSheet, 0, 0, 16, 0.03f, false);
+            StickmanAnimation[] figure = StickmanAnimation.Figure();
+            idleAnimation = figure[0]; sprinting = figure[1]; jumpAscending = figure[2]; jumpDescending = figure[3];
+            spawn = figure[4]; exitAnimation = figure[5];
             playerEffect = Burst(Color.LightGray, -300);
             sprite.PlayAnimation(spawn);
         }

@@ -38,13 +38,8 @@ namespace OCD
 			Level = level;
 			Position = position;
 			previousBottom = position.Y;
-			Texture2D sheet = GlobalAssets.stickManSpriteSheet;
-			idle = new StickmanAnimation(sheet, 0, 0, 16, 0.08f, true);
-			run = new StickmanAnimation(sheet, 1, 0, 16, 0.04f, true);
-			jump = new StickmanAnimation(sheet, 2, 0, 8, 0.05f, false);
-			fall = new StickmanAnimation(sheet, 2, 8, 8, 0.05f, false);
-			spawn = new StickmanAnimation(GlobalAssets.stickManSpawnSheet, 0, 0, 16, 0.03f, false);
-			exit = new StickmanAnimation(GlobalAssets.stickManExitSheet, 0, 0, 16, 0.03f, false);
+			StickmanAnimation[] figure = StickmanAnimation.Figure();
+			idle = figure[0]; run = figure[1]; jump = figure[2]; fall = figure[3]; spawn = figure[4]; exit = figure[5];
 			sprite.PlayAnimation(spawn);
 			Body = level.World.CreateRectangle(32, 80, 1, BoundingRectangle.Center.ToVector2(), 0, BodyType.Kinematic);
 			Body.Tag = "player";
