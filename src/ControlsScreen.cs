@@ -83,7 +83,7 @@ namespace OCD
 			demoPlayer = new DemoPlayer(floor, start) { GravityAcceleration = 4000 };
 			demoPlayer.LoadContent(ScreenManager.Game.Content);
 			coinPlayer.PlayAnimation(coinSpin = new Animation(GlobalAssets.coinSheet, 0.1f, true, 8));
-			coinBlingEffect = DemoPlayer.Burst(Color.Gold, 600);
+			coinBlingEffect = GameplayScreen.Effect(Color.Gold, 10, 1, 250, new Vector2(0, 600));
 			myRenderer = new SpriteBatchRenderer { GraphicsDeviceService = ScreenManager.Game.Services.GetService<IGraphicsDeviceService>() };
 			myRenderer.LoadContent(ScreenManager.Game.Content);
 		}

@@ -160,12 +160,6 @@ namespace OCD
             Reset(position);
         }
 
-        public static ParticleEffect Burst(Color colour, float gravity)
-        {
-            return new ParticleEffect { new PointEmitter { ParticleTexture = GlobalAssets.particle001, ReleaseColour = colour.ToVector3(), ReleaseSpeedMax = 250,
-                Modifiers = { new OpacityModifier(), new LinearGravityModifier { Gravity = new Vector2(0, gravity) } } } };
-        }
-
         /// <summary>
         /// Load player animations
         /// </summary>
@@ -174,7 +168,7 @@ namespace OCD
             StickmanAnimation[] figure = StickmanAnimation.Figure();
             idleAnimation = figure[0]; sprinting = figure[1]; jumpAscending = figure[2]; jumpDescending = figure[3];
             spawn = figure[4]; exitAnimation = figure[5];
-            playerEffect = Burst(Color.LightGray, -300);
+            playerEffect = GameplayScreen.Effect(Color.LightGray, 10, 1, 250, new Vector2(0, -300));
             sprite.PlayAnimation(spawn);
         }
 

@@ -148,7 +148,6 @@ namespace OCD
 
 		public void CreateParticleEffects() 
 		{
-			effects = new List<ParticleEffect>();
 			coinBlingEffect = Effect(Color.Gold, 24, 0.6f, 200, Vector2.Zero);
 			lightSparks = Effect(Color.LightYellow, 16, 0.5f, 350, new Vector2(0, 900));
 			sparkEffect = Effect(Color.Orange, 1, 0.3f, 240, new Vector2(0, 600));
@@ -161,6 +160,8 @@ namespace OCD
 			bloodSplats = new List<ParticleEffect>();
 			for (int i = 0; i < 3; i++)
 				bloodSplats.Add(Effect(Color.DarkRed, 60, 1.5f, 500, new Vector2(0, 1200)));
+			effects = new List<ParticleEffect>(bloodSplats) { coinBlingEffect, lightSparks, sparkEffect, baseSpark, baseSparkFast, playerEffect,
+				jumpEffectLeft, jumpEffectRight };
 			particleRenderer = new SpriteBatchRenderer { GraphicsDeviceService = ScreenManager.Game.Services.GetService<IGraphicsDeviceService>() };
 			particleRenderer.LoadContent(content);
 		} 
@@ -342,15 +343,16 @@ namespace OCD
 			(left ? jumpEffectLeft : jumpEffectRight).Trigger(feet);
 		}
 
-		ParticleEffect Effect(Color colour, int quantity, float term, float speed, Vector2 gravity)
+		/// <summary>
+		/// A burst of fading particles pulled by gravity, in pixels a second squared.
+		/// </summary>
+		public static ParticleEffect Effect(Color colour, int quantity, float term, float speed, Vector2 gravity)
 		{
 			PointEmitter emitter = new PointEmitter { ParticleTexture = GlobalAssets.particle001, ReleaseColour = colour.ToVector3(), ReleaseQuantity = quantity,
 				Term = term, ReleaseSpeedMax = speed, ReleaseScaleMin = 0.3f, ReleaseScaleMax = 0.8f };
 			emitter.Modifiers.Add(new OpacityModifier());
 			emitter.Modifiers.Add(new LinearGravityModifier { Gravity = gravity });
-			ParticleEffect effect = new ParticleEffect { emitter };
-			effects.Add(effect);
-			return effect;
+			return new ParticleEffect { emitter };
 		}
 
 		#endregion
