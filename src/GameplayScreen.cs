@@ -207,7 +207,10 @@ namespace OCD
 		{
 			bool toggle = isPaused ? pauseScreen.HandleInput(input) : input.UpdateButton(pauseButton, ref touchPause, ref wasTouchingPause, ref clickInPause) || input.IsBackPressed;
 			if (toggle && pauseScreen.exitBoxActive)
+			{
+				AudioManager.StopSounds();
 				LoadingScreen.Load(ScreenManager, false, null, new LevelSelectScreen(levelIndex / 10, true));
+			}
 			else if (toggle)
 			{
 				isPaused = !isPaused;

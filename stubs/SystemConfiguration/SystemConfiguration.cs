@@ -1,7 +1,9 @@
-// Stand-in for iOS SystemConfiguration's network reachability: this machine has no network, so
-// nothing is reported reachable. Only the members the game calls.
+// Stand-in for iOS SystemConfiguration's network reachability: answers from this machine's network
+// state, Reachable while an interface other than loopback is up. Only the members the game calls.
 using System;
+using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using CoreFoundation;
 
 namespace SystemConfiguration
@@ -19,8 +21,8 @@ namespace SystemConfiguration
 	{
 		public delegate void Notification(NetworkReachabilityFlags flags);
 
-		/// <summary>The flags every reachability reports: none until RaiseChange.</summary>
-		static NetworkReachabilityFlags current;
+		/// <summary>The flags RaiseChange set, read in place of the machine's state (tests).</summary>
+		static NetworkReachabilityFlags? current;
 		/// <summary>Every notification set, kept so a change can be raised.</summary>
 		static Notification notifications;
 
@@ -29,7 +31,8 @@ namespace SystemConfiguration
 
 		public bool TryGetFlags(out NetworkReachabilityFlags flags)
 		{
-			flags = current;
+			flags = current ?? (NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up
+				&& n.NetworkInterfaceType != NetworkInterfaceType.Loopback) ? NetworkReachabilityFlags.Reachable : 0);
 			return true;
 		}
 

@@ -9,7 +9,7 @@ namespace OCD.Tests
 {
 	public class AudioTests
 	{
-		static SoundState State(string name)
+		internal static SoundState State(string name)
 		{
 			var instances = (IDictionary)typeof(AudioManager).GetField("instances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			var instance = (SoundEffectInstance)instances[GameHost.Game.Content.Load<SoundEffect>("Sounds/" + name)];

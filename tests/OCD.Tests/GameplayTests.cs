@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using nkast.Aether.Physics2D.Diagnostics;
@@ -80,7 +81,7 @@ namespace OCD.Tests
 		}
 
 		[Fact]
-		public void PauseMenuSensitivityAndCalibrationChangeTheRun()
+		public void PauseMenuSensitivityCalibrationAndExitChangeTheRun()
 		{
 			GameplayScreen screen = Play(0);
 			Rectangle[] buttons = PauseMenuScreen.Buttons;
@@ -97,6 +98,11 @@ namespace OCD.Tests
 				screen.PauseScreen.Update(Frame, new AccelerometerState(new Vector3(0, -0.5f, -1), true));
 			Tap(screen, buttons[6], buttons[0]);
 			Assert.InRange(speed(), -1, 1);
+
+			AudioManager.PlayLoopingSound("laser");
+			screen.HandleInput(Key(Keys.Escape));
+			Tap(screen, buttons[3], buttons[6]); // exit, accept: the paused sounds stop
+			Assert.Equal(SoundState.Stopped, AudioTests.State("laser"));
 		}
 
 		[Fact]

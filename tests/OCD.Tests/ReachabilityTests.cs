@@ -8,10 +8,10 @@ namespace OCD.Tests
 	public class ReachabilityTests
 	{
 		[Fact]
-		public void NothingIsReachableUntilTheNetworkChanges()
+		public void ChangesRaiseTheEventAndTheFlagsGiveTheStatus()
 		{
-			Assert.Equal(NetworkStatus.NotReachable, Reachability.InternetConnectionStatus());
 			Assert.Equal(NetworkStatus.NotReachable, Reachability.RemoteHostStatus());
+			Reachability.InternetConnectionStatus(); // made on first use, with its notification
 			int changes = 0;
 			Reachability.ReachabilityChanged += (sender, e) => changes++;
 			NetworkReachability.RaiseChange(NetworkReachabilityFlags.Reachable);
