@@ -36,6 +36,7 @@ namespace OCD.Tests
 			SaveComponent.sfx = true;
 			Assert.Equal(SoundState.Stopped, State("coin"));
 
+			GameHost.RunUntil(() => MediaPlayer.State == MediaState.Playing);
 			AudioManager.PauseResumeMenuSong(false);
 			SaveComponent.music = false;
 			AudioManager.PauseResumeMenuSong(true);
