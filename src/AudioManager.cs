@@ -126,7 +126,10 @@ namespace OCD
         {
             if (!SaveComponent.sfx)
                 return;
-            SoundEffectInstance instance = sound.CreateInstance();
+            SoundEffectInstance instance;
+            if (instances.TryGetValue(sound, out instance) && instance.IsLooped)
+                instance.Stop();
+            instance = sound.CreateInstance();
             instance.Pitch = pitch;
             instance.IsLooped = looped;
             instances[sound] = instance;

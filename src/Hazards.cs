@@ -48,7 +48,7 @@ namespace OCD
 
 		public static bool Kill(Level level, bool touching)
 		{
-			if (!touching || !level.Player.IsAlive)
+			if (!touching || !level.Player.IsAlive || level.Player.IsExiting)
 				return false;
 			level.Player.OnKilled();
 			return true;

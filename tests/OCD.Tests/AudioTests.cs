@@ -9,17 +9,23 @@ namespace OCD.Tests
 {
 	public class AudioTests
 	{
-		internal static SoundState State(string name)
+		static SoundEffectInstance Instance(string name)
 		{
 			var instances = (IDictionary)typeof(AudioManager).GetField("instances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			var instance = (SoundEffectInstance)instances[GameHost.Game.Content.Load<SoundEffect>("Sounds/" + name)];
-			return instance == null ? SoundState.Stopped : instance.State;
+			return (SoundEffectInstance)instances[GameHost.Game.Content.Load<SoundEffect>("Sounds/" + name)];
+		}
+
+		internal static SoundState State(string name)
+		{
+			return Instance(name)?.State ?? SoundState.Stopped;
 		}
 
 		[Fact]
 		public void SoundsPlayPauseAndStopAsTheOptionsSay()
 		{
 			GameHost.Game.RunOneFrame();
+			AudioManager.PlayLoopingSound("laser");
+			SoundEffectInstance first = Instance("laser");
 			AudioManager.PlayLoopingSound("laser");
 			System.Threading.Thread.Sleep(400); // longer than the laser sound: it loops
 			Assert.Equal(SoundState.Playing, State("laser"));
@@ -29,6 +35,7 @@ namespace OCD.Tests
 			Assert.Equal(SoundState.Playing, State("laser"));
 			AudioManager.StopSound("laser");
 			Assert.Equal(SoundState.Stopped, State("laser"));
+			Assert.Equal(SoundState.Stopped, first.State);
 
 			SaveComponent.sfx = false;
 			AudioManager.StopSounds();

@@ -37,6 +37,14 @@ namespace OCD.Tests
 		}
 
 		[Fact]
+		public void NoHazardKillsThePlayerLeavingByTheExit()
+		{
+			GameplayScreen screen = Play("2,1,F");
+			screen.level.Player.OnReachedExit();
+			Assert.False(Step(screen, 40));
+		}
+
+		[Fact]
 		public void AKillBloodiesTheSawAndSplatsBloodThatFades()
 		{
 			GameplayScreen screen = Play("9,4,A");
