@@ -79,9 +79,9 @@ namespace OCD
         /// <summary>
         /// Handles the button pressed on an alert shown from the sound setup.
         /// </summary>
-        static void OnAlertButtonClicked(object senders, UIButtonEventArgs es)
+        static void OnAlertButtonClicked(object sender, UIButtonEventArgs e)
         {
-            if (es.ButtonIndex == 0)
+            if (e.ButtonIndex == 0)
                 TurnOffMusicRequest();
             else
                 PauseResumeMenuSong(true);

@@ -32,7 +32,7 @@ namespace OCD
 
 		bool touchNext = false;
 		bool wasTouchingNext = false;
-		bool ClickInNext = false;
+		bool clickInNext = false;
 
         private TouchCollection touchCollection;
         private TouchLocationState previousTouch;
@@ -141,7 +141,7 @@ namespace OCD
 		public override void HandleInput(InputState input)
 		{
 			bool back = input.UpdateButton(new Rectangle(40, 648, 160, 80), ref touchBack, ref wasTouchingBack, ref clickInBack) | input.IsBackPressed;
-			float page = pageNumber + (input.UpdateButton(new Rectangle(824, 648, 160, 80), ref touchNext, ref wasTouchingNext, ref ClickInNext) ? 1 : 0) - (back ? 1 : 0);
+			float page = pageNumber + (input.UpdateButton(new Rectangle(824, 648, 160, 80), ref touchNext, ref wasTouchingNext, ref clickInNext) ? 1 : 0) - (back ? 1 : 0);
 			if (page >= 0 && page <= 3)
 				pageNumber = page;
 			else if (pressedHelp)

@@ -43,7 +43,7 @@ namespace OCD
         public StickmanAnimation spawn;
         StickmanAnimation landingIdle;
         StickmanAnimation falling;
-        StickmanAnimation runtoIdle;
+        StickmanAnimation runToIdle;
 
         /// <summary>
         /// Mirrors the sprite horizontally so one sheet serves both facing directions.

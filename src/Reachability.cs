@@ -17,7 +17,7 @@ namespace OCD
 		/// <summary>
 		/// Callbacks are held in static fields so they stay alive while registered.
 		/// </summary>
-		private static NetworkReachability.Notification cn, co, cp;
+		private static NetworkReachability.Notification defaultRouteCallback, remoteHostCallback, adHocWiFiCallback;
 
 		/// <summary>
 		/// Host to check; null means it is not checked.
@@ -39,7 +39,7 @@ namespace OCD
 		/// </summary>
 		public static NetworkStatus InternetConnectionStatus ()
 		{
-			return Status (ref defaultRouteReachability, IPAddress.Any, null, ref cn);
+			return Status (ref defaultRouteReachability, IPAddress.Any, null, ref defaultRouteCallback);
 		}
 
 		/// <summary>
@@ -49,7 +49,7 @@ namespace OCD
 		{
 			if (HostName == null)
 				return NetworkStatus.NotReachable;
-			return Status (ref remoteHostReachability, null, HostName, ref co);
+			return Status (ref remoteHostReachability, null, HostName, ref remoteHostCallback);
 		}
 
 		/// <summary>
