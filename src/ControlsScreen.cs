@@ -175,7 +175,7 @@ namespace OCD
 			DrawTarget(screenTarget, Color.White * TransitionAlpha);
 		}
 
-		public void PerformParticleCollision(ProjectMercury.Emitters.AbstractEmitter emitter)
+		public void PerformParticleCollision(AbstractEmitter emitter)
 		{
 			// Bling bounces off the demo floor.
 			foreach (ref Particle particle in System.Runtime.InteropServices.CollectionsMarshal.AsSpan(emitter.Particles))

@@ -227,7 +227,7 @@ namespace OCD
 					EnableOrDisableFlag(flags[i]);
 		}
 
-		private void EnableOrDisableFlag(nkast.Aether.Physics2D.Diagnostics.DebugViewFlags flag)
+		private void EnableOrDisableFlag(DebugViewFlags flag)
 		{
 			if ((debugView.Flags & flag) == flag)
 				debugView.RemoveFlags(flag);

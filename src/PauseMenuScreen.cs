@@ -68,7 +68,7 @@ namespace OCD
 		{
 			// Half the screen width with integer division: 1024 gives 512, and an odd 1023 gives
 			// 511.
-			pauseDrawWidth = OCD.Game1.ScreenWidth / 2;
+			pauseDrawWidth = Game1.ScreenWidth / 2;
 		}
 
 		public void LoadContent()

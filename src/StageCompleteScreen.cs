@@ -66,7 +66,7 @@ namespace OCD
 		bool particleTwoTrigger;
 		bool particleThreeTrigger;
 
-		System.Random random; 
+		Random random; 
 		int screenShakeX;
 		int screenShakeY;
 
@@ -97,7 +97,7 @@ namespace OCD
 			this.totalDeaths = totalDeaths;
 			// A parameterless Random is seeded from the clock, so its sequence differs between
 			// runs.
-			random = new System.Random();
+			random = new Random();
 			time = (float)stageTime.TotalSeconds;
 			timeString = stageTime.ToString(@"m\:ss\.ff");
 			totalDeathString = totalDeaths.ToString();
