@@ -19,9 +19,6 @@ namespace OCD
 	{
 		private static bool isInitialized;
 		private static bool isActive;
-		/// <summary>
-		/// Starts as null, so code reading it must expect no device object until one is assigned.
-		/// </summary>
 		public static UIAccelerometer accelerometer = null;
 
 		/// <summary>

@@ -66,10 +66,6 @@ namespace OCD
 		static readonly Rectangle floor = new Rectangle(40, 544, 512, 40);
 		static readonly Vector2 start = new Vector2(100, 544), coin1 = new Vector2(220, 520), coin2 = new Vector2(360, 340);
 
-		/// <summary>
-		/// Stores the page, held as a float, and whether help was pressed; nothing else is set up
-		/// here.
-		/// </summary>
 		public ControlsScreen(float pageNumber, bool pressedHelp)
 		{
 			this.pageNumber = pageNumber;

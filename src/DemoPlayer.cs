@@ -67,10 +67,6 @@ namespace OCD
         Random rand = new Random();
         int randomIdle;
 
-        /// <summary>
-        /// Set from outside rather than held as a constant, so the fall rate can change per
-        /// instance.
-        /// </summary>
         public float GravityAcceleration;
 
         Rectangle floor;

@@ -40,10 +40,6 @@ namespace OCD
 		public Matrix SimProjection;
 		public Matrix SimView;
 
-		/// <summary>
-		/// The -1 default never survives construction, since the only constructor assigns the
-		/// caller's index.
-		/// </summary>
 		public int levelIndex = -1;
 
 		public Level level;
@@ -76,10 +72,6 @@ namespace OCD
 
 		int totalDeaths;
 
-		/// <summary>
-		/// Fixed stage count of 80; because it is const, its value is copied into each use at
-		/// compile time.
-		/// </summary>
 		const int numberOfLevels = 80;
 
 		bool resumeMusic = false;

@@ -16,9 +16,6 @@ namespace OCD
 {
     class GetReadyScreen : GameScreen
     {
-		/// <summary>
-		/// Public, so other code can read or set it directly.
-		/// </summary>
 		public bool begin;
 
 		int levelIndex;

@@ -32,9 +32,6 @@ namespace OCD
     
     class LevelSelectScreen : SingleControlScreen
     {
-		/// <summary>
-		/// Public current index, set straight from the constructor's first argument.
-		/// </summary>
 		public int iCurrent;
 
 		RenderTarget2D screenTarget;
@@ -58,9 +55,6 @@ namespace OCD
 
 		ProjectMercury.ParticleEffect baseSpark;
 
-		/// <summary>
-		/// Null until an array is assigned.
-		/// </summary>
 		LevelInfo[] LevelInfos;
 
 		static readonly Rectangle backArea = new Rectangle(40, 648, 160, 80),

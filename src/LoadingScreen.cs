@@ -2,8 +2,7 @@
  * Keeps the screens to load, the slow-loading flag and whether the previous screens are gone, and
  * draws a text message through an offscreen target with a transition color. Load receives the
  * ScreenManager, the slow flag, an optional controlling player and the screens to activate
- * afterwards. Because screensToLoad is a params array, a caller may pass any number of screens,
- * and passing none yields an empty array rather than null.
+ * afterwards.
  */
 #region Using Statements
 using System;
@@ -32,16 +31,10 @@ namespace OCD
 	/// </summary>
 	class LoadingScreen : GameScreen
 	{
-		/// <summary>
-		/// Chosen by the caller of Load and stored by the constructor.
-		/// </summary>
 		bool loadingIsSlow;
 		bool otherScreensAreGone;
 
 		ContentManager content;
-		/// <summary>
-		/// Holds the same array instance that was passed in, not a copy.
-		/// </summary>
 		GameScreen[] screensToLoad;
 
 		RenderTarget2D screenTarget;
@@ -62,7 +55,6 @@ namespace OCD
 			this.loadingIsSlow = loadingIsSlow;
 			this.screensToLoad = screensToLoad;
 
-			// Half a second, as a TimeSpan of 500 milliseconds.
 			this.TransitionOnTime = TimeSpan.FromSeconds(0.5);
 
 			screenTarget = new RenderTarget2D(screenManager.GraphicsDevice, Game1.ScreenWidth, Game1.ScreenHeight);

@@ -79,9 +79,6 @@ namespace OCD
 			sfxArea = new Rectangle(120, 40, 64, 64), facebookArea = new Rectangle(824, 694, 64, 64),
 			twitterArea = new Rectangle(904, 694, 64, 64);
 
-		/// <summary>
-		/// Passes string.Empty, so the base MenuScreen receives no title text.
-		/// </summary>
 		public MainMenuScreen()
 			: base(string.Empty)
 		{
@@ -118,10 +115,6 @@ namespace OCD
 			screenTarget.Dispose();
 		}
 		
-		/// <summary>
-		/// Overrides the virtual MenuScreen.OnCancel(PlayerIndex), so any call to it on this screen
-		/// runs this version.
-		/// </summary>
 		protected override void OnCancel(PlayerIndex playerIndex)
 		{
 			ScreenManager.Game.Exit();

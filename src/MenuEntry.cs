@@ -37,10 +37,6 @@ namespace OCD
 		Texture2D texture;
 		Vector2 position;
 
-		/// <summary>
-		/// Write-only: there is no getter, so the position cannot be read back through this
-		/// property.
-		/// </summary>
 		public Vector2 Position
 		{
 			set { position = value; }

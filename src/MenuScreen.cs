@@ -26,9 +26,6 @@ namespace OCD
 		/// or change the menu contents.
 		/// </summary>
 		public List<MenuEntry> menuEntries = new List<MenuEntry>();
-		/// <summary>
-		/// Starts at 0; it names a real entry only while menuEntries holds at least one item.
-		/// </summary>
 		public int selectedEntry = 0;
 
 		public MenuScreen(string menuTitle)
@@ -38,10 +35,6 @@ namespace OCD
 		}
 
 
-		/// <summary>
-		/// Returns the very list held in menuEntries, not a copy, so changes made through either
-		/// are seen by both.
-		/// </summary>
 		protected IList<MenuEntry> MenuEntries 
 		{ 
 			get 

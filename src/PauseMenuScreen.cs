@@ -66,8 +66,6 @@ namespace OCD
 
 		public PauseMenuScreen()
 		{
-			// Half the screen width with integer division: 1024 gives 512, and an odd 1023 gives
-			// 511.
 			pauseDrawWidth = Game1.ScreenWidth / 2;
 		}
 

@@ -24,9 +24,6 @@ namespace OCD
 	   /// Protected, so derived screens can assign the control tree they want shown.
 	   /// </summary>
 	   protected Control RootControl;
-	   /// <summary>
-	   /// Public RenderTarget2D that other code can reach directly.
-	   /// </summary>
 	   public RenderTarget2D stageSelectTarget;
 
 		public SingleControlScreen()

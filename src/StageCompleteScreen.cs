@@ -95,8 +95,6 @@ namespace OCD
 		{
 			this.levelIndex = levelIndex;
 			this.totalDeaths = totalDeaths;
-			// A parameterless Random is seeded from the clock, so its sequence differs between
-			// runs.
 			random = new Random();
 			time = (float)stageTime.TotalSeconds;
 			timeString = stageTime.ToString(@"m\:ss\.ff");

@@ -17,9 +17,6 @@ namespace OCD.Controls
 		Texture2D texture;
 		public Color Color;
 
-		/// <summary>
-		/// Both start null before any constructor body runs.
-		/// </summary>
 		public Animation animation = null;
 		public StickmanAnimation stickmanAnimation = null;
 		private int textureType;

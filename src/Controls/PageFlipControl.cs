@@ -10,9 +10,6 @@ namespace OCD.Controls
 {
     class PageFlipControl : PanelControl
     {
-        /// <summary>
-        /// Static, so every PageFlipControl shares this one tracker; it starts null.
-        /// </summary>
         public static PageFlipTracker tracker = null;
 
 		int iCurrent;

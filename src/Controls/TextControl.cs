@@ -14,9 +14,6 @@ namespace OCD.Controls
     {
 		private SpriteFont font;
 		private string text;
-		/// <summary>
-		/// Starts null; only the StringBuilderMg overload takes a builder.
-		/// </summary>
 		private StringBuilderMg stringBuilder = null;
 		public Color Color;
 
