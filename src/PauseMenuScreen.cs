@@ -106,7 +106,7 @@ namespace OCD
 
 		InputState input;
 		SpriteBatch spriteBatch;
-		bool[] wasTouching = new bool[11], clickIn = new bool[11];
+		bool[] wasTouching = new bool[Buttons.Length], clickIn = new bool[Buttons.Length];
 
 		/// <summary>
 		/// Runs the buttons of the box shown, or draws them when input is null (from Draw). True
